@@ -17,7 +17,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 
 #region "Libs MINETRA"
-using LORVAVEX.MINETRA.CoreFoundation.CHK_NET.DataAccessService;
 using LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.MinetraLicenseService;
 using LORVAVEX.MINETRA.CoreFoundation.CHK_NET.EntityObjects;
@@ -72,7 +71,7 @@ namespace JaldeTec.Classes
             try
             {
                 this.PathCorp = Path;
-                if (GLOBAL.CONFIG != null || string.IsNullOrEmpty(GLOBAL.CONFIG.SystemConnectionString))
+                if (GLOBAL.CONFIG == null || string.IsNullOrEmpty(GLOBAL.CONFIG.SystemConnectionString))
                 {
                     GLOBAL.CONFIG = new CLS_Config99("Lorvavex", Path);
                     GLOBAL.CONFIG.Read();
@@ -802,8 +801,7 @@ namespace JaldeTec.Classes
 
         /// <summary>
         /// Same as the payment report, but it also needs a third argument for whether to show
-        /// cancelled items. The count check allows two arguments, so a missing third argument fails
-        /// at the index below and comes back as the returned message.
+        /// cancelled items.
         /// </summary>
         private string PerformQuavariaRepoPago2()
         {
@@ -820,7 +818,7 @@ namespace JaldeTec.Classes
                 LORVAVEX.PROCNASA.BusinessLayer.CLS_AssemblyManager.FeedBackInfo _FeedBackInfo = new LORVAVEX.PROCNASA.BusinessLayer.CLS_AssemblyManager.FeedBackInfo();
                 JaldeTec.BusinessLayer.ReportesEspeciales.CLS_QUAVARIAConfigReportesEspecialesBAL _BAL1 = new JaldeTec.BusinessLayer.ReportesEspeciales.CLS_QUAVARIAConfigReportesEspecialesBAL();
 
-                if (ParameterList == null || ParameterList.Count < 2)
+                if (ParameterList == null || ParameterList.Count < 3)
                 {
                     throw new Exception(@"No se recibieron los parámetros necesarios: GRRP [FHA_INICIAL] - YYYY/MM/dd, [TIPO] - {P - Proveedor, C - Cliente}");
                 }
@@ -863,8 +861,6 @@ namespace JaldeTec.Classes
 
                 try
                 {
-                    // ParameterList is never null at this point because of the check above. The
-                    // index is what can throw when only two arguments were given.
                     if (ParameterList != null)
                         _prmShowCanceladas = ParameterList[2];
                 }
@@ -890,7 +886,7 @@ namespace JaldeTec.Classes
 
         /// <summary>
         /// Variant with an explicit date range. The arguments are start date, end date, type and
-        /// the show-cancelled flag, so four are needed even though the check lets two through.
+        /// the show-cancelled flag.
         /// </summary>
         private string PerformQuavariaRepoPago3()
         {
@@ -905,7 +901,7 @@ namespace JaldeTec.Classes
                 LORVAVEX.PROCNASA.BusinessLayer.CLS_AssemblyManager.FeedBackInfo _FeedBackInfo = new LORVAVEX.PROCNASA.BusinessLayer.CLS_AssemblyManager.FeedBackInfo();
                 JaldeTec.BusinessLayer.ReportesEspeciales.CLS_QUAVARIAConfigReportesEspecialesBAL _BAL1 = new JaldeTec.BusinessLayer.ReportesEspeciales.CLS_QUAVARIAConfigReportesEspecialesBAL();
 
-                if (ParameterList == null || ParameterList.Count < 2)
+                if (ParameterList == null || ParameterList.Count < 4)
                 {
                     throw new Exception(@"No se recibieron los parámetros necesarios: GRRP [FHA_INICIAL] - YYYY/MM/dd, [TIPO] - {P - Proveedor, C - Cliente}");
                 }

@@ -1,4 +1,3 @@
-using DevExpress.Utils.Extensions;
 using JaldeTec.BusinessLayer.Fluctuacioncambiaria.Interface;
 using JaldeTec.DataLayer.FluctacionCambiaria;
 using JaldeTec.EntityObjects.FluctuacionCambiaria;

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using DevExpress.XtraEditors;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.ERP;
@@ -14,7 +13,7 @@ using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.ERP;
 using LORVAVEX.PROCNASA.BackgroundTask;
 using LORVAVEX.PROCNASA.BusinessLayer;
 using LORVAVEX.PROCNASA.DataAccess;
-using LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.PROCNASA.GLOBAL;
 using JaldeTec.Properties;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
@@ -639,7 +638,7 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
             }
         }
 
-        private void procesarResultadoEstatusDeCumplimientoDeProveedores(ref DataTable dt, string tipoProveedor)
+        internal void procesarResultadoEstatusDeCumplimientoDeProveedores(ref DataTable dt, string tipoProveedor)
         {
             // Rows are totalled per supplier type, RFC and name. Convert throws if any count or
             // amount cell holds DBNull.

@@ -1,0 +1,69 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using LORVAVEX.MINETRA.CoreFoundation.CHK_NET.EntityObjects;
+using LORVAVEX.PROCNASA;
+using LORVAVEX.PROCNASA.BusinessLayer;
+
+namespace LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer
+{
+    /// <summary>
+    /// The projects known to this machine: Projects.sys, a DataSet in XML beside the settings file
+    /// (the start folder), one row per project in its table "Project", passwords encrypted with
+    /// CLS_Encryption.
+    /// </summary>
+    public class CLS_Project
+    {
+        public const string FileName = "Projects.sys";
+
+        private static string FilePath()
+        {
+            string folder = GLOBAL.CONFIG != null && !string.IsNullOrEmpty(GLOBAL.CONFIG.FilePath)
+                ? Path.GetDirectoryName(GLOBAL.CONFIG.FilePath)
+                : AppDomain.CurrentDomain.BaseDirectory;
+            return Path.Combine(folder, FileName);
+        }
+
+        /// <summary>The project with this id in Projects.sys, or null when the file or the project is missing.</summary>
+        public CLS_ProjectInfo GetProjectFromSys(int id)
+        {
+            string path = FilePath();
+            if (!File.Exists(path))
+                return null;
+
+            var projects = new DataSet();
+            projects.ReadXml(path);
+            DataTable table = projects.Tables["Project"];
+            DataRow row = table == null ? null : table.Rows.Cast<DataRow>().FirstOrDefault(r => Convert.ToInt32(r["Id"]) == id);
+            return row == null ? null : GetEntityObjectDecrypt(row);
+        }
+
+        /// <summary>A project row with its three passwords decrypted.</summary>
+        public CLS_ProjectInfo GetEntityObjectDecrypt(DataRow row)
+        {
+            Func<string, string> text = column => row.Table.Columns.Contains(column) && row[column] != DBNull.Value ? row[column].ToString() : string.Empty;
+            Func<string, string> secret = column => string.IsNullOrEmpty(text(column)) ? string.Empty : CLS_Encryption.AES256_Decrypt(text(column));
+            return new CLS_ProjectInfo
+            {
+                Id = Convert.ToInt32(row["Id"]),
+                ConfigurationName = text("ConfigurationName"),
+                IdSerial = string.IsNullOrEmpty(text("IdSerial")) ? 0 : Convert.ToInt32(text("IdSerial")),
+                LicenseSerial = text("LicenseSerial"),
+                LicenseObjectId = text("LicenseObjectId"),
+                EbookServer = text("EbookServer"),
+                EbookUser = text("EbookUser"),
+                EbookPassword = secret("EbookPassword"),
+                EbookDatabase = text("EbookDatabase"),
+                EstuderServer = text("EstuderServer"),
+                EstuderUser = text("EstuderUser"),
+                EstuderPassword = secret("EstuderPassword"),
+                EstuderDatabase = text("EstuderDatabase"),
+                PasswordServer = text("PasswordServer"),
+                PasswordUser = text("PasswordUser"),
+                PasswordPassword = secret("PasswordPassword"),
+                PasswordDatabase = text("PasswordDatabase")
+            };
+        }
+    }
+}

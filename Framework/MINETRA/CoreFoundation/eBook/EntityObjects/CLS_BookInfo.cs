@@ -1,0 +1,15 @@
+namespace LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects
+{
+    /// <summary>A book: a logical table whose rows live in its header table, keyed by NUM_DOC.</summary>
+    public class CLS_BookInfo
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string HeaderTableName { get; set; }
+        public bool IsForModule { get; set; }
+        public bool IsInternalBook { get; set; }
+        /// <summary>The last folio (NUM_DOC) handed out.</summary>
+        public int ActualFolio { get; set; }
+    }
+}

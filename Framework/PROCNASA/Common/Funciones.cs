@@ -1,0 +1,23 @@
+using System;
+
+namespace LORVAVEX.PROCNASA.Common
+{
+    public static class Funciones
+    {
+        /// <summary>True when the text is well-formed Base64 (length a multiple of 4, valid characters).</summary>
+        public static bool IsBase64String(string value)
+        {
+            if (string.IsNullOrWhiteSpace(value) || value.Length % 4 != 0)
+                return false;
+            try
+            {
+                Convert.FromBase64String(value);
+                return true;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using LORVAVEX.PROCNASA.BusinessLayer;
+using LORVAVEX.PROCNASA.Classes;
+
+namespace LORVAVEX.PROCNASA
+{
+    /// <summary>
+    /// Process-wide state of a satellite: the settings read at sign-in and the signed-in user.
+    /// </summary>
+    public static class GLOBAL
+    {
+        public static CLS_Config99 CONFIG { get; set; }
+        public static CLS_USUARIO gUsuario { get; set; }
+    }
+}
