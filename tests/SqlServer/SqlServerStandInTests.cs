@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using JaldeTec.Classes;
+using JaldeTec.DataLayer.FluctacionCambiaria;
+using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
+using LORVAVEX.PROCNASA;
+using LORVAVEX.PROCNASA.BusinessLayer;
+using LORVAVEX.PROCNASA.DataAccess;
+using SqlServerStandIn;
+using Xunit;
+
+namespace Tests.SqlServer
+{
+    /// <summary>The first commit's data code run through the SQL Server stand-in, started here on a free port.</summary>
+    public sealed class SqlServerStandInTests : IDisposable
+    {
+        private readonly string dataFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".db");
+        private readonly TdsServer server;
+        private readonly StartFolder start;
+        private readonly string connectionString;
+
+        public SqlServerStandInTests()
+        {
+            // The settings that StartFolder writes sign in as u / p.
+            server = new TdsServer(dataFile, "u", "p");
+            server.Start(0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "database", "framework.sql"));
+            start = new StartFolder("localhost," + server.Port);
+            connectionString = SqlHelper.BuildSQLConnectionString("localhost," + server.Port, "u", "p", "eBook");
+        }
+
+        public void Dispose()
+        {
+            start.Dispose();
+            server.Dispose();
+            File.Delete(dataFile);
+        }
+
+        private void Execute(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void KnownUserSignsInAndReachesTheOptionUnknownUserIsRefused()
+        {
+            Execute("INSERT INTO Usuarios (Id, Login, Password, Nombre, Iniciales, Activo) VALUES (@p0, @p1, @p2, @p3, @p4, 1)", 1, "usr", "pwd", "Usuario", "USR");
+
+            var known = (CLS_ServerZeroClient.Response)new CLS_Execute().ExecuteOption(null, "usr pwd CHK", start.Path);
+            var unknown = (CLS_ServerZeroClient.Response)new CLS_Execute().ExecuteOption(null, "usr otra CHK", start.Path);
+
+            Assert.Equal("Proceso no implementado. (En desarrollo...)", known.Description);
+            Assert.Equal("Usuario", GLOBAL.gUsuario.Nombre);
+            Assert.False(unknown.OK);
+            Assert.Equal("El usuario especificado no existe, favor de verificar los datos.", unknown.Description);
+        }
+
+        [Fact]
+        public void BookIsCreatedAndItsRecordsGetFoliosAndTypedValues()
+        {
+            var template = new CLS_Template("Facturas");
+            template.Fields.Add(new CLS_Template_Fields { FieldName = "Folio", FieldType = "CLAVE", SectionType = 'E' });
+            template.Fields.Add(new CLS_Template_Fields { FieldName = "Importe", FieldType = "NUMERO", SectionType = 'E' });
+            template.Fields.Add(new CLS_Template_Fields { FieldName = "Fecha", FieldType = "FECHA", SectionType = 'E' });
+            int id = new CLS_Book { ConnectionString = connectionString }.CreateBook(new CLS_BookStructure("Pruebas", new CLS_BookInfo { Name = "Facturas" }, "Facturas de prueba", template));
+
+            string header = new CLS_MAESTRA { ConnectionString = connectionString }.GetHeaderTableName("Facturas");
+            var values = new List<CLS_FieldValues>
+            {
+                new CLS_FieldValues("Folio", "A-1"),
+                new CLS_FieldValues("Importe", "1234.5", ModEnums.FieldType.e_decimal),
+                new CLS_FieldValues("Fecha", "2024-03-05 10:30:00", ModEnums.FieldType.e_datetime)
+            };
+            int first = Functions.InsertinBook("Facturas", values, null, connectionString);
+            int second = Functions.InsertinBook("Facturas", values, null, connectionString);
+            DataTable rows = SqlHelper.ExecuteDatatable("SELECT NUM_DOC, CVE_BLOQ, Folio, Importe, Fecha FROM Facturas ORDER BY NUM_DOC", connectionString);
+
+            Assert.Equal(2, id);
+            Assert.Equal("Facturas", header);
+            Assert.Equal(new[] { 1, 2 }, new[] { first, second });
+            Assert.Equal(2, rows.Rows.Count);
+            Assert.Equal(id, rows.Rows[0]["CVE_BLOQ"]);
+            Assert.Equal("A-1", rows.Rows[0]["Folio"]);
+            Assert.Equal(1234.5m, rows.Rows[0]["Importe"]);
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 30, 0), rows.Rows[0]["Fecha"]);
+        }
+
+        [Fact]
+        public void BulkCopyInATransactionKeepsTheCommittedRowsOnly()
+        {
+            Execute("CREATE TABLE FluctuacionCambiariaProveedores (NUM_DOC INT NOT NULL PRIMARY KEY, Acreedor NVARCHAR(100) NULL, ImporteEnMD DECIMAL(28, 8) NULL, FechaDoc DATETIME NULL)");
+            GLOBAL.CONFIG = new CLS_Config99("Lorvavex", start.Path) { SystemConnectionString = connectionString };
+            var dal = new CLS_FluctuacionProveedores_DAL();
+            var columns = new List<string> { "NUM_DOC", "Acreedor", "ImporteEnMD", "FechaDoc" };
+            Func<int, DataTable> rows = folio =>
+            {
+                var table = new DataTable();
+                table.Columns.Add("NUM_DOC", typeof(int));
+                table.Columns.Add("Acreedor");
+                table.Columns.Add("ImporteEnMD", typeof(decimal));
+                table.Columns.Add("FechaDoc", typeof(DateTime));
+                table.Rows.Add(folio, "Proveedor " + folio, 10.25m * folio, new DateTime(2024, 1, folio));
+                return table;
+            };
+
+            using (var connection = new SqlConnection(connectionString))
+            {
+                connection.Open();
+                using (SqlTransaction transaction = connection.BeginTransaction())
+                {
+                    dal.BulkIns(rows(1), columns, transaction);
+                    dal.BulkIns(rows(2), columns, transaction);
+                    transaction.Commit();
+                }
+                using (SqlTransaction transaction = connection.BeginTransaction())
+                {
+                    dal.BulkIns(rows(3), columns, transaction);
+                    transaction.Rollback();
+                }
+            }
+            DataTable kept = dal.GetFluctuacionProveedores();
+
+            Assert.Equal(2, kept.Rows.Count);
+            Assert.Equal("Proveedor 2", kept.Rows[1]["Acreedor"]);
+            Assert.Equal(20.5m, kept.Rows[1]["ImporteEnMD"]);
+            Assert.Equal(new DateTime(2024, 1, 2), kept.Rows[1]["FechaDoc"]);
+        }
+
+        [Fact]
+        public void TSqlThatSqliteCannotRunComesBackAsSqlException()
+        {
+            var top = Assert.Throws<SqlException>(() => SqlHelper.ExecuteScalar("SELECT TOP 1 Login FROM Usuarios", connectionString));
+            var procedure = Assert.Throws<SqlException>(() => SqlHelper.GetTableFromStoredProcedure("usp_RPT_PAGOS_ERP", null, connectionString));
+
+            Assert.Equal("near \"1\": syntax error", top.Errors[0].Message);
+            Assert.Equal(2812, procedure.Number);
+            Assert.Equal("Could not find stored procedure 'usp_RPT_PAGOS_ERP'.", procedure.Errors[0].Message);
+        }
+    }
+}
