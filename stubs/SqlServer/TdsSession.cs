@@ -268,11 +268,12 @@ namespace SqlServerStandIn
 
             db = server.OpenDatabase();
             int requested = BitConverter.ToInt32(m, 8);
+            int size = requested >= 512 && requested <= 32767 ? requested : 4096;
             EnvChange(1, database.Length > 0 ? database : "master", "master");
             EnvChange(7, new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 }, new byte[0]);
-            EnvChange(4, (requested >= 512 && requested <= 32767 ? requested : 4096).ToString(CultureInfo.InvariantCulture), "4096");
+            EnvChange(4, size.ToString(CultureInfo.InvariantCulture), "4096");
 
-            const string program = "Microsoft SQL Server";
+            const string program = "SqlServerStandIn";
             w.Write((byte)0xAD);
             w.Write((ushort)(1 + 4 + 1 + 2 * program.Length + 4));
             w.Write((byte)1);
@@ -280,7 +281,7 @@ namespace SqlServerStandIn
             WriteBVarChar(program);
             w.Write(new byte[] { 14, 0, 0, 0 });
             WriteDone(Done, 0, 0, 0);
-            packetSize = requested >= 512 && requested <= 32767 ? requested : 4096;
+            packetSize = size;
             return true;
         }
 
@@ -305,7 +306,7 @@ namespace SqlServerStandIn
         private void Rpc(BinaryReader r)
         {
             ushort length = r.ReadUInt16();
-            string name = length == 0xFFFF ? (r.ReadUInt16() == 10 ? "sp_executesql" : "sp_prepexec") : ReadText(r, length);
+            string name = length == 0xFFFF ? ProcedureName(r.ReadUInt16()) : ReadText(r, length);
             r.ReadUInt16();     // option flags
             var values = new List<KeyValuePair<string, object>>();
             while (r.BaseStream.Position < r.BaseStream.Length)
@@ -330,6 +331,12 @@ namespace SqlServerStandIn
                 Error(2812, 16, string.Format("Could not find stored procedure '{0}'.", name));
                 WriteDone(DoneProc, DoneError, 0, 0);
             }
+        }
+
+        /// <summary>A procedure called by number: 10 is sp_executesql.</summary>
+        private static string ProcedureName(ushort id)
+        {
+            return id == 10 ? "sp_executesql" : id.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
