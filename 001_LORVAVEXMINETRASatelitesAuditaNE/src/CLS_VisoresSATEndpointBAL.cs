@@ -9,12 +9,8 @@ using System.IO;
 using System.Data;
 
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Constructors;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.WebServices;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Funciones;
 
-using CFDLibV4 = CFDLib;
-using CFDlib;
 using System.Security.Cryptography.X509Certificates;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.WebBrowser;
 using System.Windows.Forms;
