@@ -60,7 +60,7 @@ namespace Tests.AuditaNETCore
             var loader = new CLS_LoaderDataSet(Empresa);
             loader.LoadXml(Write("a.xml", Cfdi("AAAAAAAA-0000-4000-8000-000000000001", withComplement: true)));
 
-            // Without Complemento the load stops at the local taxes, after master, header, lines and taxes.
+            // An unstamped CFDI (no Complemento) stops at the local taxes, after master, header, lines and taxes were staged.
             var error = Assert.Throws<Exception>(() => loader.LoadXml(Write("b.xml", Cfdi("", withComplement: false))));
 
             Assert.StartsWith("Load_gMaestra_40All: ", error.Message);

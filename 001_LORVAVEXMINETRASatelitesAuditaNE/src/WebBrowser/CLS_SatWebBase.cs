@@ -25,8 +25,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.WebBrowser
         public CLS_FielTemporalInfo FielConfig { get; set; }
         public System.Windows.Forms.WebBrowser HideWebBrowser { get; private set; }
         public bool IsFinished { get; set; }
-        /// <summary>Start blocks until the run ends.</summary>
-        public bool WaitForFinish { get; set; } = true;
+        /// <summary>When set, Start blocks until the run ends.</summary>
+        public bool WaitForFinish { get; set; }
         /// <summary>Seconds Start waits at most; 0 waits without limit.</summary>
         public int TimeOut { get; set; }
         public string ErrorMessage { get; set; }
