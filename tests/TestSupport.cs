@@ -1,8 +1,13 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using LORVAVEX.PROCNASA;
+using LORVAVEX.PROCNASA.BusinessLayer;
+using LORVAVEX.PROCNASA.DataAccess;
+using SqlServerStandIn;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -40,6 +45,64 @@ namespace Tests
             GLOBAL.CONFIG = null;
             GLOBAL.gUsuario = null;
             try { Directory.Delete(Path, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// The SQL Server stand-in started on a free port with database/framework.sql and the given
+    /// scripts, a start folder whose settings point at it (login u / p) and the user usr / pwd.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        private readonly string dataFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".db");
+        private readonly TdsServer server;
+
+        public StartFolder Start { get; }
+        public string Server { get; }
+        public string ConnectionString { get; }
+
+        public StandIn(params string[] scripts)
+        {
+            server = new TdsServer(dataFile, "u", "p");
+            server.Start(0, new[] { "framework.sql" }.Concat(scripts).Select(Script).ToArray());
+            Server = "localhost," + server.Port;
+            Start = new StartFolder(Server);
+            ConnectionString = SqlHelper.BuildSQLConnectionString(Server, "u", "p", "eBook");
+            Execute("INSERT INTO Usuarios (Id, Login, Password, Nombre, Iniciales, Activo) VALUES (1, 'usr', 'pwd', 'Usuario', 'USR', 1)");
+        }
+
+        public static string Script(string name)
+        {
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "database", name);
+        }
+
+        /// <summary>Reads the start folder's settings into GLOBAL.CONFIG, as sign-in does.</summary>
+        public void ReadSettings()
+        {
+            GLOBAL.CONFIG = new CLS_Config99("Lorvavex", Start.Path);
+            GLOBAL.CONFIG.Read();
+            GLOBAL.CONFIG.CONN_STRING_SIST = GLOBAL.CONFIG.EstuderConnectionString;
+            GLOBAL.CONFIG.CONN_STRING_PASS = GLOBAL.CONFIG.PassConnectionString;
+            GLOBAL.CONFIG.CONN_STRING_BOOK = GLOBAL.CONFIG.SystemConnectionString;
+        }
+
+        public void Execute(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(ConnectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        public void Dispose()
+        {
+            Start.Dispose();
+            server.Dispose();
+            File.Delete(dataFile);
         }
     }
 }

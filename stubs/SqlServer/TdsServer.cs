@@ -32,17 +32,18 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// Applies the script to a data file that does not exist yet, then listens on 127.0.0.1 at
-        /// the port (0: a free one, see Port).
+        /// Applies the scripts, in order, to a data file that does not exist yet, then listens on
+        /// 127.0.0.1 at the port (0: a free one, see Port).
         /// </summary>
-        public void Start(int port, string script = null)
+        public void Start(int port, params string[] scripts)
         {
             SqlFunctions.Register();
-            if (!File.Exists(DataFile) && script != null)
+            if (!File.Exists(DataFile))
             {
                 using (SqliteConnection connection = OpenDatabase())
-                using (var command = new SqliteCommand(File.ReadAllText(script), connection))
-                    command.ExecuteNonQuery();
+                    foreach (string script in scripts)
+                        using (var command = new SqliteCommand(File.ReadAllText(script), connection))
+                            command.ExecuteNonQuery();
             }
 
             listener = new TcpListener(IPAddress.Loopback, port);

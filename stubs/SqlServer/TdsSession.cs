@@ -384,7 +384,7 @@ namespace SqlServerStandIn
                             reader.GetValues(row);
                             rows.Add(row);
                         }
-                        WriteResult(Columns(reader, rows), rows);
+                        WriteResult(Columns(sql, reader, rows), rows);
                         WriteDone(doneToken, (ushort)(more | DoneCount), SelectCommand, rows.Count);
                     }
                     else if (Dml.IsMatch(sql))
@@ -395,11 +395,28 @@ namespace SqlServerStandIn
             }
         }
 
-        private static List<TdsColumn> Columns(SqliteDataReader reader, List<object[]> rows)
+        private List<TdsColumn> Columns(string sql, SqliteDataReader reader, List<object[]> rows)
         {
             return Enumerable.Range(0, reader.FieldCount)
-                .Select(i => TdsColumn.Of(reader.GetName(i), reader.GetDataTypeName(i), rows.Select(row => row[i]).ToArray()))
+                .Select(i => TdsColumn.Of(reader.GetName(i), Declared(sql, reader.GetName(i), reader.GetDataTypeName(i)), rows.Select(row => row[i]).ToArray()))
                 .ToList();
+        }
+
+        /// <summary>
+        /// The declared type of a result column; an expression named after a column of a table the
+        /// statement reads (ISNULL(Flag, 0) AS Flag) takes that column's declared type.
+        /// </summary>
+        private string Declared(string sql, string name, string declared)
+        {
+            if (!string.IsNullOrEmpty(declared))
+                return declared;
+            foreach (Match table in Regex.Matches(sql, @"\b(?:FROM|JOIN)\s+\[?(\w+)", RegexOptions.IgnoreCase))
+                using (var command = new SqliteCommand("PRAGMA table_info(" + table.Groups[1].Value + ")", db))
+                using (SqliteDataReader info = command.ExecuteReader())
+                    while (info.Read())
+                        if (string.Equals(info["name"].ToString(), name, StringComparison.OrdinalIgnoreCase))
+                            return info["type"].ToString();
+            return declared;
         }
 
         /// <summary>A parameter value as SQLite keeps it; dates as text 'yyyy-MM-dd HH:mm:ss.fff'.</summary>
@@ -504,7 +521,7 @@ namespace SqlServerStandIn
             List<TdsColumn> columns;
             using (var command = new SqliteCommand("select * from " + table, db))
             using (SqliteDataReader reader = command.ExecuteReader(CommandBehavior.SchemaOnly))
-                columns = Columns(reader, new List<object[]>());
+                columns = Columns(string.Empty, reader, new List<object[]>());
             WriteResult(columns, new object[0][]);
             WriteDone(Done, DoneMore | DoneCount, SelectCommand, 0);
 

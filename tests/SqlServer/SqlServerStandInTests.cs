@@ -21,44 +21,18 @@ namespace Tests.SqlServer
     /// <summary>The first commit's data code run through the SQL Server stand-in, started here on a free port.</summary>
     public sealed class SqlServerStandInTests : IDisposable
     {
-        private readonly string dataFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".db");
-        private readonly TdsServer server;
-        private readonly StartFolder start;
-        private readonly string connectionString;
-
-        public SqlServerStandInTests()
-        {
-            // The settings that StartFolder writes sign in as u / p.
-            server = new TdsServer(dataFile, "u", "p");
-            server.Start(0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "database", "framework.sql"));
-            start = new StartFolder("localhost," + server.Port);
-            connectionString = SqlHelper.BuildSQLConnectionString("localhost," + server.Port, "u", "p", "eBook");
-        }
+        private readonly StandIn standIn = new StandIn();
+        private StartFolder start => standIn.Start;
+        private string connectionString => standIn.ConnectionString;
 
         public void Dispose()
         {
-            start.Dispose();
-            server.Dispose();
-            File.Delete(dataFile);
-        }
-
-        private void Execute(string sql, params object[] values)
-        {
-            using (var connection = new SqlConnection(connectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            standIn.Dispose();
         }
 
         [Fact]
         public void KnownUserSignsInAndReachesTheOptionUnknownUserIsRefused()
         {
-            Execute("INSERT INTO Usuarios (Id, Login, Password, Nombre, Iniciales, Activo) VALUES (@p0, @p1, @p2, @p3, @p4, 1)", 1, "usr", "pwd", "Usuario", "USR");
-
             var known = (CLS_ServerZeroClient.Response)new CLS_Execute().ExecuteOption(null, "usr pwd CHK", start.Path);
             var unknown = (CLS_ServerZeroClient.Response)new CLS_Execute().ExecuteOption(null, "usr otra CHK", start.Path);
 
@@ -101,7 +75,7 @@ namespace Tests.SqlServer
         [Fact]
         public void BulkCopyInATransactionKeepsTheCommittedRowsOnly()
         {
-            Execute("CREATE TABLE FluctuacionCambiariaProveedores (NUM_DOC INT NOT NULL PRIMARY KEY, Acreedor NVARCHAR(100) NULL, ImporteEnMD DECIMAL(28, 8) NULL, FechaDoc DATETIME NULL)");
+            standIn.Execute("CREATE TABLE FluctuacionCambiariaProveedores (NUM_DOC INT NOT NULL PRIMARY KEY, Acreedor NVARCHAR(100) NULL, ImporteEnMD DECIMAL(28, 8) NULL, FechaDoc DATETIME NULL)");
             GLOBAL.CONFIG = new CLS_Config99("Lorvavex", start.Path) { SystemConnectionString = connectionString };
             var dal = new CLS_FluctuacionProveedores_DAL();
             var columns = new List<string> { "NUM_DOC", "Acreedor", "ImporteEnMD", "FechaDoc" };

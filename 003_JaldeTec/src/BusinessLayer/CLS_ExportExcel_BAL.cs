@@ -11,8 +11,9 @@ using OfficeOpenXml;
 namespace JaldeTec.BusinessLayer
 {
     /// <summary>
-    /// Exports the SAT invoices of a group (book gMaestraSAT) month by month into workbooks:
-    /// "ENC" workbooks hold one summary line per invoice, "DET" workbooks every field of it.
+    /// Exports the SAT invoices of a group (book gMaestraSAT) month by month into workbooks in the
+    /// group's folder and/or the folder that is mailed: "ENC" workbooks hold one summary line per
+    /// invoice, "DET" workbooks every field of it.
     /// Progress goes to a log of the run under ExecutionPath\PROCLOG.
     /// </summary>
     public class CLS_ExportExcel_BAL
@@ -97,8 +98,8 @@ namespace JaldeTec.BusinessLayer
 
         /// <summary>
         /// Writes the invoices of that month and origin ("Clientes", "Proveedores" or both,
-        /// comma-separated) into DefaultFolder; Cancelled = 1 keeps the cancelled ones. A month with
-        /// no invoices writes nothing. Returns the workbook, or null.
+        /// comma-separated) into the group's folders; Cancelled = 1 keeps the cancelled ones. A
+        /// month with no invoices writes nothing. Returns the (last) workbook, or null.
         /// </summary>
         public string StartProcess(string Year, string Month, string Origen, int Cancelled)
         {
@@ -131,15 +132,38 @@ namespace JaldeTec.BusinessLayer
             }
 
             string Name = string.Format("{0}_{1}_{2}{3}_{4}.xlsx", Grupo == null ? "Grupo" : Grupo.Name, (Origen ?? string.Empty).Replace(",", "_"), Year, Month, IsDatail == 1 ? "DET" : "ENC");
-            string File = Path.Combine(DefaultFolder, string.Join("_", Name.Split(Path.GetInvalidFileNameChars())));
+            Name = string.Join("_", Name.Split(Path.GetInvalidFileNameChars()));
+            string File = null;
             using (var Package = new ExcelPackage())
             {
                 var Sheet = Package.Workbook.Worksheets.Add(Year + "-" + Month);
                 Sheet.Cells["A1"].LoadFromDataTable(Invoices, true);
-                Package.SaveAs(new FileInfo(File));
+                foreach (string Folder in TargetFolders())
+                {
+                    File = Path.Combine(Folder, Name);
+                    System.IO.File.WriteAllBytes(File, Package.GetAsByteArray());
+                }
             }
             Log(string.Format("{0}-{1}: {2} registros en {3}", Year, Month, Invoices.Rows.Count, File));
             return File;
+        }
+
+        /// <summary>
+        /// Where the workbooks go: the group's StorageDirectory, unless the group only mails them
+        /// ("EMAIL") or has no folder; DefaultFolder, the folder that is mailed, when the group mails
+        /// them ("EMAIL" or "AMBOS") or has no folder.
+        /// </summary>
+        private List<string> TargetFolders()
+        {
+            string Process = Grupo == null || Grupo.Process == null ? string.Empty : Grupo.Process.ToUpper();
+            var Folders = new List<string>();
+            if (!Process.Contains("EMAIL") && Grupo != null && !string.IsNullOrWhiteSpace(Grupo.StorageDirectory))
+                Folders.Add(Grupo.StorageDirectory);
+            if (Folders.Count == 0 || Process == "AMBOS")
+                Folders.Add(DefaultFolder);
+            foreach (string Folder in Folders)
+                Directory.CreateDirectory(Folder);
+            return Folders;
         }
 
         public void DeleteFoldersAndFiles(string Folder)

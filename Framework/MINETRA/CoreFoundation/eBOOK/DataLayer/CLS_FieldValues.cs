@@ -41,7 +41,7 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer
                 case ModEnums.FieldType.integer:
                     return string.IsNullOrWhiteSpace(Value) ? (object)DBNull.Value : int.Parse(Value, CultureInfo.CurrentCulture);
                 case ModEnums.FieldType.Boolean:
-                    return string.IsNullOrWhiteSpace(Value) ? (object)DBNull.Value : (Value == "1" || bool.Parse(Value));
+                    return string.IsNullOrWhiteSpace(Value) ? (object)DBNull.Value : (Value == "1" || (Value != "0" && bool.Parse(Value)));
                 default:
                     return (object)Value ?? DBNull.Value;
             }

@@ -1,0 +1,30 @@
+-- Books of the invoices that AuditaNET imports from the SAT, read by JaldeTec's reports and Excel
+-- export, in the T-SQL that SQLite also runs. Run after framework.sql.
+
+-- gMaestraSAT: one record per CFDI (its UUID, parties, amounts, origin and status).
+CREATE TABLE gMaestraSAT (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    UUIDSAT NVARCHAR(100) NULL,
+    FolioSAT NVARCHAR(100) NULL,
+    FechaFacturacionSAT DATETIME NULL,
+    FechaTimbradoSAT DATETIME NULL,
+    TipoComprobanteSAT NVARCHAR(20) NULL,
+    OrigenSAT NVARCHAR(50) NULL,
+    RFCEmisorSAT NVARCHAR(20) NULL,
+    RazonSocialEmisorSAT NVARCHAR(400) NULL,
+    RFCReceptorSAT NVARCHAR(20) NULL,
+    RazonSocialReceptorSAT NVARCHAR(400) NULL,
+    MetodoDePagoSAT NVARCHAR(20) NULL,
+    FormaDePagoSAT NVARCHAR(20) NULL,
+    MonedaSAT NVARCHAR(10) NULL,
+    TipoCambioSAT DECIMAL(28, 8) NULL,
+    SubtotalSAT DECIMAL(28, 8) NULL,
+    DescuentoSAT DECIMAL(28, 8) NULL,
+    IvaSAT DECIMAL(28, 8) NULL,
+    TotalSAT DECIMAL(28, 8) NULL,
+    CanceladoSAT BIT NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+VALUES (201, 'gMaestraSAT', 'gMaestraSAT', 'Comprobantes importados del SAT', 0, 1, 1, 'A');
