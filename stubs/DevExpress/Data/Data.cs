@@ -16,11 +16,9 @@ namespace DevExpress.Data
         public object Item { get; set; }
         public object FieldValue { get; set; }
         public object TotalValue { get; set; }
-        public bool TotalValueReady { get; set; }
         public int RowHandle { get; set; }
         public bool IsGroupSummary { get; set; }
         public bool IsTotalSummary => !IsGroupSummary;
-        public int GroupRowHandle { get; set; }
     }
     public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
 

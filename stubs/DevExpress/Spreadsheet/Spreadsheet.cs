@@ -14,12 +14,8 @@ namespace DevExpress.Spreadsheet
         readonly object value;
         internal CellValue(object value) { this.value = value is string s && s.Length == 0 ? null : value; }
         public bool IsEmpty => value == null;
-        public bool IsText => value is string;
-        public bool IsNumeric => value is double;
-        public bool IsDateTime => value is DateTime;
         public string TextValue => value as string;
         public double NumericValue => value is double d ? d : 0;
-        public DateTime DateTimeValue => value is DateTime d ? d : DateTime.MinValue;
         public override string ToString() => Convert.ToString(value) ?? "";
     }
 

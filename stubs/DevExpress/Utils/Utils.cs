@@ -10,7 +10,6 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
     public enum Locations { Default, Left, Top, Right, Bottom }
     public enum FormatType { None, Numeric, DateTime, Custom }
     public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindowsLogo }
@@ -36,13 +35,11 @@ namespace DevExpress.Utils
         public bool UseForeColor { get; set; }
         public bool UseFont { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseBorderColor { get; set; }
     }
 
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
     }
 
     public class AppearanceObject
@@ -54,7 +51,6 @@ namespace DevExpress.Utils
         public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = true; } }
         public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = true; } }
         public Font Font { get => font; set { font = value; Options.UseFont = true; } }
-        public Color BorderColor { get; set; }
         public Color BackColor2 { get; set; }
 
         /// <summary>Gives a control the colours and font this appearance uses.</summary>
@@ -74,10 +70,8 @@ namespace DevExpress.Utils
         public int ImageIndex { get; set; } = -1;
         public int LargeImageIndex { get; set; } = -1;
         public Svg.SvgImage SvgImage { get; set; }
-        public Size SvgImageSize { get; set; }
         public DefaultBoolean AllowGlyphSkinning { get; set; }
         public Locations Location { get; set; }
-        public Image Icon { get; set; }
     }
 
     public class IconOptions
@@ -149,7 +143,6 @@ namespace DevExpress.Utils
     public class OptionsLayoutGrid
     {
         public bool StoreAppearance { get; set; }
-        public bool StoreAllOptions { get; set; }
     }
 }
 

@@ -27,9 +27,6 @@ namespace DevExpress.XtraBars
 
     public class BarItemAppearances
     {
-        public AppearanceObject Normal { get; } = new AppearanceObject();
-        public AppearanceObject Hovered { get; } = new AppearanceObject();
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
         public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
@@ -51,10 +48,8 @@ namespace DevExpress.XtraBars
         public BarItemVisibility Visibility { get => visibility; set { visibility = value; UpdateViews(); } }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public RibbonItemStyles RibbonStyle { get; set; } = RibbonItemStyles.All;
-        public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
         public BarItemAppearances ItemInMenuAppearance { get; } = new BarItemAppearances();
         public SuperToolTip SuperTip { get; set; }
-        public string Hint { get; set; }
         public BarItemLinkAlignment Alignment { get; set; }
         internal RibbonControl Ribbon { get; set; }
 
@@ -92,7 +87,7 @@ namespace DevExpress.XtraBars
             view.Text = caption;
             view.Enabled = enabled;
             view.Visible = visibility != BarItemVisibility.Never && visibility != BarItemVisibility.OnlyInCustomizing;
-            view.ToolTipText = SuperTip?.ToString() ?? Hint ?? caption;
+            view.ToolTipText = SuperTip?.ToString() ?? caption;
             view.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             Image image = large ? ImageOptions.LargeImage ?? ImageAt(Ribbon?.LargeImages, ImageOptions.LargeImageIndex) ?? ImageOptions.Image
                                 : ImageOptions.Image ?? ImageAt(Ribbon?.Images, ImageOptions.ImageIndex);
@@ -103,11 +98,7 @@ namespace DevExpress.XtraBars
         static Image ImageAt(object images, int index) => index >= 0 && images is ImageCollection collection ? collection.Images[index] : null;
     }
 
-    public class BarButtonItem : BarItem
-    {
-        public BarButtonItem() { }
-        public BarButtonItem(BarManager manager, string caption) { Caption = caption; }
-    }
+    public class BarButtonItem : BarItem { }
 
     /// <summary>A text in a bar; it raises ItemClick when clicked, as the suite's does.</summary>
     public class BarStaticItem : BarItem
@@ -137,9 +128,6 @@ namespace DevExpress.XtraBars
             return drop;
         }
     }
-
-    /// <summary>Kept for the constructor of BarButtonItem that names a manager.</summary>
-    public class BarManager : Component { }
 
     public class BarItemLink
     {
@@ -182,7 +170,6 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public RibbonControl Ribbon { get; set; }
-        public object Manager { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
 
@@ -202,7 +189,6 @@ namespace DevExpress.XtraBars.Navigation
     public class NavigationPageBase : TabPage
     {
         public string Caption { get => Text; set => Text = value; }
-        public string PageText { get => Text; set => Text = value; }
     }
 
     public class TabNavigationPage : NavigationPageBase { }
@@ -213,7 +199,6 @@ namespace DevExpress.XtraBars.Navigation
         public TabPane() { Pages = new PageCollection(this); }
         public PageCollection Pages { get; }
         public NavigationPageBase SelectedPage { get => SelectedTab as NavigationPageBase; set => SelectedTab = value; }
-        public int SelectedPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
         public Size RegularSize { get; set; }
         public void BeginInit() { }
         public void EndInit() { }

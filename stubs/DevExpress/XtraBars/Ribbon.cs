@@ -41,8 +41,6 @@ namespace DevExpress.XtraBars.Ribbon
         public string Text { get => text; set { text = value; Changed?.Invoke(); } }
         public bool Visible { get => visible; set { visible = value; Changed?.Invoke(); } }
         public bool Enabled { get => enabled; set { enabled = value; Changed?.Invoke(); } }
-        public bool ShowCaptionButton { get; set; }
-        public bool AllowTextClipping { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
     }
 

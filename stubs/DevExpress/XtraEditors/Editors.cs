@@ -97,7 +97,6 @@ namespace DevExpress.XtraEditors
     public class GroupControl : GroupBox, ISupportInitialize
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { }
         protected override void OnCreateControl() { Appearance.ApplyTo(this); base.OnCreateControl(); }
@@ -107,7 +106,6 @@ namespace DevExpress.XtraEditors
     {
         /// <summary>True (the default) puts Panel1 left of Panel2; false puts it above.</summary>
         public bool Horizontal { get => Orientation == Orientation.Vertical; set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
-        public int SplitterPosition { get => SplitterDistance; set => SplitterDistance = value; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -150,7 +148,6 @@ namespace DevExpress.XtraEditors
         protected virtual void OnPropertiesChanged()
         {
             ReadOnly = PropertiesCore.ReadOnly;
-            if (PropertiesCore.MaxLength > 0) MaxLength = PropertiesCore.MaxLength;
         }
 
         protected void CheckEditValue()
@@ -176,7 +173,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)PropertiesCore;
     }
 
-    /// <summary>A text box with a button on its right that raises ButtonClick.</summary>
+    /// <summary>A text box with a button on its right; a click on the button is a click on the editor.</summary>
     public class ButtonEdit : TextEdit
     {
         readonly Button button = new Button { Dock = DockStyle.Right, Width = 20, Text = "…", Cursor = Cursors.Default };
@@ -184,25 +181,16 @@ namespace DevExpress.XtraEditors
         protected ButtonEdit(RepositoryItemButtonEdit properties) : base(properties)
         {
             Controls.Add(button);
-            button.Click += (s, e) => OnButtonClick(properties.Buttons.FirstOrDefault() ?? new EditorButton());
+            button.Click += (s, e) => OnButtonClick();
         }
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)PropertiesCore;
-        public event ButtonPressedEventHandler ButtonClick;
-        protected virtual void OnButtonClick(EditorButton editorButton) =>
-            ButtonClick?.Invoke(this, new ButtonPressedEventArgs(editorButton));
+        protected virtual void OnButtonClick() => OnClick(EventArgs.Empty);
         protected override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
             if (Properties.TextEditStyle != TextEditStyles.Standard) ReadOnly = true;
         }
     }
-
-    public class ButtonPressedEventArgs : EventArgs
-    {
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
-        public EditorButton Button { get; }
-    }
-    public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
 
     /// <summary>A date picker; EditValue is the DateTime, or null while the editor is empty.</summary>
     public class DateEdit : DateTimePicker
@@ -234,7 +222,7 @@ namespace DevExpress.XtraEditors
         /// <summary>The date, DateTime.MinValue while empty.</summary>
         public DateTime DateTime { get => empty ? DateTime.MinValue : Value; set => EditValue = value; }
 
-        public override string Text { get => empty ? "" : base.Text; set => EditValue = string.IsNullOrEmpty(value) ? null : (object)DateTime.Parse(value); }
+        public override string Text { get => empty ? "" : Value.ToString(CustomFormat); set => EditValue = string.IsNullOrEmpty(value) ? null : (object)DateTime.Parse(value); }
 
         void ApplyFormat()
         {
@@ -294,15 +282,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class CheckEdit : CheckBox
-    {
-        public RepositoryItemCheckEdit Properties { get; } = new RepositoryItemCheckEdit();
-        public event EventHandler EditValueChanged;
-        public object EditValue { get => Checked; set => Checked = value is bool b ? b : Convert.ToBoolean(value ?? false); }
-        public object StyleController { get; set; }
-        protected override void OnCheckedChanged(EventArgs e) { base.OnCheckedChanged(e); EditValueChanged?.Invoke(this, EventArgs.Empty); }
-    }
-
     /// <summary>A combo box listing Properties.Items; EditValue is the chosen item (or the typed text).</summary>
     public class ComboBoxEdit : ComboBox
     {
@@ -333,7 +312,6 @@ namespace DevExpress.XtraEditors
         }
 
         public void ShowPopup() => DroppedDown = true;
-        public void ClosePopup() => DroppedDown = false;
 
         void SyncItems()
         {
@@ -417,8 +395,6 @@ namespace DevExpress.XtraEditors
         public object GetSelectedDataRow() => (SelectedItem as Entry)?.Row;
 
         public void ShowPopup() => DroppedDown = true;
-
-        public object GetColumnValue(string fieldName) => ListRows.Value(GetSelectedDataRow(), fieldName);
 
         void Fill()
         {
@@ -505,7 +481,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnPropertiesChanged() { }
 
-        protected override void OnButtonClick(EditorButton editorButton)
+        protected override void OnButtonClick()
         {
             var list = new CheckedListBox { CheckOnClick = true, BorderStyle = System.Windows.Forms.BorderStyle.None, IntegralHeight = false };
             foreach (var item in Properties.Items) list.Items.Add(item, item.CheckState == CheckState.Checked);
@@ -518,7 +494,7 @@ namespace DevExpress.XtraEditors
             var drop = new ToolStripDropDown { Padding = Padding.Empty };
             drop.Items.Add(new ToolStripControlHost(list) { Margin = Padding.Empty, AutoSize = false, Size = list.Size });
             drop.Show(this, new Point(0, Height));
-            base.OnButtonClick(editorButton);
+            base.OnButtonClick();
         }
     }
 
@@ -568,7 +544,6 @@ namespace DevExpress.XtraEditors
     {
         public string Caption { get; set; } = "";
         public string Prompt { get; set; } = "";
-        public object DefaultResponse { get; set; }
         public Control Editor { get; set; }
     }
 
@@ -578,7 +553,7 @@ namespace DevExpress.XtraEditors
     {
         public static object Show(XtraInputBoxArgs args)
         {
-            Control editor = args.Editor ?? new TextEdit { Text = Convert.ToString(args.DefaultResponse) };
+            Control editor = args.Editor ?? new TextEdit();
             var panel = new Panel { Size = new Size(300, 60) };
             panel.Controls.Add(new Label { Text = args.Prompt, Location = new Point(8, 8), AutoSize = true });
             editor.Location = new Point(8, 30);

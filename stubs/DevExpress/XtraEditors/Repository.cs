@@ -25,7 +25,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoHeight { get; set; } = true;
         public bool ReadOnly { get => readOnly; set { readOnly = value; OnChanged(); } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public void BeginInit() { }
         public void EndInit() => OnChanged();
     }
@@ -39,13 +38,9 @@ namespace DevExpress.XtraEditors.Repository
         public string NullText { get => nullText; set { nullText = value ?? ""; OnChanged(); } }
         public DefaultBoolean AllowNullInput { get; set; }
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
-        public int MaxLength { get; set; }
     }
 
-    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
-    {
-        public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
-    }
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit { }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
@@ -93,17 +88,13 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
-        public string Caption { get; set; } = "";
         public CheckStyles CheckStyle { get; set; }
-        public object ValueChecked { get; set; } = true;
-        public object ValueUnchecked { get; set; } = false;
+        public event EventHandler CheckedChanged;
+        internal void OnCheckedChanged(object editor) => CheckedChanged?.Invoke(editor, EventArgs.Empty);
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
-        public bool ShowTitle { get; set; }
     }
 
     /// <summary>A lookup's list: rows of DataSource shown by DisplayMember, valued by ValueMember.</summary>

@@ -63,7 +63,6 @@ namespace DevExpress.XtraGrid
         public GridLevelNode LevelTree { get; } = new GridLevelNode();
         public object MenuManager { get; set; }
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-        public bool UseEmbeddedNavigator { get; set; }
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
 
         public void BeginInit() => mainView?.BeginInit();
@@ -95,7 +94,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
     }
 
@@ -180,9 +178,7 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowSort { get; set; } = true;
         public bool ShowInExpressionEditor { get; set; } = true;
-        public bool AllowFocus { get; set; } = true;
     }
 
     /// <summary>A column of a view: the field it shows, its caption, place and format.</summary>
@@ -214,15 +210,12 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get => width; set { width = value; Changed(); } }
         public int MinWidth { get; set; }
         public int GroupIndex { get; set; } = -1;
-        public int SortIndex { get; set; } = -1;
         public ColumnSortOrder SortOrder { get; set; }
-        public UnboundColumnType UnboundType { get; set; }
         public RepositoryItem ColumnEdit { get; set; }
+        public UnboundColumnType UnboundType { get; set; }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo GroupFormat { get; } = new FormatInfo();
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public GridColumnSummaryItemCollection Summary { get; }
         public int AbsoluteIndex => ViewCore?.Columns.IndexOf(this) ?? -1;
         public ColumnView View => ViewCore;
@@ -255,14 +248,6 @@ namespace DevExpress.XtraGrid.Columns
             return column;
         }
 
-        /// <summary>Adds a shown column for the field.</summary>
-        public GridColumn AddVisible(string fieldName)
-        {
-            var column = AddField(fieldName);
-            column.Visible = true;
-            return column;
-        }
-
         protected override void InsertItem(int index, GridColumn item)
         {
             item.ViewCore = view;
@@ -292,7 +277,6 @@ namespace DevExpress.XtraGrid.Columns
             foreach (var i in infos) Items.Add(i);
             view.ApplySort();
         }
-        public void ClearSorting() { Items.Clear(); view.ApplySort(); }
         protected override void InsertItem(int index, GridColumnSortInfo item) { base.InsertItem(index, item); view.ApplySort(); }
     }
 }

@@ -56,7 +56,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; internal set; }
         public string DisplayText { get; set; }
         public int ListSourceRowIndex { get; internal set; }
-        public bool IsForGroupRow => false;
     }
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
@@ -67,18 +66,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Row { get; internal set; }
         public object Value { get; set; }
         public bool IsGetData { get; internal set; }
-        public bool IsSetData => !IsGetData;
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
-
-    public class CellValueChangedEventArgs : EventArgs
-    {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object Value { get; }
-    }
-    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
     /// <summary>A view of rows and columns over the grid's data source.</summary>
     public class ColumnView : BaseView
@@ -103,10 +92,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event SelectionChangedEventHandler SelectionChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
-        public event CellValueChangedEventHandler CellValueChanged;
         public event CustomSummaryEventHandler CustomSummaryCalculate;
-        public event EventHandler Click;
-        public event EventHandler DoubleClick;
 
         protected DataGridView Table => GridControl?.Table;
         internal IList Rows => rows;
@@ -133,17 +119,17 @@ namespace DevExpress.XtraGrid.Views.Base
             };
             table.DataBindingComplete += (s, e) => PushStateToTable();
             table.CellFormatting += (s, e) => FormatCell(e);
-            table.CellClick += (s, e) => Click?.Invoke(this, EventArgs.Empty);
-            table.CellDoubleClick += (s, e) => DoubleClick?.Invoke(this, EventArgs.Empty);
             table.CellParsing += (s, e) =>
             {
                 if (table.Columns[e.ColumnIndex].Tag is GridColumn column && string.IsNullOrEmpty(table.Columns[e.ColumnIndex].DataPropertyName))
                 { SetRowCellValue(e.RowIndex, column, e.Value); e.ParsingApplied = true; }
             };
-            table.CellEndEdit += (s, e) =>
+            table.CurrentCellDirtyStateChanged += (s, e) =>
             {
-                if (table.Columns[e.ColumnIndex].Tag is GridColumn column)
-                    CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, column, GetRowCellValue(e.RowIndex, column)));
+                // A ticked check box is posted at once and its editor's CheckedChanged raised.
+                if (!(table.CurrentCell is DataGridViewCheckBoxCell) || !table.IsCurrentCellDirty) return;
+                table.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                ((table.CurrentCell.OwningColumn.Tag as GridColumn)?.ColumnEdit as RepositoryItemCheckEdit)?.OnCheckedChanged(table.CurrentCell);
             };
             GridControl.FindBox.TextChanged += (s, e) => ApplyFind(GridControl.FindBox.Text);
             OnDataSourceChanged();
@@ -217,10 +203,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 shown.DataPropertyName = bound ? property.Name : "";
                 shown.HeaderText = column.Caption;
                 shown.Width = Math.Max(column.Width, Math.Max(column.MinWidth, 20));
+                shown.FillWeight = Math.Max(1, shown.Width);
                 shown.Tag = column;
                 shown.ReadOnly = !Editable || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || (property?.IsReadOnly ?? false);
                 table.Columns.Add(shown);
             }
+            table.AutoSizeColumnsMode = ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             table.MultiSelect = MultiSelect;
             table.ReadOnly = !Editable;
             table.DataSource = rows;
@@ -265,18 +253,14 @@ namespace DevExpress.XtraGrid.Views.Base
             set => SetFocused(IsValidRowHandle(value) ? value : GridControl.InvalidRowHandle, true);
         }
 
-        public GridColumn FocusedColumn => Table?.CurrentCell?.OwningColumn?.Tag as GridColumn;
 
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < rows.Count;
         public bool IsFilterRow(int rowHandle) => rowHandle == GridControl.AutoFilterRowHandle;
-        public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
 
         /// <summary>The source's row object (a DataRowView for a table), null for an invalid handle.</summary>
         public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? rows[rowHandle] : null;
-        public object GetFocusedRow() => GetRow(focused);
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row ?? GetRow(rowHandle) as DataRow;
         public DataRow GetFocusedDataRow() => GetDataRow(focused);
-        public int GetDataSourceRowIndex(int rowHandle) => rowHandle;
 
         public object GetRowCellValue(int rowHandle, string fieldName) => GetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
 
@@ -314,10 +298,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs { Column = column, ListSourceRowIndex = rowHandle, Row = row, Value = value, IsGetData = false });
             }
             if (Table != null && rowHandle < Table.Rows.Count) Table.InvalidateRow(rowHandle);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
 
-        public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(focused, fieldName, value);
 
         bool IsBound(GridColumn column) =>
             column.UnboundType == UnboundColumnType.Bound && ListRows.Properties(rows).Find(column.FieldName, true) != null;
@@ -326,10 +308,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public int[] GetSelectedRows() => MultiSelect ? selected.Where(IsValidRowHandle).ToArray() : (IsValidRowHandle(focused) ? new[] { focused } : new int[0]);
         public int SelectedRowsCount => GetSelectedRows().Length;
         public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && selected.Add(rowHandle)) SelectionDone(CollectionChangeAction.Add, rowHandle); }
-        public void UnselectRow(int rowHandle) { if (selected.Remove(rowHandle)) SelectionDone(CollectionChangeAction.Remove, rowHandle); }
         public void ClearSelection() { selected.Clear(); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
-        public void SelectAll() { for (int i = 0; i < rows.Count; i++) selected.Add(i); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
         public bool IsRowSelected(int rowHandle) => GetSelectedRows().Contains(rowHandle);
+        public void SelectAll() { for (int i = 0; i < rows.Count; i++) selected.Add(i); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
 
         void SelectionDone(CollectionChangeAction action, int rowHandle)
         {
@@ -338,11 +319,8 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public void RefreshData() { (rows as DataView)?.Table?.AcceptChanges(); Table?.Refresh(); UpdateFooter(); }
-        public void RefreshRow(int rowHandle) { if (Table != null && rowHandle >= 0 && rowHandle < Table.Rows.Count) Table.InvalidateRow(rowHandle); }
         public void BestFitColumns() { bestFit = true; if (Table?.Columns.Count > 0) Table.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); }
         public bool PostEditor() => Table == null || Table.EndEdit();
-        public bool UpdateCurrentRow() => PostEditor();
-        public void CloseEditor() => Table?.CancelEdit();
 
         /// <summary>The display text of a value: the column's format, then CustomColumnDisplayText.</summary>
         string DisplayText(int rowHandle, GridColumn column, object value)
@@ -414,6 +392,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         protected virtual bool ShowFooter => false;
+        protected virtual bool ColumnAutoWidth => false;
 
         /// <summary>The shown columns and rows as a table of values (or display texts).</summary>
         internal DataTable ToExportTable(bool displayText)
@@ -488,17 +467,15 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         bool showFooter;
         public bool ShowFooter { get => showFooter; set { showFooter = value; OnChanged(); } }
-        public bool ShowGroupPanel { get; set; } = true;
-        public bool ColumnAutoWidth { get; set; } = true;
+        bool columnAutoWidth = true;
+        public bool ColumnAutoWidth { get => columnAutoWidth; set { columnAutoWidth = value; OnChanged(); } }
         public bool ShowAutoFilterRow { get; set; }
         public bool ShowPreview { get; set; }
         public bool ShowViewCaption { get; set; }
         public DefaultBoolean ShowHorizontalLines { get; set; }
-        public bool ShowIndicator { get; set; } = true;
         public bool RowAutoHeight { get; set; }
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public bool AutoCalcPreviewLineCount { get; set; }
-        public bool EnableAppearanceEvenRow { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
     }
 
@@ -531,13 +508,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ExpandAllGroups { get; set; } = true;
     }
 
-    public class GridOptionsFind { public bool AlwaysVisible { get; set; } }
-
     public class GridAppearancesPrint
     {
         public AppearanceObject Preview { get; } = new AppearanceObject();
-        public AppearanceObject Row { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
     }
 
     public class RowCellClickEventArgs : MouseEventArgs
@@ -566,7 +539,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
-        public bool HighPriority { get; set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 
@@ -575,7 +547,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem item) { RowHandle = rowHandle; Column = column; RepositoryItem = item; }
         public int RowHandle { get; }
         public GridColumn Column { get; }
-        public RepositoryItem RepositoryItem { get; set; }
+        public RepositoryItem RepositoryItem { get; }
     }
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 
@@ -605,7 +577,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
-        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public GridAppearancesPrint AppearancePrint { get; } = new GridAppearancesPrint();
         public GridGroupSummaryItemCollection GroupSummary { get; }
         public string PreviewFieldName { get; set; }
@@ -625,6 +596,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected override bool Editable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
         protected override bool AutoPopulate => OptionsBehavior.AutoPopulateColumns;
         protected override bool ShowFooter => OptionsView.ShowFooter;
+        protected override bool ColumnAutoWidth => OptionsView.ColumnAutoWidth;
 
         public bool IsGroupRow(int rowHandle) => false;
         public void ExpandAllGroups() { }
@@ -632,7 +604,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Shows the find box above the rows; its text filters them.</summary>
         public void ShowFindPanel() { if (GridControl != null) { GridControl.FindBox.Visible = true; GridControl.FindBox.Focus(); } }
-        public void HideFindPanel() { if (GridControl != null) { GridControl.FindBox.Visible = false; GridControl.FindBox.Text = ""; } }
 
         /// <summary>Writes the rows to a PDF in the temporary folder and opens it.</summary>
         public void ShowPrintPreview()

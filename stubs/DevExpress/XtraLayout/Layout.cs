@@ -60,7 +60,6 @@ namespace DevExpress.XtraLayout
             get => visibility;
             set { visibility = value; Owner?.UpdateItems(); }
         }
-        public LayoutControlGroup Parent => ParentGroup;
         internal LayoutControl Owner => ParentGroup?.Owner;
         public void BeginInit() { }
         public void EndInit() { }

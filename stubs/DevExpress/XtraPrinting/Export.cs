@@ -28,7 +28,6 @@ namespace DevExpress.XtraPrinting
         public XlsxExportOptions(TextExportMode textExportMode) { TextExportMode = textExportMode; }
         public TextExportMode TextExportMode { get; set; }
         public XlsxExportMode ExportMode { get; set; }
-        public string SheetName { get; set; }
         public bool ShowGridLines { get; set; } = true;
     }
 

@@ -20,7 +20,6 @@ namespace DevExpress.XtraWaitForm
         }
         public virtual void SetCaption(string caption) { }
         public virtual void SetDescription(string description) { }
-        public virtual void ProcessCommand(Enum cmd, object arg) { }
     }
 }
 
@@ -83,7 +82,6 @@ namespace DevExpress.XtraSplashScreen
 
         public void SetWaitFormCaption(string caption) => OnForm(f => f.SetCaption(caption));
         public void SetWaitFormDescription(string description) => OnForm(f => f.SetDescription(description));
-        public void SendCommand(Enum cmd, object arg) => OnForm(f => f.ProcessCommand(cmd, arg));
 
         void OnForm(Action<WaitForm> action)
         {
