@@ -61,16 +61,18 @@ namespace DevExpress.XtraEditors
     /// <summary>A button with an arrow on its right; a click on the arrow shows DropDownControl.</summary>
     public class DropDownButton : SimpleButton
     {
+        bool arrowClicked;
         public object DropDownControl { get; set; }
         public object MenuManager { get; set; }
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            if (e.X >= Width - 16 && DropDownControl is XtraBars.PopupMenu menu) menu.ShowPopup(PointToScreen(new Point(0, Height)));
+            arrowClicked = e.X >= Width - 16 && DropDownControl is XtraBars.PopupMenu;
+            if (arrowClicked) ((XtraBars.PopupMenu)DropDownControl).ShowPopup(PointToScreen(new Point(0, Height)));
             base.OnMouseUp(e);
         }
         protected override void OnClick(EventArgs e)
         {
-            if (PointToClient(Cursor.Position).X < Width - 16 || !(DropDownControl is XtraBars.PopupMenu)) base.OnClick(e);
+            if (arrowClicked) arrowClicked = false; else base.OnClick(e);
         }
         protected override void OnPaint(PaintEventArgs pe)
         {
@@ -212,7 +214,8 @@ namespace DevExpress.XtraEditors
             get => empty ? null : (object)Value;
             set
             {
-                empty = value == null || value == DBNull.Value || (value is string s && s.Length == 0);
+                empty = value == null || value == DBNull.Value || (value is string s && s.Length == 0)
+                    || Convert.ToDateTime(value) < MinimumDateTime;
                 if (!empty) Value = Convert.ToDateTime(value);
                 ApplyFormat();
                 CheckEditValue();
@@ -232,7 +235,6 @@ namespace DevExpress.XtraEditors
             CustomFormat = empty ? " " : (string.IsNullOrEmpty(mask) || mask.Length == 1 ? "dd/MM/yyyy" : mask);
             if (Properties.MinValue > DateTimePicker.MinimumDateTime) MinDate = Properties.MinValue;
             if (Properties.MaxValue > DateTimePicker.MinimumDateTime) MaxDate = Properties.MaxValue;
-            Enabled = Enabled;
         }
 
         void CheckEditValue()
@@ -268,7 +270,7 @@ namespace DevExpress.XtraEditors
 
         void ApplyProperties()
         {
-            if (Properties.MinValue != 0 || Properties.MaxValue != 0) { Minimum = Properties.MinValue; Maximum = Properties.MaxValue; }
+            if (Properties.MaxValue > Properties.MinValue) { Maximum = Properties.MaxValue; Minimum = Properties.MinValue; }
             DecimalPlaces = Properties.IsFloatValue ? 2 : 0;
             ReadOnly = Properties.ReadOnly;
         }

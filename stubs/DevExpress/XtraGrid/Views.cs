@@ -95,6 +95,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CustomSummaryEventHandler CustomSummaryCalculate;
 
         protected DataGridView Table => GridControl?.Table;
+        /// <summary>Only the grid's main view is shown; other views of the grid keep their settings.</summary>
+        protected bool IsMain => GridControl?.MainView == this;
         internal IList Rows => rows;
         protected virtual bool MultiSelect => false;
         protected virtual bool Editable => true;
@@ -109,29 +111,33 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var table = Table;
             if (table == null) return;
-            table.CurrentCellChanged += (s, e) => { if (!syncing) SetFocused(table.CurrentCell?.RowIndex ?? GridControl.InvalidRowHandle, false); };
+            table.CurrentCellChanged += (s, e) => { if (!syncing && IsMain) SetFocused(table.CurrentCell?.RowIndex ?? GridControl.InvalidRowHandle, false); };
             table.SelectionChanged += (s, e) =>
             {
-                if (syncing) return;
+                if (syncing || !IsMain) return;
                 selected.Clear();
                 foreach (DataGridViewRow r in table.SelectedRows) selected.Add(r.Index);
                 SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
             };
-            table.DataBindingComplete += (s, e) => PushStateToTable();
-            table.CellFormatting += (s, e) => FormatCell(e);
+            table.DataBindingComplete += (s, e) => { if (IsMain) PushStateToTable(); };
+            table.CellFormatting += (s, e) => { if (IsMain) FormatCell(e); };
             table.CellParsing += (s, e) =>
             {
-                if (table.Columns[e.ColumnIndex].Tag is GridColumn column && string.IsNullOrEmpty(table.Columns[e.ColumnIndex].DataPropertyName))
+                if (IsMain && table.Columns[e.ColumnIndex].Tag is GridColumn column && string.IsNullOrEmpty(table.Columns[e.ColumnIndex].DataPropertyName))
                 { SetRowCellValue(e.RowIndex, column, e.Value); e.ParsingApplied = true; }
             };
+            // A ticked check box is posted at once, then its editor's CheckedChanged is raised.
             table.CurrentCellDirtyStateChanged += (s, e) =>
             {
-                // A ticked check box is posted at once and its editor's CheckedChanged raised.
-                if (!(table.CurrentCell is DataGridViewCheckBoxCell) || !table.IsCurrentCellDirty) return;
-                table.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                ((table.CurrentCell.OwningColumn.Tag as GridColumn)?.ColumnEdit as RepositoryItemCheckEdit)?.OnCheckedChanged(table.CurrentCell);
+                if (IsMain && table.CurrentCell is DataGridViewCheckBoxCell && table.IsCurrentCellDirty) table.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
-            GridControl.FindBox.TextChanged += (s, e) => ApplyFind(GridControl.FindBox.Text);
+            table.CellContentClick += (s, e) =>
+            {
+                if (!IsMain || e.RowIndex < 0 || !(table[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell)) return;
+                if (table.IsCurrentCellDirty) table.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                ((table.Columns[e.ColumnIndex].Tag as GridColumn)?.ColumnEdit as RepositoryItemCheckEdit)?.OnCheckedChanged(table[e.ColumnIndex, e.RowIndex]);
+            };
+            GridControl.FindBox.TextChanged += (s, e) => { if (IsMain) ApplyFind(GridControl.FindBox.Text); };
             OnDataSourceChanged();
         }
 
@@ -188,7 +194,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override void LayoutChanged()
         {
             var table = Table;
-            if (InitLevel > 0 || table == null || GridControl.MainView != this) return;
+            if (InitLevel > 0 || table == null || !IsMain) return;
             syncing = true;
             table.DataSource = null;
             table.Columns.Clear();
@@ -221,7 +227,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void PushStateToTable()
         {
             var table = Table;
-            if (table == null || table.Columns.Count == 0) return;
+            if (table == null || table.Columns.Count == 0 || !IsMain) return;
             syncing = true;
             if (IsValidRowHandle(focused) && focused < table.Rows.Count)
             {
@@ -297,7 +303,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 unboundValues[(row, column)] = value;
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs { Column = column, ListSourceRowIndex = rowHandle, Row = row, Value = value, IsGetData = false });
             }
-            if (Table != null && rowHandle < Table.Rows.Count) Table.InvalidateRow(rowHandle);
+            if (IsMain && rowHandle < Table.Rows.Count) Table.InvalidateRow(rowHandle);
         }
 
 
@@ -318,9 +324,9 @@ namespace DevExpress.XtraGrid.Views.Base
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(action, rowHandle));
         }
 
-        public void RefreshData() { (rows as DataView)?.Table?.AcceptChanges(); Table?.Refresh(); UpdateFooter(); }
-        public void BestFitColumns() { bestFit = true; if (Table?.Columns.Count > 0) Table.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); }
-        public bool PostEditor() => Table == null || Table.EndEdit();
+        public void RefreshData() { if (IsMain) Table.Refresh(); UpdateFooter(); }
+        public void BestFitColumns() { bestFit = true; if (IsMain && Table.Columns.Count > 0) Table.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); }
+        public bool PostEditor() => !IsMain || Table.EndEdit();
 
         /// <summary>The display text of a value: the column's format, then CustomColumnDisplayText.</summary>
         string DisplayText(int rowHandle, GridColumn column, object value)
@@ -385,7 +391,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void UpdateFooter()
         {
             var footer = GridControl?.Footer;
-            if (footer == null) return;
+            if (footer == null || !IsMain) return;
             var items = Columns.Where(c => c.Visible).SelectMany(c => c.Summary.Where(s => s.SummaryType != SummaryItemType.None).Select(s => (c, s))).ToList();
             footer.Visible = ShowFooter && items.Count > 0;
             if (footer.Visible) footer.Text = string.Join("    ", items.Select(i => i.c.Caption + ": " + i.s.GetDisplayText(i.s.SummaryValue)));
@@ -622,12 +628,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (GridControl == null) return;
             GridControl.Table.CellMouseClick += (s, e) =>
             {
-                if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                if (!IsMain || e.RowIndex < 0 || e.ColumnIndex < 0) return;
                 var column = GridControl.Table.Columns[e.ColumnIndex].Tag as GridColumn;
                 RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, e.RowIndex, column, GetRowCellValue(e.RowIndex, column)));
             };
             GridControl.Table.CellBeginEdit += (s, e) =>
             {
+                if (!IsMain) return;
                 var column = GridControl.Table.Columns[e.ColumnIndex].Tag as GridColumn;
                 CustomRowCellEdit?.Invoke(this, new CustomRowCellEditEventArgs(e.RowIndex, column, column?.ColumnEdit));
             };
