@@ -97,13 +97,10 @@ namespace DevExpress.XtraGrid.Views.Base
         protected DataGridView Table => GridControl?.Table;
         /// <summary>Only the grid's main view is shown; other views of the grid keep their settings.</summary>
         protected bool IsMain => GridControl?.MainView == this;
-        internal IList Rows => rows;
         protected virtual bool MultiSelect => false;
         protected virtual bool Editable => true;
         protected virtual bool AutoPopulate => true;
 
-        /// <summary>The source's rows as a list: a DataTable is read through a view of its own.</summary>
-        public object DataSource => GridControl?.DataSource;
         public int RowCount => rows.Count;
         public int DataRowCount => rows.Count;
 
