@@ -6,5 +6,11 @@ namespace LORVAVEX.PROCNASA.BackgroundTask
         public string StepCustom { get; set; }
         public string StrValue { get; set; }
         public string MssgGral { get; set; }
+        public string MssgDet { get; set; }
+        public string MssgError { get; set; }
+        public int IntValue { get; set; }
+        /// <summary>A result handed to the screen (a table, a list).</summary>
+        public object Obj { get; set; }
+        public object ObjList { get; set; }
     }
 }

@@ -112,5 +112,37 @@ namespace LORVAVEX.PROCNASA.DataAccess
                 return table;
             }
         }
+
+        /// <summary>Runs a query whose values go as parameters @p0, @p1… in the order given.</summary>
+        public static DataTable Query(string sql, string connectionString, params object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            using (var command = Command(sql, connection, values))
+            using (var adapter = new SqlDataAdapter(command))
+            {
+                var table = new DataTable();
+                adapter.Fill(table);
+                return table;
+            }
+        }
+
+        /// <summary>Runs a statement whose values go as parameters @p0, @p1… and returns the rows it touched.</summary>
+        public static int Execute(string sql, string connectionString, params object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            using (var command = Command(sql, connection, values))
+            {
+                connection.Open();
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        private static SqlCommand Command(string sql, SqlConnection connection, object[] values)
+        {
+            var command = new SqlCommand(sql, connection);
+            for (int i = 0; i < values.Length; i++)
+                command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+            return command;
+        }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 
-namespace LORVAVEX.PROCNASA.Common
+namespace LORVAVEX.PROCNASA
 {
+    /// <summary>Small helpers of the framework.</summary>
     public static class Funciones
     {
         /// <summary>True when the text is well-formed Base64 (length a multiple of 4, valid characters).</summary>
@@ -18,6 +20,13 @@ namespace LORVAVEX.PROCNASA.Common
             {
                 return false;
             }
+        }
+
+        /// <summary>The folder with its trailing separator.</summary>
+        public static string mod_path_(string path)
+        {
+            path = path ?? string.Empty;
+            return path.EndsWith("\\") || path.EndsWith("/") ? path : path + Path.DirectorySeparatorChar;
         }
     }
 }
