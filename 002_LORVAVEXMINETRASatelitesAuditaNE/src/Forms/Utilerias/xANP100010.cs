@@ -11,13 +11,11 @@ using LORVAVEX.PROCNASA.Controls;
 using System.IO;
 using Ionic.Zip;
 using LORVAVEX.MINETRA.WinForms;
-using LORVAVEX.MINETRA.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Properties;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout.Utils;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.DataLayer.Entities;
 using ClosedXML.Excel;
 using SpreadsheetGear;
 
@@ -291,6 +289,15 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
                             }
 
                             DataRow rowcomprobante = dtComprobantes2.NewRow();
+                            rowcomprobante["Banco"] = BancoName;
+                            rowcomprobante["Cuenta"] = Convert.ToDouble(cuenta);
+                            rowcomprobante["Fecha Operación"] = Convert.ToDateTime(row["FECHA"].ToString()).ToString("dd/MM/yy");
+                            rowcomprobante["Descripción"] = row["DESCRIPCIÓN"].ToString();
+                            rowcomprobante["Fecha Valor"] = Convert.ToDateTime(row["FECHA"].ToString()).ToString("dd/MM/yy");
+                            if (MONEDADOLARES)
+                            {
+                                rowcomprobante["TC"] = TC;
+                            }
                             if (!String.IsNullOrWhiteSpace(row["RETIROS"].ToString()))
                             {
                                 rowcomprobante["Retiro"] = Convert.ToDouble(row["RETIROS"].ToString());
@@ -301,12 +308,18 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
                                 rowcomprobante["Depósito"] = Convert.ToDouble("0");
                                 contadorretiros = contadorretiros + 1;
                             }
-                            // This check runs after the withdrawal check, so on a row with both
-                            // amounts the deposit's Referencia and Movimiento and a Retiro of 0
-                            // are what remain. A row with neither amount leaves Depósito, Retiro
-                            // and Saldo empty.
+                            // A row with both amounts gives its withdrawal as a movement of its
+                            // own, ahead of the deposit. A row with neither amount leaves
+                            // Depósito, Retiro and Saldo empty.
                             if (!String.IsNullOrWhiteSpace(row["DEPÓSITOS"].ToString()))
                             {
+                                if (rowcomprobante["Movimiento"].ToString() == "R")
+                                {
+                                    DataRow deposito = dtComprobantes2.NewRow();
+                                    deposito.ItemArray = rowcomprobante.ItemArray;
+                                    dtComprobantes2.Rows.Add(rowcomprobante);
+                                    rowcomprobante = deposito;
+                                }
                                 rowcomprobante["Depósito"] = Convert.ToDouble(row["DEPÓSITOS"].ToString());
                                 rowcomprobante["Referencia"] = string.Format("D{0}", contadordepositos);
                                 rowcomprobante["Movimiento"] = "D";
@@ -314,15 +327,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
                                 rowcomprobante["Saldo"] = Convert.ToDouble(row["SALDO"].ToString());
                                 rowcomprobante["Retiro"] = Convert.ToDouble("0");
                                 contadordepositos = contadordepositos + 1;
-                            }
-                            rowcomprobante["Banco"] = BancoName;
-                            rowcomprobante["Cuenta"] = Convert.ToDouble(cuenta);
-                            rowcomprobante["Fecha Operación"] = Convert.ToDateTime(row["FECHA"].ToString()).ToString("dd/MM/yy");
-                            rowcomprobante["Descripción"] = row["DESCRIPCIÓN"].ToString();
-                            rowcomprobante["Fecha Valor"] = Convert.ToDateTime(row["FECHA"].ToString()).ToString("dd/MM/yy");
-                            if (MONEDADOLARES)
-                            {
-                                rowcomprobante["TC"] = TC;
                             }
                             dtComprobantes2.Rows.Add(rowcomprobante);
                         }
