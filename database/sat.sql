@@ -28,3 +28,47 @@ CREATE TABLE gMaestraSAT (
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 VALUES (201, 'gMaestraSAT', 'gMaestraSAT', 'Comprobantes importados del SAT', 0, 1, 1, 'A');
+
+-- The invoices' headers and lines, payment complements and withholdings, as the reports of
+-- DrataNo's invoice details (xGRC130010) name them; only the UUID is kept here.
+CREATE TABLE gComprobanteSATENC (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    UUID NVARCHAR(100) NULL
+);
+CREATE TABLE gComprobanteSATDET (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    UUID NVARCHAR(100) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DES_DET, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+VALUES (202, 'gComprobanteSATENC', 'gComprobanteSATENC', 'gComprobanteSATDET', 'Comprobantes del SAT y sus conceptos', 0, 1, 1, 'A');
+
+CREATE TABLE ComplementosPagosPagoSAT (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    UUID NVARCHAR(100) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+VALUES (203, 'ComplementosPagosPagoSAT', 'ComplementosPagosPagoSAT', 'Pagos de los complementos de pago', 0, 1, 1, 'A');
+
+CREATE TABLE ComplementosPagosDoctoRelacionadoSAT (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    UUID NVARCHAR(100) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+VALUES (204, 'ComplementosPagosDoctoRelacionadoSAT', 'ComplementosPagosDoctoRelacionadoSAT', 'Documentos relacionados de los pagos', 0, 1, 1, 'A');
+
+CREATE TABLE Aud_ImpuestosRetenciones (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    UUID NVARCHAR(100) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+VALUES (205, 'Aud_ImpuestosRetenciones', 'Aud_ImpuestosRetenciones', 'Impuestos retenidos de los comprobantes', 0, 1, 1, 'A');

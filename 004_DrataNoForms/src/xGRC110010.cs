@@ -7,7 +7,6 @@ using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.MINETRA.Satelites.JaldeTec.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.JaldeTec.EntityObjects;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DrataNo.Forms
 {

@@ -4,8 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
-using LORVAVEX.PROCNASA.GLOBAL;
-using LORVAVEX.CUBE.Guardata.DataAccess;
+using static LORVAVEX.PROCNASA.GLOBAL;
 
 namespace DrataNo.Forms
 {

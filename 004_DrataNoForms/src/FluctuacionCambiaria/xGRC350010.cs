@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using GuardataCore.DataLayer;
-using AuditaNETCore.DataLayer;
 using LORVAVEX.PROCNASA.DataAccess;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
-using LORVAVEX.MINETRA.MODGL.Winforms.DataLayer;
 using DevExpress.Spreadsheet;
 using System.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraBars;
-using LORVAVEX.PROCNASA.DataLayer;
-using LORVAVEX.MINETRA.MODMMP.Winforms;
 using LORVAVEX.MINETRA.WinForms;
 
 using DevExpress.XtraSplashScreen;

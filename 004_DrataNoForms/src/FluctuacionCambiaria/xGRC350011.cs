@@ -17,7 +17,7 @@ using JaldeTec.BusinessLayer.Fluctuacioncambiaria.Interface;
 using JaldeTec.EntityObjects.Enums;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.PROCNASA.DataAccess;
-using LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.PROCNASA.GLOBAL;
 
 namespace DrataNo.Forms.FluctuacionCambiaria
 {

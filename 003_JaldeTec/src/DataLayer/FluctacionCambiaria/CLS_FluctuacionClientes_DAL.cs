@@ -298,7 +298,7 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
                     AND ISNULL(D.DocComp,'') = ISNULL(T.DocComp,'')
                     AND ISNULL(D.FechaContab,'') = ISNULL(T.FechaContab,'')
                     AND ISNULL(D.Clase,'') = ISNULL(T.Clase,'')
-                    AND ISNULL(D.ClvCT,'') = ISNULL(T.ClvCT,''));";
+                    AND ISNULL(D.ClvCT,'') = ISNULL(T.ClvCT,'')); DROP TABLE #TmpDatos;";
 
 
             using (SqlCommand deleteCommand = new SqlCommand(deleteQuery, transaction.Connection, transaction))

@@ -603,7 +603,7 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
                     AND ISNULL(D.DocComp,'') = ISNULL(T.DocComp,'')
                     AND ISNULL(D.FechaContab,'') = ISNULL(T.FechaContab,'')
                     AND ISNULL(D.Clase,'') = ISNULL(T.Clase,'')
-                    AND ISNULL(D.ClvCT,'') = ISNULL(T.ClvCT,''));", transaction.Connection, transaction))
+                    AND ISNULL(D.ClvCT,'') = ISNULL(T.ClvCT,'')); DROP TABLE #TmpDatos;", transaction.Connection, transaction))
             {
                 try
                 {

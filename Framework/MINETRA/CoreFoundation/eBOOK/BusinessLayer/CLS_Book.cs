@@ -26,7 +26,7 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer
         public CLS_BookInfo GetBook(string bookName)
         {
             using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand("SELECT CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL FROM dbCONF_BLOQ WHERE NOM_BLOQ = @Name AND ESTATUS = 'A'", connection))
+            using (var command = new SqlCommand("SELECT CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DES_DET, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL FROM dbCONF_BLOQ WHERE NOM_BLOQ = @Name AND ESTATUS = 'A'", connection))
             {
                 command.Parameters.AddWithValue("@Name", bookName ?? string.Empty);
                 connection.Open();
@@ -39,6 +39,7 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer
                         Id = Convert.ToInt32(reader["CVE_BLOQ"]),
                         Name = reader["NOM_BLOQ"].ToString(),
                         HeaderTableName = reader["DES_BLOQ"].ToString(),
+                        DetailTableName = reader["DES_DET"].ToString(),
                         Description = reader["DESCRIPCION"].ToString(),
                         ActualFolio = Convert.ToInt32(reader["FOL_ACT"]),
                         IsForModule = Convert.ToBoolean(reader["IS_MODULE"]),

@@ -7,6 +7,8 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects
         public string Name { get; set; }
         public string Description { get; set; }
         public string HeaderTableName { get; set; }
+        /// <summary>The table of the book's detail rows, when it keeps any.</summary>
+        public string DetailTableName { get; set; }
         public bool IsForModule { get; set; }
         public bool IsInternalBook { get; set; }
         /// <summary>The last folio (NUM_DOC) handed out.</summary>

@@ -1,0 +1,13 @@
+namespace LORVAVEX.MINETRA.CoreFoundation.Estuder.EntityObjects
+{
+    /// <summary>A kind of element of Minetra that an option or a button opens.</summary>
+    public class CLS_OptionTypeInfo
+    {
+        /// <summary>Exe: an external program; Subconjunto: a subset of the eBook.</summary>
+        public enum eMinetraElement
+        {
+            Exe,
+            Subconjunto
+        }
+    }
+}

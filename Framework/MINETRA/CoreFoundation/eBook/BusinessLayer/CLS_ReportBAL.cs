@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
+
+namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer
+{
+    /// <summary>The reports of the eBook (book Reportes).</summary>
+    public class CLS_ReportBAL
+    {
+        public const string BookName = "Reportes";
+
+        /// <summary>The report of that name, or null.</summary>
+        public CLS_ReportInfo GetReport(string name)
+        {
+            DataTable rows = CLS_InternalBook.Find(BookName, new Dictionary<string, object> { { "Name", name } });
+            return rows.Rows.Count == 0 ? null : GetReport(rows.Rows[0]);
+        }
+
+        /// <summary>The report with that Id, or null.</summary>
+        public CLS_ReportInfo GetReport(int Id)
+        {
+            DataTable rows = CLS_InternalBook.Find(BookName, new Dictionary<string, object> { { "NUM_DOC", Id } });
+            return rows.Rows.Count == 0 ? null : GetReport(rows.Rows[0]);
+        }
+
+        private static CLS_ReportInfo GetReport(DataRow row)
+        {
+            return new CLS_ReportInfo
+            {
+                Id = Convert.ToInt32(row["NUM_DOC"]),
+                Name = row["Name"].ToString(),
+                Description = row["Description"].ToString(),
+                ReportType = (CLS_ReportInfo.eReportType)Convert.ToInt32(row["ReportType"]),
+                SQLStatement = row["SQLStatement"].ToString(),
+                ActualizarPorChk = Convert.ToBoolean(row["ActualizarPorChk"])
+            };
+        }
+
+        /// <summary>Stores the report (a new one when its Id is 0), in the caller's transaction when one is given; returns its Id.</summary>
+        public int Save(CLS_ReportInfo report, SqlTransaction transaction)
+        {
+            report.Id = CLS_InternalBook.Save(BookName, report.Id, new Dictionary<string, object>
+            {
+                { "Name", report.Name }, { "Description", report.Description }, { "ReportType", (int)report.ReportType },
+                { "SQLStatement", report.SQLStatement }, { "ActualizarPorChk", report.ActualizarPorChk }
+            }, transaction);
+            return report.Id;
+        }
+    }
+}
