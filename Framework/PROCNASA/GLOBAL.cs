@@ -10,5 +10,8 @@ namespace LORVAVEX.PROCNASA
     {
         public static CLS_Config99 CONFIG { get; set; }
         public static CLS_USUARIO gUsuario { get; set; }
+        /// <summary>Name and version of the satellite that runs, set when it starts.</summary>
+        public static string SateliteProductName { get; set; }
+        public static string SateliteProductVersion { get; set; }
     }
 }

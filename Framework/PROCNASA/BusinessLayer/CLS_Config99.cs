@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using LORVAVEX.PROCNASA.DataAccess;
 
@@ -24,6 +26,8 @@ namespace LORVAVEX.PROCNASA.BusinessLayer
         public string DbPass { get; set; }
         /// <summary>Key with which CLS_Encryption protects what the program stores.</summary>
         public string EncryptionKey { get; set; }
+        /// <summary>Login of the Estuder database for reports; when empty, reports keep their own connection.</summary>
+        public string UsernameEstuder { get; set; }
         public string LicenseCode { get; set; }
         public string ProjectCode { get; set; }
         public string LicenseSerial { get; set; }
@@ -62,10 +66,31 @@ namespace LORVAVEX.PROCNASA.BusinessLayer
             DbEstuder = value("DbEstuder");
             DbPass = value("DbPass");
             EncryptionKey = value("EncryptionKey");
+            UsernameEstuder = value("UsernameEstuder");
 
             SystemConnectionString = SqlHelper.BuildSQLConnectionString(Server, Username, Password, DbSystem);
             EstuderConnectionString = SqlHelper.BuildSQLConnectionString(Server, Username, Password, DbEstuder);
             PassConnectionString = SqlHelper.BuildSQLConnectionString(Server, Username, Password, DbPass);
         }
+
+        /// <summary>Takes from the settings file the values this object does not hold yet, so that Save keeps them.</summary>
+        public void LoadXMLSchema()
+        {
+            if (!File.Exists(FilePath))
+                return;
+            XElement root = XDocument.Load(FilePath).Root;
+            foreach (var property in Elements)
+                if (string.IsNullOrEmpty((string)property.GetValue(this)))
+                    property.SetValue(this, (string)root.Element(property.Name) ?? string.Empty);
+        }
+
+        /// <summary>Writes the settings file with the values that Read loads.</summary>
+        public void Save()
+        {
+            new XDocument(new XElement(Company, Elements.Select(p => new XElement(p.Name, (string)p.GetValue(this) ?? string.Empty)))).Save(FilePath);
+        }
+
+        private static readonly PropertyInfo[] Elements = new[] { "ProjectName", "Server", "Username", "Password", "DbSystem", "DbEstuder", "DbPass", "EncryptionKey", "UsernameEstuder" }
+            .Select(name => typeof(CLS_Config99).GetProperty(name)).ToArray();
     }
 }
