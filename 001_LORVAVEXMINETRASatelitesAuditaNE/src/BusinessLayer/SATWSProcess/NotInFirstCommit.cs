@@ -1,0 +1,31 @@
+// Classes of this namespace that AuditaNET's option table (002_…/src/Classes/CLS_Execute*.cs)
+// reaches but whose code the first commit does not hold: only the members the option table uses;
+// a process throws "Proceso no implementado. (En desarrollo...)".
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Xml.Linq;
+
+namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess
+{
+    public class CLS_ImportarCFDISATv2
+    {
+        public CLS_ImportarCFDISATv2(string connectionString) { }
+        public void ImportWeb(int year, int month) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+    }
+    public class CLS_SATWSProcess
+    {
+        public static string FileNamePfX { get; set; }
+        public static string PasswordPfx { get; set; }
+        public static string GetOrCreatePFX() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public static string GetToken(string fileNamePfx, string passwordPfx) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public string CreateTagForm(string title, string projectCode) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+    }
+    public class CLS_Solicitud_BAL { }
+    public class CLS_RequestService
+    {
+        public XDocument CreateXML_Call(string method, Dictionary<string, string> parameters) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public XDocument GetRequestSAT(XDocument call) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public string GetValueAttrib(XDocument xml, string node, string child, string element, string attribute) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+    }
+}
