@@ -9,82 +9,26 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraPrinting.Preview;
-using MinetraCore;
-using MinetraCore.Exceptions;
-using MinetraCore.Log;
-using MinetraLogic;
-using MinetraPresentation;
-using Guardata.Logic;
-using Guardata.CoreDesktop;
 using LORVAVEX.PROCNASA;
-using LORVAVEX.PROCNASA.GLOBAL;
-using LORVAVEX.PROCNASA.LANGUAGES;
+using static LORVAVEX.PROCNASA.GLOBAL;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms;
-using LORVAVEX.MINETRA.Satelites.Guardata.WinForms.Forms;
-using DevExpress.XtraGrid.Views.BandedGrid;
-using LORVAVEX.MINETRA.Satelites.Guardata.WinForms.Classes.Note;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Entities.Catalog;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Catalog;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.Entity.Concept;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.Entity.Account;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.Entity.Location;
-using GuardataLogic;
-using GuardataEntity;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.ReportForms;
 using LORVAVEX.MINETRA.Satelites.Guardata.WinForms;
-using LORVAVEX.MINETRA.Satelites.Guardata.WinForms.Classes;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.DataLayer.Paper;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Paper;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATProcess;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Paper.Book.Base;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.Paper.Book;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.Paper;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.Paper.HistorialSaldo;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Paper.Book;
-using Guardata.Data;
-using LORVAVEX.MINETRA.Satelites.Guardata.WinForms.Classes.Note.Reports;
-using DevExpress.Dashboard;
-using DevExpress.Dashboard.Export;
-using DevExpress.Pdf;
 using DevExpress.XtraTab;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Reporting.Layout;
-using DevExpress.Printing.Core;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.Utilities;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessIntegration.ExternalGuardataGateway;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATProcess.Metadata;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.SATWSProcess;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.ERP;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.DataLayer.ERP;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Utilerias;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.SATProcess;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.ERP;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.SATWSProcess;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.FenreVik;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.FenreVik;
-using Mail;
-using Guardata;
-using SATDownloaderCore;
-using ConnectorSATCore.DomainObjects;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess.NominaXML;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess.Metadata;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.EvveTra;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Handlers.CFDI.Metadata;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CFDI.Metadata;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CFDI.Metadata;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Handlers.CFDI;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CatalogosCFDI;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.CFDI.Utilerias;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.DataLayer.CatalogosCFDI;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.CatalogosCFDI;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.DataLayer.Facturacion;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.Facturacion;
-using GuardataWinForms.v4._0._6._3;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio;
 
 
@@ -96,7 +40,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
     /// nothing. Positional arguments come from base.ParameterList, which may be null when nothing
     /// was passed.
     /// </summary>
-    public class CLS_Execute : CLS_BaseWinFormsExecute
+    public partial class CLS_Execute : CLS_BaseWinFormsExecute
     {
         /// <summary>
         /// The switch reads base.OptionKey, not option_key, so the code that runs is whatever the
@@ -161,12 +105,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                         this.VerifySelectProject(base.ParameterList);
                         xANR110015 form_anai2 = new xANR110015();
                         form_anai2.StringConnection = CONFIG.SystemConnectionString;
-                        // Parameter 0 set to "1" turns on automatic mail. The check only confirms
-                        // that one element exists, yet index 1 is read as well, so a single
-                        // argument raises an index error. Parameter 1 must be a whole number of
-                        // days, for example "7" gives NumeroDias = 7. An empty string leaves the
-                        // form's default in place, and any other non-numeric text throws.
-                        if (base.ParameterList != null && base.ParameterList.Count > 0)
+                        // Parameter 0 set to "1" turns on automatic mail. Parameter 1 must be a
+                        // whole number of days, for example "7" gives NumeroDias = 7. An empty
+                        // string leaves the form's default in place, and any other non-numeric
+                        // text throws.
+                        if (base.ParameterList != null && base.ParameterList.Count > 1)
                         {
                             if (base.ParameterList[0] == "1")
                                 form_anai2.sendMailAuto = true;
@@ -355,13 +298,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
 
                         }
                         break;
-                    // The check only confirms that one element exists, but both index 0 and index
-                    // 1 are read as numbers, so passing a single argument raises an index error.
                     case "ANBN":
                         this.VerifySelectProject(base.ParameterList);
                         if (base.ParameterList != null)
                         {
-                            if (base.ParameterList.Count > 0)
+                            if (base.ParameterList.Count > 1)
                             {
                                 CLS_ImportarCFDISATv2 ControllerImportarSAT = new CLS_ImportarCFDISATv2(CONFIG.SystemConnectionString);
                                 ControllerImportarSAT.ImportWeb(Convert.ToInt32(base.ParameterList[0]), Convert.ToInt32(base.ParameterList[1]));
@@ -369,13 +310,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                             }
                         }
                         break;
-                    // The same rule applies here. Two numeric parameters are needed even though
-                    // the guard only asks for one.
                     case "ANBO":
                         this.VerifySelectProject(base.ParameterList);
                         if (base.ParameterList != null)
                         {
-                            if (base.ParameterList.Count > 0)
+                            if (base.ParameterList.Count > 1)
                                 PerformShowImportResults(Convert.ToInt32(base.ParameterList[0]), Convert.ToInt32(base.ParameterList[1]));
                         }
                         break;
@@ -470,12 +409,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                             }
                         }
                         break;
-                    // The guard only checks for one element, but index 1 is also read and
-                    // converted to a number, so it has to be present and numeric.
                     case "VERFACTURA":
                         if (base.ParameterList != null)
                         {
-                            if (base.ParameterList.Count > 0)
+                            if (base.ParameterList.Count > 1)
                             {
                                 this.VerFacturas(base.ParameterList[0].ToString(), Convert.ToInt32(base.ParameterList[1].ToString()));
                             }
@@ -568,11 +505,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                     case "ANCG":
                         this.performComprobantesCancelados(base.ParameterList);
                         break;
-                    // Needs two numeric parameters, even though the guard only checks for one.
                     case "RPAPER":
                         if (base.ParameterList != null)
                         {
-                            if (base.ParameterList.Count > 0) CorregirPaper(Convert.ToInt32(base.ParameterList[0]), Convert.ToInt32(base.ParameterList[1]));
+                            if (base.ParameterList.Count > 1) CorregirPaper(Convert.ToInt32(base.ParameterList[0]), Convert.ToInt32(base.ParameterList[1]));
                         }
                         break;
                     case "ANCH":
@@ -1129,13 +1065,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                         performEstatusProyectos(base.ParameterList);
                         break;
                     #region WS
-                    // The guard asks for at least three parameters, but index 3 is read too, so
-                    // exactly three arguments raise an index error. Parameters 0 and 1 set to "1"
-                    // select issued and received documents. Parameters 2 and 3 are 16-bit month
-                    // counts. The form is shown modally.
+                    // Parameters 0 and 1 set to "1" select issued and received documents.
+                    // Parameters 2 and 3 are 16-bit month counts. The form is shown modally.
                     case "ANBQWS":
                         var f = new xANC770010();
-                        if (base.ParameterList != null && base.ParameterList.Count > 2)
+                        if (base.ParameterList != null && base.ParameterList.Count > 3)
                         {
                             if (base.ParameterList.FindAll(x => x.Contains("AUTOSTART")).Count > 0)
                             {

@@ -1,4 +1,3 @@
-using LORVAVEX.MINETRA.Core.Classes.Aplicacion.Clases;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects;
@@ -6,11 +5,9 @@ using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.Guardata.WinForms;
 using LORVAVEX.MINETRA.WinForms.eBook;
 using LORVAVEX.MINETRA.WinForms.eBook.Forms;
-using LORVAVEX.MINETRA.WinForms.eBook.Forms.ModuleForms.Monitor;
 using LORVAVEX.PROCNASA;
 using LORVAVEX.PROCNASA.Classes;
-using LORVAVEX.PROCNASA.EntityObjects;
-using LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.PROCNASA.GLOBAL;
 using System;
 using System.Collections;
 using System.Collections.Generic;

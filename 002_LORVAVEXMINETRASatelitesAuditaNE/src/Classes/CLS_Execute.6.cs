@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using LORVAVEX.PROCNASA.Classes;
-using LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.PROCNASA.GLOBAL;
 using LORVAVEX.MINETRA.CoreFoundation.eBook;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
@@ -25,7 +25,6 @@ using LORVAVEX.MINETRA.Satelites.Guardata.WinForms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using LORVAVEX.MINETRA.WinForms.eBook;
-using LORVAVEX.PROCNASA.GLOBAL.CONFIG;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
 {
@@ -311,21 +310,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
             process.Start();
             process.WaitForExit();
         }
-
-        private static string QuoteArgument(string value)
-        {
-            // A null or empty value is still passed as an empty quoted argument. This keeps the
-            // later arguments in their positions.
-            if (string.IsNullOrEmpty(value)) return "\"\"";
-            // Uses the Windows command-line rules for quoting an argument. Backslashes that come
-            // just before a quote are doubled and the quote is escaped, so a\"b becomes a\\\"b.
-            var escaped = Regex.Replace(value, @"(\\*)""", "$1$1\\\"");
-            // Trailing backslashes are doubled because a closing quote is appended after them.
-            // Without this they would escape that quote, so C:\dir\ becomes "C:\dir\\".
-            escaped = Regex.Replace(escaped, @"(\\+)$", "$1$1");
-            return "\"" + escaped + "\"";
-        }
-
 
         //['yyyy','mm']
         private void CorregirPaper(int yyyy, int mm)

@@ -9,7 +9,6 @@ using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects;
 using LORVAVEX.PROCNASA.Classes;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
-using Lorvavex.Minetra.Guardata.WinForms.Actions;
 
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks;
@@ -19,26 +18,14 @@ using LORVAVEX.MINETRA.WinForms.eBOOK;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.Report;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Report;
-using DevExpress.XtraEditors.ViewInfo;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.ReportsProcess.Forms;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.SATWSProcess;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Articulo69;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.SATProcess;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.FenreVik;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.CloseVouchers;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.DashBoardProcess;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.ClosedXmlExcel;
 using System.Diagnostics;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.ModificarComplementosPago;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.HerramientasAvanzadas.Paginador;
-using Microsoft.Web.WebView2.WinForms;
-using CFDLib.Classes;
 using System.Drawing;
-using CFDLib;
 using System.Xml.Linq;
 using System.Collections;
 using System.ServiceModel;
@@ -50,7 +37,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
 {
     public partial class CLS_Execute : LORVAVEX.MINETRA.Satelites.Guardata.WinForms.CLS_BaseWinFormsExecute
     {
-        public Form ParentForm { get; set; }
 
         #region Procesos WS SAT
 

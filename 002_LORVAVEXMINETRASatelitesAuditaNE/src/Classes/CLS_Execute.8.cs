@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.SATProcess;
-using LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.PROCNASA.GLOBAL;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATProcess;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.ERP;
@@ -18,8 +18,6 @@ using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.SATWSProcess;
 
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Articulo69;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Articulo69;
-using LORVAVEX.PROCNASA.Windows;
-using LORVAVEX.PROCNASA.Windows.CS;
 using LORVAVEX.PROCNASA.Classes;
 using System.Data;
 using System.Text;
@@ -32,16 +30,12 @@ using DevExpress.XtraSplashScreen;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.MINETRA.WinForms.eBook;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core;
-using SATWSProcess;
 using LORVAVEX.MINETRA.Satelites.Guardata.WinForms;
-using LORVAVEX.PROCNASA.Controls.CTRL_Menu;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
 {
     public partial class CLS_Execute : CLS_BaseWinFormsExecute
     {
-        private CTRL_LoadingSplash LoadingSplash;
-        public Form ParentForm { get; set; }
         private void performFindUUID(List<string> ParameterList)
         {
             xANC560010 c = new xANC560010();
@@ -224,16 +218,15 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                     splashScreenManager.ShowWaitForm();
                     splashScreenManager.SetWaitFormCaption("Por favor espere un momento...");
                     // The first value selects the list: "0" for article 69, "1" for article 69B.
-                    // Any other value sends nothing but still shows and closes the wait form. When
-                    // more than one value is given, positions 1 to 3 are all read, so exactly two
-                    // values throws an index error, which the catch reports. A single value sends
-                    // with "1" for all three options.
+                    // Any other value sends nothing but still shows and closes the wait form. With
+                    // four or more values, positions 1 to 3 are the three options; with fewer, all
+                    // three are "1".
                     if (ParameterList[0].ToString() == "0")
                     {
                         splashScreenManager.SetWaitFormDescription("Obteniendo información...");
                         CLS_Articulo69BAL artBal = new CLS_Articulo69BAL();
                         splashScreenManager.SetWaitFormDescription("Enviando Correo");
-                        if (ParameterList.Count > 1)
+                        if (ParameterList.Count > 3)
                             artBal.SendEmailResult(ParameterList[1].ToString(), ParameterList[2].ToString(), ParameterList[3].ToString());
                         else
                             artBal.SendEmailResult("1", "1", "1");
@@ -243,7 +236,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                         splashScreenManager.SetWaitFormDescription("Obteniendo información...");
                         CLS_Articulo69B_BAL artBal = new CLS_Articulo69B_BAL();
                         splashScreenManager.SetWaitFormDescription("Enviando Correo");
-                        if (ParameterList.Count > 1)
+                        if (ParameterList.Count > 3)
                             artBal.SendEmailResult(ParameterList[1].ToString(), ParameterList[2].ToString(), ParameterList[3].ToString());
                         else
                             artBal.SendEmailResult("1", "1", "1");

@@ -20,7 +20,7 @@ using LORVAVEX.MINETRA.WinForms.eBOOK;
 using LORVAVEX.MINETRA.WinForms.eBook.Forms;
 using LORVAVEX.PROCNASA.BusinessLayer;
 using LORVAVEX.PROCNASA.DataAccess;
-using LORVAVEX.PROCNASA.GLOBAL;
+using static LORVAVEX.PROCNASA.GLOBAL;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +36,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
 {
     public partial class CLS_Execute : CLS_BaseWinFormsExecute
     {
-        public Form ParentForm { get; set; }
 
         /// <summary>
         /// Runs the procedure check against the eBook connection of every project that has
@@ -285,10 +284,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                 }
 
                 // Validar Factura Direccion & CFDI Tipo
-                if (_params.Count() >= 3)
+                if (_params.Count() >= 4)
                 {
-                    // With exactly three groups, _params[3] on the next line is out of range. The
-                    // catch then shows the exception message.
                     if (!Enum.IsDefined(typeof(CLS_VisoresSATDataInfo.FacturaDireccionEnum), _params[2])) throw new Exception("Factura Direccion (" + _params[2] + ") no existe!");
                     if (!Enum.IsDefined(typeof(CLS_VisoresSATDataInfo.CFDITipoEnum), _params[3])) throw new Exception("Tipo CFDI (" + _params[3] + ") no existe!");
                 }

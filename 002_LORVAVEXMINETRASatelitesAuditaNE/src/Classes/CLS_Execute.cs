@@ -7,21 +7,10 @@ using LORVAVEX.PROCNASA.Controls;
 using LORVAVEX.PROCNASA.Classes;
 
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraBars.Docking2010.Extensions;
-using LORVAVEX.MINETRA.Framework.Presentation.Interface;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.Classes;
 using LORVAVEX.MINETRA.Satelites.Guardata.WinForms;
-using LORVAVEX.MINETRA.Satelites.Guardata.WinForms.Extension;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.Interface;
 
 using System.Resources;
-using LORVAVEX.MINETRA.Satelites.Guardata.WinForms.Controls;
 using DevExpress.XtraEditors;
-using LORVAVEX.MINETRA.Framework.Presentation.Classes;
-using LORVAVEX.MINETRA.Satelites.Guardata.WinForms.Form;
-using LORVAVEX.MINETRA.Framework.Presentation;
-using LORVAVEX.MINETRA.Controller.DBService;
-using LORVAVEX.MINETRA.Logic;
 using LORVAVEX.PROCNASA.BackgroundTask;
 
 
@@ -73,10 +62,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
        
         #endregion
 
-        public Form ParentForm { get; set; } = null;
 
         CLS_BackgroundCallBack CallBack;
-        CTRL_LoadingSplash LoadingSplash;
 
         #region CTRL
         DevExpress.XtraSplashScreen.SplashScreenManager splash;

@@ -1,0 +1,38 @@
+// Screens of this namespace that AuditaNET's option table (002_…/src/Classes/CLS_Execute*.cs)
+// opens but whose code the first commit does not hold: blank forms with only the members the
+// option table sets or calls; a process throws "Proceso no implementado. (En desarrollo...)".
+using System;
+using LORVAVEX.MINETRA.WinForms;
+
+namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.ERP
+{
+    public class xERP100010 : eBookGeneralRibbonForm { }
+    public class xERP120010 : eBookGeneralRibbonForm
+    {
+        public bool Multiempresa { get; set; }
+        public bool SaveLog { get; set; }
+        public bool SavePaymentsNotIssued { get; set; }
+        public bool IsAutomatic { get; set; }
+    }
+    public class xERP120011 : eBookGeneralRibbonForm
+    {
+        public bool Multiempresa { get; set; }
+        public bool SaveLog { get; set; }
+        public bool SavePaymentsNotIssued { get; set; }
+        public bool SaveResult { get; set; }
+        public bool ConciliaProveedores { get; set; }
+        public bool ConciliaClientes { get; set; }
+        public bool IsAutomatic { get; set; }
+    }
+    public class xERP130011 : eBookGeneralRibbonForm
+    {
+        public string Tipo { get; set; }
+        public bool AutoConciliacion { get; set; }
+    }
+    public class xERP210010 : eBookGeneralRibbonForm
+    {
+        public bool Multiempresa { get; set; }
+        public void loadimport() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+    }
+    public class xERP220010 : eBookGeneralRibbonForm { }
+}
