@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -62,6 +63,9 @@ namespace LORVAVEX.MINETRA.WinForms.eBOOK
             else
                 form.Show();
         }
+
+        /// <summary>Shows the subset with the answers to its report's questions; not in the first commit.</summary>
+        public void PerformSubSet(int subsetId, Hashtable requeriments, bool showForm) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
 
         private static void AddItem(RibbonControl ribbon, RibbonPageGroup group, string caption, bool enabled, Action click)
         {

@@ -6,7 +6,6 @@ using System.Collections;
 
 namespace LORVAVEX.MINETRA.WinForms.eBOOK
 {
-    public class CLS_Subset { public void PerformSubSet(int subsetId, Hashtable requeriments, bool showForm) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)"); }
     public class CLS_DashboardReal
     {
         public string connectionString { get; set; }

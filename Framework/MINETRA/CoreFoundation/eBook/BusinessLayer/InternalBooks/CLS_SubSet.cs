@@ -22,6 +22,9 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks
             return Get("NUM_DOC", Id);
         }
 
+        /// <summary>The processes of the subset; not in the first commit.</summary>
+        public DataTable GetSubsetProcessList(int subsetId) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+
         private static CLS_SubsetInfo Get(string field, object value)
         {
             DataTable rows = CLS_InternalBook.Find(BookName, new Dictionary<string, object> { { field, value } });

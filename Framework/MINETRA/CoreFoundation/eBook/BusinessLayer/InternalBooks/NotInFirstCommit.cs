@@ -8,11 +8,6 @@ using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks;
 
 namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks
 {
-    public class CLS_SubSet
-    {
-        public DataTable GetSubsetProcessList(int subsetId) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
-        public CLS_SubsetInfo GetSubSetConfiguration(string codeName) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
-    }
     public class CLS_OLAPCube
     {
         public int OlapCubeId { get; set; }
@@ -26,5 +21,4 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks
         public int Save(CLS_AlertasConfigInfo alerta) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
         public CLS_AlertasConfigInfo GetEntityObject(string titulo) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
     }
-    public class CLS_Button { }
 }

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks
 {
     /// <summary>A subset (book Subconjuntos): a screen listing the rows of its source, with its buttons.</summary>
@@ -20,5 +22,10 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks
         public bool DisplayEmailButton { get; set; }
         public bool DisplayExcelButton { get; set; }
         public bool DisplayPreviewButton { get; set; }
+        public DataTable Processes { get; set; }
+        public bool SourceDetail { get; set; }
+        public int SourceIdDetail { get; set; }
+        public string RelationShipFieldEnc { get; set; }
+        public string RelationShipFieldDet { get; set; }
     }
 }

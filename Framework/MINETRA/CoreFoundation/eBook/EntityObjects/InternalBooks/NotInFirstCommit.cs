@@ -5,16 +5,6 @@ using System.Data;
 
 namespace LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks
 {
-    public class CLS_SubsetInfo
-    {
-        public int Id { get; set; }
-        public DataTable Processes { get; set; }
-        public int SourceId { get; set; }
-        public bool SourceDetail { get; set; }
-        public int SourceIdDetail { get; set; }
-        public string RelationShipFieldEnc { get; set; }
-        public string RelationShipFieldDet { get; set; }
-    }
     public class CLS_OLAPCubeInfo
     {
         public int Id { get; set; }
