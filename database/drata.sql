@@ -34,7 +34,7 @@ CREATE TABLE tipos_de_cambios_quavaria (
 -- Book FluctuacionCambiariaQuavariaCuentasMayor: the general-ledger movements (bulk loaded;
 -- NUM_DOC is then taken from CVE_ENC).
 CREATE TABLE FluctuacionCambiariaQuavariaCuentasMayor (
-    CVE_ENC INT IDENTITY(1,1) NOT NULL,
+    CVE_ENC INT IDENTITY(1,1),
     NUM_DOC INT NULL,
     CVE_BLOQ INT NULL,
     USUARIO NVARCHAR(50) NULL,

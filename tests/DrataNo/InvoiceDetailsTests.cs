@@ -1,0 +1,65 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DrataNo.Forms;
+using LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBOOK.EntityObjects.InternalBooks;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
+using Xunit;
+using static Tests.DrataNo.ScreenDriver;
+
+namespace Tests.DrataNo
+{
+    /// <summary>xGRC130010, invoices and their details, opened as DrataNo.exe opens it.</summary>
+    public sealed class InvoiceDetailsTests
+    {
+        private static BarItem[] Buttons(Form subset)
+        {
+            return subset.Controls.OfType<RibbonControl>().Single().Items.ToArray();
+        }
+
+        [Fact]
+        public void PastedUuidsCreateTheBookThenTheSubsetsWithTheirButtonsOpen()
+        {
+            using (var standIn = new StandIn("ebook.sql", "sat.sql"))
+            {
+                var driver = new ScreenDriver();
+                string[] facturas = null, pagos = null;
+                var response = driver.Run(standIn.Start.Path, "xGRC130010", screen =>
+                {
+                    Get<MemoEdit>(screen, "UUIDsmemoEdit").Text = "UUID-1\r\nUUID-2";
+                    Get<SimpleButton>(screen, "AceptarsimpleButton").PerformClick();
+
+                    // The stand-in cannot run "truncate table": the rest of Aceptar, run by the screen's own methods.
+                    var form = (xGRC130010)screen;
+                    int detalle = form.GetOrCreateDefaultSubsetFacturaDetalle().Id;
+                    int pagosId = form.GetOrCreateDefaultSubsetPagosFacturas().Id;
+                    form.addButtontoSubsetVerXML(detalle);
+                    form.addButtontoSubsetVerPDF(detalle, "UUIDSAT");
+                    form.addButtontoSubsetComplementosPagos(detalle, pagosId);
+                    new LORVAVEX.MINETRA.WinForms.eBOOK.CLS_Subset().PerformSubSet(detalle, 0, false);
+                    Form subset = Application.OpenForms.Cast<Form>().Single(f => f.Text == "FACTURAS CON DETALLES");
+                    facturas = Buttons(subset).Select(b => b.Caption).ToArray();
+                    Buttons(subset).Single(b => b.Caption == "Complementos de Pagos").PerformClick();
+                    Form payments = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Pagos de las Facturas");
+                    pagos = Buttons(payments).Select(b => b.Caption).ToArray();
+                    Buttons(subset).Single(b => b.Caption == "Ver PDF").PerformClick();
+                    payments.Close();
+                    subset.Close();
+                });
+
+                Assert.True(response.OK, response.Description);
+                Assert.True(new CLS_Book().ChkifBookExists("UUIDsParaDetalle"));
+                Assert.StartsWith("AceptarsimpleButton_Click: near \"truncate\": syntax error", driver.Messages[0]);
+                Assert.Equal("Seleccione un renglón con la columna [UUIDSAT]", driver.Messages[1]);
+                Assert.Equal(new[] { "Ver XML", "Ver PDF", "Complementos de Pagos", "Exportar a Excel" }, facturas);
+                Assert.Equal(new[] { "Exportar a Excel" }, pagos);
+                CLS_ButtonInfo verPdf = new CLS_Button().FindBy(new CLS_ButtonInfo { IdConfiguracion = 1, ProgramName = "Minetra", ProgramSectionName = "Subconjunto", Prompt = "Ver PDF" }).Single();
+                Assert.Equal("AuditaNet.exe", verPdf.ExeFullPath);
+                Assert.Equal("&USR &PASS VERFACTURA &UUIDSAT 1", verPdf.ExeParameters);
+            }
+        }
+    }
+}

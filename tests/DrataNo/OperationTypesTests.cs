@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using ClosedXML.Excel;
+using DevExpress.XtraBars;
+using DrataNo.Forms.Transportistas;
+using LORVAVEX.PROCNASA;
+using LORVAVEX.PROCNASA.DataAccess;
+using Xunit;
+using static Tests.DrataNo.ScreenDriver;
+
+namespace Tests.DrataNo
+{
+    /// <summary>xGRC100010, the operation types of the RFCs, opened as DrataNo.exe opens it.</summary>
+    public sealed class OperationTypesTests
+    {
+        [Fact]
+        public void WorkbookRowsWithAnRfcReplaceThatRfcsOperationTypes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "tipos-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (var book = new XLWorkbook())
+            {
+                var sheet = book.AddWorksheet("Tipos");
+                sheet.Cell(1, 1).InsertData(new[]
+                {
+                    new[] { "Nombre", "Dirección de correo electrónico", "RFC", "Clasificacion", "Clave Sociedad" },
+                    new[] { "Transportes Uno", "uno@correo.mx", "AAA010101AAA", "Transportista", "Q01" },
+                    new[] { "Sin RFC", "", "", "Cliente", "Q01" },
+                    new[] { "Servicios Dos", "dos@correo.mx", "BBB010101BBB", "Proveedor", "Q02" }
+                });
+                book.SaveAs(file);
+            }
+            using (var standIn = new StandIn("drata.sql"))
+            {
+                standIn.Execute("INSERT INTO TipoOperacionQuavaria (Nombre, RFC, Clasificacion) VALUES ('Anterior', 'AAA010101AAA', 'Cliente')");
+                var driver = new ScreenDriver();
+                Exception import = null;
+                var response = driver.Run(standIn.Start.Path, "xGRC100010", screen =>
+                {
+                    import = Record.Exception(() => Get<BarButtonItem>(screen, "ImportbarButtonItem").PerformClick());
+
+                    // The stand-in cannot run the table's "IF NOT EXISTS … BEGIN": the rest of the import, by the screen's own methods.
+                    var form = (xGRC100010)screen;
+                    form.CargarDatosEnTable(form.LeerArchivoXlsx(file).AsEnumerable().Where(row => !string.IsNullOrEmpty(row.Field<string>("RFC"))).CopyToDataTable());
+                });
+                File.Delete(file);
+
+                Assert.True(response.OK, response.Description);
+                Assert.StartsWith("near \"IF\": syntax error", Assert.IsType<SqlException>(import).Message);
+                DataTable rows = SqlHelper.ExecuteDatatable("SELECT Nombre, CorreoElectronico, RFC, Clasificacion, clavesociedad FROM TipoOperacionQuavaria ORDER BY RFC", GLOBAL.CONFIG.SystemConnectionString);
+                Assert.Equal(new[] { "Transportes Uno|uno@correo.mx|AAA010101AAA|Transportista|Q01", "Servicios Dos|dos@correo.mx|BBB010101BBB|Proveedor|Q02" },
+                    rows.AsEnumerable().Select(r => string.Join("|", r.ItemArray)));
+            }
+        }
+    }
+}
