@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace LORVAVEX.PROCNASA.BackgroundTask
 {
     public class CLS_BackgroundResponseInfo
@@ -9,8 +11,9 @@ namespace LORVAVEX.PROCNASA.BackgroundTask
         public string MssgDet { get; set; }
         public string MssgError { get; set; }
         public int IntValue { get; set; }
-        /// <summary>A result handed to the screen (a table, a list).</summary>
         public object Obj { get; set; }
+        public DataTable TableValue { get; set; }
+        /// <summary>A list of results handed to the screen.</summary>
         public object ObjList { get; set; }
     }
 }

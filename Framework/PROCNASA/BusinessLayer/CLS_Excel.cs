@@ -2,13 +2,13 @@ using System.Diagnostics;
 
 namespace LORVAVEX.PROCNASA.BusinessLayer
 {
-    /// <summary>Workbooks the program writes and shows.</summary>
+    /// <summary>Workbooks the satellites write.</summary>
     public static class CLS_Excel
     {
-        /// <summary>Opens the workbook in the program the system has for it.</summary>
-        public static void OpenExcelFile(string fileName)
+        /// <summary>Opens the workbook with the program the system gives its kind of file.</summary>
+        public static void OpenExcelFile(string path)
         {
-            Process.Start(new ProcessStartInfo(fileName) { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
         }
     }
 }

@@ -1,74 +1,72 @@
-using System;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.XtraSplashScreen;
-using LORVAVEX.MINETRA.WinForms;
 
 namespace LORVAVEX.PROCNASA.Controls
 {
     /// <summary>
-    /// The wait form a screen shows over itself while it works: a caption over a description.
-    /// Callable from any thread; the calls run on the screen's thread.
+    /// A "please wait" notice laid over the middle of a screen while its worker runs: a caption
+    /// over a description of the running step. It starts hidden.
     /// </summary>
-    public class CTRL_LoadingSplash
+    public class CTRL_LoadingSplash : UserControl
     {
-        public enum eLoadingType { Default, eSimple, CenterScreen, Normal, Panel2x2, Wait_Detailed }
+        public enum eLoadingType { eSimple, Default, CenterScreen, Normal, Panel2x2, Wait_Detailed }
 
-        private readonly Form Owner;
-        private readonly SplashScreenManager Manager;
-        private string Caption = "Por favor espere";
-        private string Description = "Cargando ...";
+        private readonly Label CaptionLabel = new Label { Dock = DockStyle.Top, Height = 24, Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold) };
+        private readonly Label DescriptionLabel = new Label { Dock = DockStyle.Fill };
 
-        public CTRL_LoadingSplash(Form owner) : this(owner, eLoadingType.Default) { }
-
-        public CTRL_LoadingSplash(Form owner, eLoadingType loadingType) : this(owner, loadingType, HorzAlignment.Default) { }
-
-        public CTRL_LoadingSplash(Form owner, eLoadingType loadingType, HorzAlignment alignment)
+        public CTRL_LoadingSplash(Form parent)
+            : this(parent, eLoadingType.eSimple, HorzAlignment.Center)
         {
-            Owner = owner;
-            Manager = new SplashScreenManager(loadingType == eLoadingType.CenterScreen ? null : owner, typeof(WaitForm1), false, false);
         }
 
-        public void Show()
+        public CTRL_LoadingSplash(Form parent, eLoadingType loadingType)
+            : this(parent, loadingType, HorzAlignment.Center)
         {
-            OnOwner(() =>
-            {
-                Manager.ShowWaitForm();
-                Manager.SetWaitFormCaption(Caption);
-                Manager.SetWaitFormDescription(Description);
-            });
+        }
+
+        public CTRL_LoadingSplash(Form parent, eLoadingType loadingType, HorzAlignment alignment)
+        {
+            ContentAlignment align = alignment == HorzAlignment.Near ? ContentAlignment.MiddleLeft : alignment == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+            CaptionLabel.TextAlign = DescriptionLabel.TextAlign = align;
+            Size = new Size(300, 70);
+            BorderStyle = BorderStyle.FixedSingle;
+            BackColor = SystemColors.Info;
+            Visible = false;
+            Controls.Add(DescriptionLabel);
+            Controls.Add(CaptionLabel);
+            parent.Controls.Add(this);
+        }
+
+        public new void Show()
+        {
+            if (Parent != null)
+                Location = new Point((Parent.ClientSize.Width - Width) / 2, (Parent.ClientSize.Height - Height) / 2);
+            Visible = true;
+            BringToFront();
+            Refresh();
         }
 
         public void Show(string caption, string description)
         {
-            Caption = caption;
-            Description = description;
+            SetCaption(caption);
+            SetDescription(description);
             Show();
         }
 
-        public void Hide()
+        public new void Hide()
         {
-            OnOwner(Manager.CloseWaitForm);
+            Visible = false;
         }
 
         public void SetCaption(string caption)
         {
-            Caption = caption;
-            OnOwner(() => Manager.SetWaitFormCaption(caption));
+            CaptionLabel.Text = caption;
         }
 
         public void SetDescription(string description)
         {
-            Description = description;
-            OnOwner(() => Manager.SetWaitFormDescription(description));
-        }
-
-        private void OnOwner(Action action)
-        {
-            if (Owner != null && Owner.IsHandleCreated && Owner.InvokeRequired)
-                Owner.BeginInvoke(action);
-            else
-                action();
+            DescriptionLabel.Text = description;
         }
     }
 }

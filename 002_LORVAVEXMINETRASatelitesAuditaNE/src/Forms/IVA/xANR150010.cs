@@ -12,13 +12,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
     using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Declaracion;
     using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.Process;
     using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.DataLayer.Declaracion;
-    using DevExpress.DataAccess.ObjectBinding;
     using DevExpress.DashboardCommon;
     using System.Data;
     using System.IO;
     using System.Text;
     using System.Linq;
-    using DevExpress.DataAccess.Excel;
     using System.Collections.Generic;
     using System.Text.RegularExpressions;
     using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
@@ -26,7 +24,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
     using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.DefaultBooks;
     using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Properties;
     using DevExpress.DataAccess.ConnectionParameters;
-    using LORVAVEX.PROCNASA.GLOBAL;
+    using static LORVAVEX.PROCNASA.GLOBAL;
     using DevExpress.XtraEditors;
     #endregion
 
