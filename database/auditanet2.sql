@@ -1,7 +1,7 @@
--- Books of AuditaNET's screens (IVA, project status, ERP payments, Article 69, SAT reconciliation),
--- in the T-SQL that SQLite also runs. Run after framework.sql and sat.sql.
+-- Books of AuditaNET's IVA, project-status, ERP payment-result, Article 69 and SAT-reconciliation
+-- screens, in the T-SQL that SQLite also runs. Run after framework.sql and sat.sql.
 
--- Default book Compania: the company of the project (CLS_CompaniaBAL).
+-- Compania: the project's company (CLS_CompaniaBAL).
 CREATE TABLE Compania (
     NUM_DOC INT NOT NULL PRIMARY KEY,
     CVE_BLOQ INT NULL,
@@ -11,4 +11,98 @@ CREATE TABLE Compania (
     NombreComercial NVARCHAR(400) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (301, 'Compania', 'Compania', 'Datos de la empresa', 0, 0, 1, 'A');
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Compania', 'Compania', 'Compañía del proyecto', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- Aud_FielTemporal: the company's e.firma (CLS_FielTemporal_DAL).
+CREATE TABLE Aud_FielTemporal (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    RFC NVARCHAR(20) NULL,
+    RutaCertificado NVARCHAR(400) NULL,
+    RutaKey NVARCHAR(400) NULL,
+    ClavePrivada NVARCHAR(400) NULL,
+    ValidoDe DATETIME NULL,
+    ValidoHasta DATETIME NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Aud_FielTemporal', 'Aud_FielTemporal', 'e.firma de la empresa', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- Articulo69 and Articulo69B: the company's RFCs found in the SAT's lists (CLS_Articulo69_DAL).
+CREATE TABLE Articulo69 (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    RFC NVARCHAR(20) NULL,
+    RazonSocial NVARCHAR(400) NULL,
+    Tipo NVARCHAR(100) NULL,
+    Message NVARCHAR(400) NULL,
+    Persona NVARCHAR(50) NULL,
+    FechaInicial DATETIME NULL,
+    FechaPublicacion DATETIME NULL,
+    FechaListaSAT DATETIME NULL,
+    FechaActualizacionLista DATETIME NULL,
+    IsArticulo69 BIT NULL,
+    EstatusInvestigacion NVARCHAR(100) NULL,
+    Origen NVARCHAR(50) NULL,
+    FechaVerificacion DATETIME NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Articulo69', 'Articulo69', 'RFC en la lista del artículo 69', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+CREATE TABLE Articulo69B (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    RFC NVARCHAR(20) NULL,
+    RazonSocial NVARCHAR(400) NULL,
+    Tipo NVARCHAR(100) NULL,
+    InfoSATpresunto NVARCHAR(400) NULL,
+    InfoDOFpresunto NVARCHAR(400) NULL,
+    InfoDesvirtuaron NVARCHAR(400) NULL,
+    InfoDefinitivo NVARCHAR(400) NULL,
+    FechaSATpresunto DATETIME NULL,
+    FechaDOFpresunto DATETIME NULL,
+    FechaSATdesvirtuaron DATETIME NULL,
+    FechaDOFdesvirtuaron DATETIME NULL,
+    FechaSATdefinitivo DATETIME NULL,
+    FechaDOFdefinitivo DATETIME NULL,
+    FechaListaSAT DATETIME NULL,
+    FechaActualizacionLista DATETIME NULL,
+    IsArticulo69 BIT NULL,
+    EstatusInvestigacion NVARCHAR(100) NULL,
+    Origen NVARCHAR(50) NULL,
+    FechaVerificacion DATETIME NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Articulo69B', 'Articulo69B', 'RFC en la lista del artículo 69-B', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- HistorialEstatusArticulo69: the changes of investigation status (CLS_HistorialEstatusInvestigacionArticulo69BAL).
+CREATE TABLE HistorialEstatusArticulo69 (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    RFC NVARCHAR(20) NULL,
+    Estatus NVARCHAR(100) NULL,
+    Tipo NVARCHAR(100) NULL,
+    Comentarios NVARCHAR(4000) NULL,
+    FechaModificacionEstatus DATETIME NULL,
+    Origen NVARCHAR(50) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'HistorialEstatusArticulo69', 'HistorialEstatusArticulo69', 'Historial de estatus de investigación', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- The central store of the project-status report (CLS_EstatusProyectos_BAL): its summary rows,
+-- the companies' warnings and each module's counts.
+CREATE TABLE ESTATUSPROYECTOSGENERAL (
+    BD NVARCHAR(200) NULL, BDNAME NVARCHAR(200) NULL, BDNAME1 NVARCHAR(200) NULL, RFC NVARCHAR(20) NULL, RAZONSOCIAL NVARCHAR(400) NULL,
+    CORREO NVARCHAR(50) NULL, FIELVigencia NVARCHAR(50) NULL, CSDVigencia NVARCHAR(50) NULL, AUDITANET NVARCHAR(50) NULL, GUARDATA NVARCHAR(50) NULL,
+    ARTICULO69 NVARCHAR(50) NULL, ARTICULO69B NVARCHAR(50) NULL, CANCELANET NVARCHAR(50) NULL, CONTANET NVARCHAR(50) NULL,
+    PagosErpProveedor NVARCHAR(50) NULL, PagosErpCliente NVARCHAR(50) NULL
+);
+CREATE TABLE PROYECTOSDETALLES (NOMBREBD NVARCHAR(200) NULL, CveProyecto NVARCHAR(50) NULL, Proyecto NVARCHAR(200) NULL, Mensajes NVARCHAR(4000) NULL);
+CREATE TABLE AUDITANETESTATUS (Empresa NVARCHAR(200) NULL, ANIO INT NULL, MES INT NULL, Estatus NVARCHAR(20) NULL, CANTIDAD INT NULL, ORIGENSAT NVARCHAR(50) NULL, TIPOCOMPROBANTESAT NVARCHAR(20) NULL);
+CREATE TABLE GUARDATAESTATUS (Empresa NVARCHAR(200) NULL, ANIO INT NULL, MES INT NULL, Estatus NVARCHAR(20) NULL, CANTIDAD INT NULL, ORIGEN NVARCHAR(50) NULL, TIPOCOMPROBANTE NVARCHAR(20) NULL);
+CREATE TABLE PAGOSPROVEEDORESESTATUS (RFCEMPRESA NVARCHAR(20) NULL, ANIO INT NULL, MES INT NULL, CANTIDAD INT NULL, SEMAFORO NVARCHAR(50) NULL);
+CREATE TABLE PAGOSCLIENTESESTATUS (RFCEMPRESA NVARCHAR(20) NULL, ANIO INT NULL, MES INT NULL, CANTIDAD INT NULL, SEMAFORO NVARCHAR(50) NULL);
+CREATE TABLE CANCELANETESTATUS (RFCReceptor NVARCHAR(20) NULL, ANIO INT NULL, MES INT NULL, CANTIDAD INT NULL, ESTATUS NVARCHAR(50) NULL);
+CREATE TABLE CONTANETESTATUS (RFCContribuyente NVARCHAR(20) NULL, ANIO INT NULL, MES INT NULL, CANTIDAD INT NULL);

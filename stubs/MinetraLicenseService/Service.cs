@@ -23,6 +23,7 @@ namespace LORVAVEX.MINETRA.CoreFoundation.MinetraLicenseService
         public string PasswordServer { get; set; }
         public string PasswordUser { get; set; }
         public string LicenseObjectId { get; set; }
+        public string ProjectKey { get; set; }
     }
 
     public class Service : IDisposable
@@ -32,6 +33,12 @@ namespace LORVAVEX.MINETRA.CoreFoundation.MinetraLicenseService
         public AuthSoapHd AuthSoapHdValue { get; set; }
 
         public ProjectDto GetProject(int id)
+        {
+            throw new UnauthorizedAccessException(RefusedMessage);
+        }
+
+        /// <summary>The projects of a licence key.</summary>
+        public ProjectDto[] GetProjects(string license)
         {
             throw new UnauthorizedAccessException(RefusedMessage);
         }

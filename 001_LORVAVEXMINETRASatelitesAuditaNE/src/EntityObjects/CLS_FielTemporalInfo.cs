@@ -1,3 +1,5 @@
+using System;
+
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects
 {
     /// <summary>
@@ -10,5 +12,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects
         public string RutaKey { get; set; }
         public string ClavePrivada { get; set; }
         public string RFC { get; set; }
+        /// <summary>The end of the certificate's validity, when the book keeps it.</summary>
+        public DateTime? ValidoHasta { get; set; }
     }
 }

@@ -28,6 +28,8 @@ namespace LORVAVEX.PROCNASA.BusinessLayer
         public string EncryptionKey { get; set; }
         /// <summary>Login of the Estuder database for reports; when empty, reports keep their own connection.</summary>
         public string UsernameEstuder { get; set; }
+        /// <summary>Address of the Facturak web service, which answers whether RFCs are in the SAT's Article 69 and 69-B lists.</summary>
+        public string FacturakService { get; set; }
         public string LicenseCode { get; set; }
         public string ProjectCode { get; set; }
         public string LicenseSerial { get; set; }
@@ -67,6 +69,7 @@ namespace LORVAVEX.PROCNASA.BusinessLayer
             DbPass = value("DbPass");
             EncryptionKey = value("EncryptionKey");
             UsernameEstuder = value("UsernameEstuder");
+            FacturakService = value("FacturakService");
 
             SystemConnectionString = SqlHelper.BuildSQLConnectionString(Server, Username, Password, DbSystem);
             EstuderConnectionString = SqlHelper.BuildSQLConnectionString(Server, Username, Password, DbEstuder);

@@ -287,6 +287,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
 
             // This replaces the table built from the XML with a six-column layout that has no
             // Active column.
+            DataTable anterior = Proyecto;
             Proyecto = new DataTable();
             Proyecto.Columns.Add("ProjectId");
             Proyecto.Columns.Add("NombreProyecto");
@@ -296,7 +297,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             Proyecto.Columns.Add("ClaveProyecto");
 
             configuration = objLicence.GetProjects(LicenciaTextEdit.Text);
-            // A null or empty result keeps the grid's previous data and only shows the message.
+            // A null or empty result keeps the grid's previous data and its table, and only shows
+            // the message.
             if (configuration != null && configuration.Count > 0)
             {
                 foreach (var item in configuration)
@@ -316,6 +318,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             else
             {
+                Proyecto = anterior;
                 MessageBox.Show("Esta Licencia no es correcta");
             }
         }

@@ -8,6 +8,8 @@ namespace LORVAVEX.MINETRA.CoreFoundation.CHK_NET.EntityObjects
         public int IdSerial { get; set; }
         public string LicenseSerial { get; set; }
         public string LicenseObjectId { get; set; }
+        /// <summary>The project's key within its licence.</summary>
+        public string ProjectKey { get; set; }
 
         public string EbookServer { get; set; }
         public string EbookUser { get; set; }
