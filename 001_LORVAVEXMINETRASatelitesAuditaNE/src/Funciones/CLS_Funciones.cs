@@ -1,12 +1,47 @@
 using System;
+using System.Data;
+using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer;
+using LORVAVEX.PROCNASA;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Funciones
 {
     /// <summary>Helpers shared by AuditaNET's processes.</summary>
     public class CLS_Funciones
     {
+        /// <summary>True when the corporate settings MinetraCorp.sys lie beside the settings: the projects come from the corporate database.</summary>
+        public static bool EsMultiEmpresaByMinetraCorpSys()
+        {
+            return File.Exists(Path.Combine(Path.GetDirectoryName(GLOBAL.CONFIG.FilePath), "MinetraCorp.sys"));
+        }
+
+        /// <summary>True when Projects.sys beside the settings lists more than one project.</summary>
+        public static bool EsMultiEmpresaByProjectsSys()
+        {
+            return new CLS_Project().DeserializeProjects().Count > 1;
+        }
+
+        /// <summary>The projects of Projects.sys with their eBook connection (PROJECTID, PROJECTNAME, ConnectionString).</summary>
+        public static DataTable GetProjectsEBookInfoByProjectSys() => Projects(settings => settings.SystemConnectionString);
+
+        /// <summary>The projects of Projects.sys with their Pass connection (PROJECTID, PROJECTNAME, ConnectionString).</summary>
+        public static DataTable GetProjectsPasswordInfoByProjectSys() => Projects(settings => settings.PassConnectionString);
+
+        private static DataTable Projects(Func<PROCNASA.BusinessLayer.CLS_Config99, string> connection)
+        {
+            var table = new DataTable("Projects");
+            table.Columns.Add("PROJECTID");
+            table.Columns.Add("PROJECTNAME");
+            table.Columns.Add("ConnectionString");
+            var projects = new CLS_Project();
+            foreach (var project in projects.DeserializeProjects())
+                table.Rows.Add(project.Id, project.ConfigurationName, connection(projects.GetConnectionStringsObject(project)));
+            return table;
+        }
+
         /// <summary>The MD5 of the text's UTF-8 bytes as 32 lower-case hex digits.</summary>
         public string ComputeMD5(string text)
         {

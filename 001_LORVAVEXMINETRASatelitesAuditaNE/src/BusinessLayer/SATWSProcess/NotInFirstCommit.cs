@@ -21,7 +21,23 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess
         public static string GetToken(string fileNamePfx, string passwordPfx) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
         public string CreateTagForm(string title, string projectCode) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
     }
-    public class CLS_Solicitud_BAL { }
+    /// <summary>The projects of the corporate database (MinetraCorp.sys), which the first commit does not hold.</summary>
+    public class CLS_Solicitud_BAL
+    {
+        public static string getConneccion(int projectId) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public static string GetConnectionStringByProjectId(int projectId) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public static string GetConnectionStringPass(int projectId) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public DataTable getAllUserDBMINETRAconAuditaNet() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+    }
+    /// <summary>The SAT's mass-download web service for a month's metadata, which the first commit does not hold.</summary>
+    public class CLS_AnalisisMetadatos
+    {
+        public CLS_AnalisisMetadatos(string connectionString, string projectId) { }
+        public string ExecutionPath { get; set; }
+        public EntityObjects.SATWSProcess.CLS_SatCfdiDiarioInfo.Tipo Tipo { get; set; }
+        public DataTable TablaTemporal { get; set; }
+        public void StartProcess(ConnectorSATCore.EntityObjects.SATWSProcess.CLS_SolicitudInfo solicitud) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+    }
     public class CLS_RequestService
     {
         public XDocument CreateXML_Call(string method, Dictionary<string, string> parameters) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
