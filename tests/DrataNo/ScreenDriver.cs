@@ -12,7 +12,8 @@ namespace Tests.DrataNo
     /// Opens a DrataNo screen as DrataNo.exe does (CLS_Execute.ExecuteOption) and plays the user
     /// from a timer on the screen's thread: the script runs once the screen shows, then the screen
     /// closes; file and folder dialogs take the paths of Files in turn; message boxes are kept in
-    /// Messages and answered Yes/OK (No/Cancel when Refuse says so).
+    /// Messages and answered Yes/OK (No/Cancel when Refuse says so); an error that escapes a
+    /// handler while the screen paints is kept as "ThreadExceptionDialog" and ignored.
     /// </summary>
     public sealed class ScreenDriver
     {
@@ -78,13 +79,24 @@ namespace Tests.DrataNo
                 bool yesNo = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", Private).GetValue(form) == MessageBoxButtons.YesNo;
                 form.DialogResult = Refuse(text) ? (yesNo ? DialogResult.No : DialogResult.Cancel) : (yesNo ? DialogResult.Yes : DialogResult.OK);
             }
+            else if (form is ThreadExceptionDialog && form.DialogResult == DialogResult.None)
+            {
+                Messages.Add("ThreadExceptionDialog");
+                form.DialogResult = DialogResult.Ignore;
+            }
             else if (form.GetType().Name == "DialogForm" && form.Visible && form.DialogResult == DialogResult.None)
             {
                 var dialog = (CommonDialog)typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm").GetField("owner", Private).GetValue(form);
                 string path = Files.Dequeue();
-                if (dialog is FolderBrowserDialog folder) folder.SelectedPath = path;
-                else ((FileDialog)dialog).FileName = path;
-                form.DialogResult = DialogResult.OK;
+                if (dialog is FolderBrowserDialog folder)
+                {
+                    folder.SelectedPath = path;
+                    form.DialogResult = DialogResult.OK;
+                    return;
+                }
+                // A file dialog: the name typed in its box, then its Open/Save button.
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Private).Invoke(dialog, new object[] { null, EventArgs.Empty });
             }
         }
     }
