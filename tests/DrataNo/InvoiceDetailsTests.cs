@@ -50,6 +50,8 @@ namespace Tests.DrataNo
                     subset.Close();
                 });
 
+                // The screen writes the buttons' icons beside the program that runs it.
+                System.IO.Directory.Delete(System.IO.Path.Combine(Application.StartupPath, "CXCTmp"), true);
                 Assert.True(response.OK, response.Description);
                 Assert.True(new CLS_Book().ChkifBookExists("UUIDsParaDetalle"));
                 Assert.StartsWith("AceptarsimpleButton_Click: near \"truncate\": syntax error", driver.Messages[0]);
