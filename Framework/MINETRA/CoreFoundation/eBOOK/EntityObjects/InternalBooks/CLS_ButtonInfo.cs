@@ -11,8 +11,13 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.EntityObjects.InternalBooks
         public enum eType
         {
             Ejecutable,
-            Subconjunto
+            Subconjunto,
+            Process
         }
+
+        /// <summary>The programs and sections whose buttons the satellites create themselves.</summary>
+        public enum eProgramName { AuditaNEt }
+        public enum eSectionProgramName { Bitacora }
 
         public int Id { get; set; }
         /// <summary>The Id of the configuration that shows it (the subset's Id).</summary>

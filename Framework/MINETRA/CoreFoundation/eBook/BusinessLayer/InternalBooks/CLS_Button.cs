@@ -41,6 +41,12 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks
             }).OrderBy(b => b.Order).ToList();
         }
 
+        /// <summary>The button of that program, section and prompt (outside any configuration), or null.</summary>
+        public CLS_ButtonInfo GetEntityObject(string programName, string sectionName, string prompt)
+        {
+            return FindBy(new CLS_ButtonInfo { ProgramName = programName, ProgramSectionName = sectionName, Prompt = prompt }).FirstOrDefault();
+        }
+
         /// <summary>Stores the button (a new one when its Id is 0); returns its Id.</summary>
         public int Save(CLS_ButtonInfo button)
         {
