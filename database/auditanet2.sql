@@ -128,3 +128,43 @@ CREATE TABLE gPHPMetadatosSAT (
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'gPHPMetadatosSAT', 'gPHPMetadatosSAT', 'Metadatos del portal del SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- The IVA screens' data: the IVA of each CFDI as the calculation stores it (CLS_IVA_DAL), the
+-- columns of tax the calculation reads from gMaestraSAT, the grid layout of the detail per CFDI,
+-- the stored dashboards and the months.
+ALTER TABLE gMaestraSAT ADD Iva8SAT DECIMAL(28, 8) NULL;
+ALTER TABLE gMaestraSAT ADD IvaRetenidoSAT DECIMAL(28, 8) NULL;
+ALTER TABLE gMaestraSAT ADD XMLSAT NTEXT NULL;
+CREATE TABLE IVA_DetalleCFDI (
+    ANIO INT NULL, MES INT NULL, ID_MAESTRA INT NULL, UUID NVARCHAR(50) NULL, FECHA DATETIME NULL, RFC_EMISOR NVARCHAR(20) NULL, RFC_RECEPTOR NVARCHAR(20) NULL,
+    CFDI_ORIGEN NVARCHAR(50) NULL, CFDI_TIPO NVARCHAR(20) NULL, CFDI_ASPECTO NVARCHAR(20) NULL,
+    IVA_IMPUESTO_16 DECIMAL(28, 8) NULL, IVA_IMPUESTO_8 DECIMAL(28, 8) NULL, IVA_RETENIDO DECIMAL(28, 8) NULL
+);
+CREATE TABLE IVA_EstructuraDetalleCFDI (
+    ORDEN INT NOT NULL, FIELD_NAME NVARCHAR(50) NOT NULL, DISPLAY_NAME NVARCHAR(100) NULL, VISIBLE NVARCHAR(5) NOT NULL, _INDEX NVARCHAR(5) NULL,
+    SUMMARY_FIELD_NAME NVARCHAR(50) NULL, SUMMARY_FORMAT_STRING NVARCHAR(50) NULL, SUMMARY_TYPE NVARCHAR(20) NULL, FIELD_TYPE NVARCHAR(20) NULL,
+    FORMAT_STRING NVARCHAR(50) NULL, GROUP_INDEX NVARCHAR(5) NULL, GROUP_ALLOW_SUMMARY NVARCHAR(5) NULL
+);
+INSERT INTO IVA_EstructuraDetalleCFDI VALUES
+    (1, 'CFDI_ASPECTO', 'Aspecto', 'true', '0', NULL, NULL, NULL, NULL, NULL, '0', NULL),
+    (2, 'FECHA', 'Fecha', 'true', '1', NULL, NULL, NULL, 'DateTime', 'dd/MM/yyyy', NULL, NULL),
+    (3, 'UUID', 'UUID', 'true', '2', 'UUID', '{0:n0} CFDI', 'Count', NULL, NULL, NULL, NULL),
+    (4, 'CFDI_ORIGEN', 'Origen', 'true', '3', NULL, NULL, NULL, NULL, NULL, NULL, NULL),
+    (5, 'CFDI_TIPO', 'Tipo', 'true', '4', NULL, NULL, NULL, NULL, NULL, NULL, NULL),
+    (6, 'RFC_EMISOR', 'RFC emisor', 'true', '5', NULL, NULL, NULL, NULL, NULL, NULL, NULL),
+    (7, 'RFC_RECEPTOR', 'RFC receptor', 'true', '6', NULL, NULL, NULL, NULL, NULL, NULL, NULL),
+    (8, 'IVA_IMPUESTO_16', 'IVA 16%', 'true', '7', 'IVA_IMPUESTO_16', '{0:c2}', 'Sum', 'Numeric', 'c2', NULL, 'true'),
+    (9, 'IVA_IMPUESTO_8', 'IVA 8%', 'true', '8', 'IVA_IMPUESTO_8', '{0:c2}', 'Sum', 'Numeric', 'c2', NULL, 'true'),
+    (10, 'IVA_RETENIDO', 'IVA retenido', 'true', '9', 'IVA_RETENIDO', '{0:c2}', 'Sum', 'Numeric', 'c2', NULL, 'true'),
+    (11, 'ID_MAESTRA', 'Registro', 'false', NULL, NULL, NULL, NULL, 'Numeric', NULL, NULL, NULL);
+CREATE TABLE Dashboards (NUM_DOC INT NOT NULL PRIMARY KEY, CVE_BLOQ INT NULL, USUARIO NVARCHAR(50) NULL, Nombre NVARCHAR(200) NULL, Xml NTEXT NULL);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Dashboards', 'Dashboards', 'Dashboards', 2, 0, 1, 'A' FROM dbCONF_BLOQ;
+INSERT INTO Dashboards (NUM_DOC, Nombre, Xml) VALUES
+    (1, 'Dashboard_IVA_Calculo_Resumen_Mensual_Group', '<Dashboard><Title Text="Cálculo del IVA: resumen mensual" /><DataSources><SqlDataSource Name="IVA mensual" ComponentName="dashboardSqlDataSource1" /></DataSources><Items><Grid ComponentName="gridDashboardItem1" DataSource="dashboardSqlDataSource1" /></Items></Dashboard>'),
+    (2, 'Dashboard_IVA_Calculo_Detalle_Impuestos_Group', '<Dashboard><Title Text="Cálculo del IVA: detalle por impuesto" /><DataSources><SqlDataSource Name="IVA por impuesto" ComponentName="dashboardSqlDataSource1" /></DataSources><Items><Grid ComponentName="gridDashboardItem1" DataSource="dashboardSqlDataSource1" /></Items></Dashboard>');
+CREATE TABLE Meses (NUM_DOC INT NOT NULL PRIMARY KEY, CVE_BLOQ INT NULL, USUARIO NVARCHAR(50) NULL, NumeroMes INT NULL, NombreMes NVARCHAR(20) NULL);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Meses', 'Meses', 'Meses', 12, 0, 1, 'A' FROM dbCONF_BLOQ;
+INSERT INTO Meses (NUM_DOC, NumeroMes, NombreMes) VALUES (1, 1, 'Enero'), (2, 2, 'Febrero'), (3, 3, 'Marzo'), (4, 4, 'Abril'), (5, 5, 'Mayo'), (6, 6, 'Junio'),
+    (7, 7, 'Julio'), (8, 8, 'Agosto'), (9, 9, 'Septiembre'), (10, 10, 'Octubre'), (11, 11, 'Noviembre'), (12, 12, 'Diciembre');

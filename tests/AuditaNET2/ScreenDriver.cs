@@ -9,16 +9,19 @@ using System.Windows.Forms;
 namespace Tests.AuditaNET2
 {
     /// <summary>
-    /// Runs a screen as performForm does (Application.Run) under the Mexican culture and drives it:
+    /// Runs a screen as performForm does (Application.Run) under the Mexican culture (its workers too) and drives it:
     /// each step runs on the screen's thread and is retried until it returns true; message boxes
-    /// that open meanwhile are recorded and answered with Answer. The screen closes after the last
-    /// step, or when the time is up.
+    /// that open meanwhile are recorded and answered with Answer, folder dialogs take the paths of
+    /// Folders in turn. The screen closes after the last step, or when the time is up.
     /// </summary>
     public sealed class ScreenDriver
     {
         public List<string> Messages { get; } = new List<string>();
         public DialogResult Answer { get; set; } = DialogResult.Yes;
         public int Seconds { get; set; } = 60;
+        public Queue<string> Folders { get; } = new Queue<string>();
+        /// <summary>Shown with ShowDialog, as the option table shows some screens, instead of Application.Run.</summary>
+        public bool Dialog { get; set; }
 
         public static Func<bool> Do(Action action) => () => { action(); return true; };
 
@@ -30,8 +33,8 @@ namespace Tests.AuditaNET2
 
         public void Run(Form screen, params Func<bool>[] steps)
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-MX");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture, workers = CultureInfo.DefaultThreadCurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("es-MX");
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             int next = 0;
             bool busy = false, shown = false;
@@ -43,6 +46,13 @@ namespace Tests.AuditaNET2
                     Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                     var buttons = (MessageBoxButtons)box.GetType().GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
                     box.DialogResult = buttons == MessageBoxButtons.OK ? DialogResult.OK : Answer;
+                }
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm" && f.Visible && f.DialogResult == DialogResult.None).ToList())
+                {
+                    var folder = (FolderBrowserDialog)typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm")
+                        .GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    folder.SelectedPath = Folders.Dequeue();
+                    dialog.DialogResult = DialogResult.OK;
                 }
                 if ((busy || !shown) && DateTime.Now <= end) return;
                 if (next >= steps.Length || DateTime.Now > end)
@@ -62,8 +72,8 @@ namespace Tests.AuditaNET2
             };
             screen.Shown += (s, e) => shown = true;
             timer.Start();
-            try { Application.Run(screen); }
-            finally { Thread.CurrentThread.CurrentCulture = culture; timer.Dispose(); }
+            try { if (Dialog) screen.ShowDialog(); else Application.Run(screen); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; CultureInfo.DefaultThreadCurrentCulture = workers; timer.Dispose(); }
             if (next < steps.Length)
                 throw new TimeoutException("Step " + next + " did not finish; messages: " + string.Join(" | ", Messages));
         }

@@ -6,5 +6,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BackgroundTask2
         public string StepCustom { get; set; }
         public string MssgGral { get; set; }
         public string MssgDet { get; set; }
+        public string MssgError { get; set; }
     }
 }

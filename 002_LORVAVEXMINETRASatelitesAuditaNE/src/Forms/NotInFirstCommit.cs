@@ -23,7 +23,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
         public enum SatelliteId { Guardata, AuditaNet }
         public SatelliteId Satellite { get; set; }
     }
-    public class xANC130010 : eBookGeneralRibbonForm { }
+    public class xANC130010 : eBookGeneralRibbonForm { public int EjercicioMinYear { get; set; } }
     public class xANR100011 : eBookGeneralRibbonForm { }
     public class xANR140010 : eBookGeneralRibbonForm
     {

@@ -20,7 +20,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
     using System.Collections.Generic;
     using System.Text.RegularExpressions;
     using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
-    using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.Declaracion;
     using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.DefaultBooks;
     using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Properties;
     using DevExpress.DataAccess.ConnectionParameters;
