@@ -67,8 +67,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Articulo69
             Articulo69Bresponse[] responses = new Articulo69Bresponse[0];
 
             // The service gets up to 5 attempts, 5 seconds apart, so a call that keeps failing
-            // holds the UI thread for about 25 seconds. If every attempt fails, responses stays an
-            // empty array rather than null.
+            // holds the UI thread for about 25 seconds. If every attempt fails, the last error is
+            // thrown and the stored list is left as it was.
             int NIntentos = 5;
             string ErrMessage = string.Empty;
             bool WSError = true;
@@ -89,14 +89,15 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Articulo69
                 }
             }
 
+            if (WSError) throw new Exception(ErrMessage);
+
             //Comparar los que se consultaron con los regresados por el WS
             string[] RFCs = ListaRFC.Split(',');
             // Each RFC from the input list must match response.RFC exactly, including case and
             // surrounding spaces, or it is treated as absent.
             foreach (string RFC in RFCs)
             {
-                // An empty response array, including one left by exhausted retries, sends every
-                // queried RFC to DeleteByRFC.
+                // An empty response array sends every queried RFC to DeleteByRFC.
                 if (responses != null && responses.Length > 0)
                 {
                     Articulo69Bresponse response = Array.Find(responses, element => element.RFC == RFC);
@@ -278,6 +279,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Articulo69
                     Thread.Sleep(5000);
                 }
             }
+
+            if (WSError) throw new Exception(ErrMessage);
 
             //Comparar los que se consultaron con los regresados por el WS
             string[] RFCs = ListaRFC.Split(',');
