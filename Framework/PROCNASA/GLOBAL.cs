@@ -10,5 +10,7 @@ namespace LORVAVEX.PROCNASA
     {
         public static CLS_Config99 CONFIG { get; set; }
         public static CLS_USUARIO gUsuario { get; set; }
+        /// <summary>The corporate settings (MinetraCorp.sys), read when first needed.</summary>
+        public static CLS_ConfigCorp CONFIG_CORP { get; set; } = new CLS_ConfigCorp("MinetraCorp", System.AppDomain.CurrentDomain.BaseDirectory);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
+using LORVAVEX.MINETRA.Satelites.Guardata.Core.DataLayer;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Funciones
 {
@@ -24,6 +25,21 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Funciones
         public string GetDimStringSAT(string rfc)
         {
             return Uri.EscapeDataString((rfc ?? string.Empty).Trim().ToUpperInvariant().PadLeft(13));
+        }
+
+        /// <summary>The environment value that keeps how many CFDI a page of the advanced search shows.</summary>
+        public const string VarEnvRowsPerPage = "BusquedaAvanzada_FilasPorPagina";
+
+        /// <summary>The rows per page stored in VariablesEntorno; 10,000 when none was stored.</summary>
+        public int GetVarEnvRowsPerPage()
+        {
+            string value = new CLS_VariablesEntorno_DAL().GetValue(VarEnvRowsPerPage);
+            return string.IsNullOrEmpty(value) ? 10000 : int.Parse(value);
+        }
+
+        public void SetVarEnvRowsPerPage(int rows)
+        {
+            new CLS_VariablesEntorno_DAL().SetValue(VarEnvRowsPerPage, rows.ToString());
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
 {
-    public class ResultControl : XtraUserControl
+    public partial class ResultControl : XtraUserControl
     {
         /// <summary>
         /// Public so the hosting form can read the entered addresses.

@@ -1,15 +1,7 @@
 using ClosedXML.Excel;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
-using LORVAVEX.MINETRA.Arquitectura.Reporting;
-using LORVAVEX.MINETRA.Componentes.Adicionales.VALIDA.TAXPAYERQUERY.BILL.IO;
-using LORVAVEX.MINETRA.Presentacion.Adicionales.BL;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.BL.CFDI;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.BL.Contribuyente;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Clases;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Reportes;
 using LORVAVEX.MINETRA.WinForms;
-using LORVAVEX.GUARDATA.WinForms.Auxiliar;
 using System.Dynamic;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms

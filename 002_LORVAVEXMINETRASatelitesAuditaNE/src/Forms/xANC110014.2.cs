@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using CELoaderAddInCore;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;
@@ -17,27 +16,15 @@ using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.DataLayer;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes;
-using LORVAVEX.PROCNASA.Data;
-using LORVAVEX.MINETRA.Satelites.SAT_Emitidos.Core;
-using LORVAVEX.MINETRA.Satelites.SAT_Emitidos.BusinessLayer;
 using LORVAVEX.MINETRA.WinForms.eBook;
 using ListBox = System.Windows.Forms.ListBox;
 using LORVAVEX.MINETRA.WinForms.Common;
-using SATDownloaderCore.Entities;
-using CancelKeys;
 using LORVAVEX.MINETRA.WinForms.Common.Classes;
-using LORVAVEX.MINETRA.WinForms.eBook.Classes;
-using CRBA_CapturaComprobantePago_DL.Entidades;
 using LORVAVEX.PROCNASA.BackgroundTask;
 using System.Threading;
 using DevExpress.XtraEditors;
 using LORVAVEX.PROCNASA.Controls;
-using DevExpress.XtraPivotGrid.Localization;
-using DevExpress.XtraGrid.Localization;
 using System.Diagnostics;
-using Microsoft.Web.WebView2.Core;
-using LORVAVEX.MINETRA.Satelites.Guardata.WinForms.Forms;
-using DevExpress.XtraGrid.Views.Card;
 
 #endregion
 

@@ -17,7 +17,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
     using LORVAVEX.MINETRA.WinForms.eBook;
     using LORVAVEX.PROCNASA.BackgroundTask;
     using LORVAVEX.PROCNASA.DataAccess;
-    using LORVAVEX.PROCNASA.GLOBAL;
+    using static LORVAVEX.PROCNASA.GLOBAL;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -11,7 +11,6 @@ using LORVAVEX.PROCNASA.Controls;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
 using LORVAVEX.PROCNASA.DataAccess;
 using System.Data;

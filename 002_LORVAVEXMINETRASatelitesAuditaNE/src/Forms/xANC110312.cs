@@ -3,46 +3,18 @@ using System.Web;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
-using DevExpress.XtraRichEdit.API.Native;
-using LORVAVEX.MINETRA.DAL;
-using LORVAVEX.MINETRA.Execution;
-using LORVAVEX.MINETRA.Presentation.Model;
-using LORVAVEX.MINETRA.Presentation.UiFacade;
-using LORVAVEX.MINETRA.Presentation.ViewModel;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.BusinessLayer;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.CFDv4;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.CFDv4.BusinessLayer;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.CFDv4.CFDi;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.CFDv4.DataAccessLayer;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.CFDv4.EntityObjects;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.DataAccessLayer;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.DataAccessLayer.Saetres;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.EntityObjects;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.EntityObjects.AuditaConfigSettings;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.EntityObjects.Poliza;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.EntityObjects.Trafico;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.EntityObjects.Viajes;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Filters;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.DataAccessLayer;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects;
-using LORVAVEX.MINETRA.WinForms.UiFacade;
-using Procnasa;
-using SpreadsheetGear;
 using System.Web.Services;
 
-using XL = SpreadsheetGear.IWorkbook;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Utiles;
-using SpreadsheetGear.Drawing;
-using LORVAVEX.MINETRA.Presentation.Constants;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
 {
     /// <summary>
     /// Forma del módulo de "Importaciones"
     /// </summary>
-    public partial class xANC110312 : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
+    public partial class xANC110012 : LORVAVEX.MINETRA.WinForms.eBookGeneralRibbonForm
     {
         #region Private Members
 

@@ -9,32 +9,19 @@ using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraExport;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Export;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.SAT;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Controls;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Download;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Download.SAT;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Download.SAT.Core;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Export;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects;
-using LORVAVEX.MINETRA.Satelites.Guardata.Winforms.Interfaces;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.PROCNASA.BackgroundTask;
 using LORVAVEX.PROCNASA.Controls;
 using LORVAVEX.PROCNASA.DataAccess;
-using LORVAVEX.PROCNASA.GLOBAL;
-using LORVAVEX.PROCNASA.Miscellaneous;
-using LORVAVEX.PROCNASA.Model;
-using LORVAVEX.PROCNASA.Validations;
+using static LORVAVEX.PROCNASA.GLOBAL;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
 {

@@ -11,23 +11,18 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
-using LORVAVEX.MINETRA.Satelites.Guardata.Core.Constantes;
 using LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects;
-using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.Archivos;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Controls;
 using LORVAVEX.PROCNASA;
 using LORVAVEX.PROCNASA.BackgroundTask;
 using LORVAVEX.PROCNASA.Controls;
 using LORVAVEX.PROCNASA.DataAccess;
-using LORVAVEX.PROCNASA.GLOBAL;
-using LORVAVEX.PROCNASA.Securities;
-using LORVAVEX.PROCNASA.WinForm.ExceptionControl;
+using static LORVAVEX.PROCNASA.GLOBAL;
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
 {
     public partial class xANC780010 : eBookGeneralRibbonForm

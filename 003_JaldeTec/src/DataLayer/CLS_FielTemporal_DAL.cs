@@ -2,7 +2,6 @@ using JaldeTec.EntityObjects;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
 using LORVAVEX.PROCNASA;
 using LORVAVEX.PROCNASA.BusinessLayer;
-using LORVAVEX.PROCNASA.Common;
 using LORVAVEX.PROCNASA.DataAccess;
 using System;
 using System.Data;

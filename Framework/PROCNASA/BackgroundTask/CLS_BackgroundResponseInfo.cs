@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace LORVAVEX.PROCNASA.BackgroundTask
 {
     public class CLS_BackgroundResponseInfo
@@ -6,5 +8,10 @@ namespace LORVAVEX.PROCNASA.BackgroundTask
         public string StepCustom { get; set; }
         public string StrValue { get; set; }
         public string MssgGral { get; set; }
+        public string MssgDet { get; set; }
+        public string MssgError { get; set; }
+        public int IntValue { get; set; }
+        public object Obj { get; set; }
+        public DataTable TableValue { get; set; }
     }
 }

@@ -67,6 +67,19 @@ namespace LORVAVEX.PROCNASA.DataAccess
             }
         }
 
+        /// <summary>Runs a statement whose values are the parameters @p0, @p1… in order.</summary>
+        public static int ExecuteNonQuery(string sql, string connectionString, object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                connection.Open();
+                return command.ExecuteNonQuery();
+            }
+        }
+
         public static int ExecuteNonQuery(string sql, SqlConnection connection, SqlTransaction transaction, int timeout)
         {
             using (var command = new SqlCommand(sql, connection, transaction) { CommandTimeout = timeout })

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -37,6 +38,16 @@ namespace LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer
             DataTable table = projects.Tables["Project"];
             DataRow row = table == null ? null : table.Rows.Cast<DataRow>().FirstOrDefault(r => Convert.ToInt32(r["Id"]) == id);
             return row == null ? null : GetEntityObjectDecrypt(row);
+        }
+
+        /// <summary>Every project of Projects.sys, none when the file is missing.</summary>
+        public List<CLS_ProjectInfo> GetProjectsFromSys()
+        {
+            var projects = new DataSet();
+            if (File.Exists(FilePath()))
+                projects.ReadXml(FilePath());
+            DataTable table = projects.Tables["Project"];
+            return table == null ? new List<CLS_ProjectInfo>() : table.Rows.Cast<DataRow>().Select(GetEntityObjectDecrypt).ToList();
         }
 
         /// <summary>A project row with its three passwords decrypted.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
 
 namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer
@@ -21,6 +22,27 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer
                 connection.Open();
                 object result = command.ExecuteScalar();
                 return result == null || result == DBNull.Value ? string.Empty : result.ToString();
+            }
+        }
+
+        /// <summary>
+        /// The live records (NUM_DOC &gt; 0) of a book that meet the condition, an SQL condition over
+        /// the header table's columns with its values as @p0, @p1…; null when the book does not exist.
+        /// </summary>
+        public DataTable GetRecords(string bookName, string condition, params object[] values)
+        {
+            string header = GetHeaderTableName(bookName);
+            if (string.IsNullOrEmpty(header))
+                return null;
+            using (var connection = new SqlConnection(ConnectionString))
+            using (var command = new SqlCommand(string.Format("SELECT * FROM [{0}] WHERE NUM_DOC > 0{1} ORDER BY NUM_DOC", header, string.IsNullOrEmpty(condition) ? "" : " AND (" + condition + ")"), connection))
+            using (var adapter = new SqlDataAdapter(command))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                var table = new DataTable(header);
+                adapter.Fill(table);
+                return table;
             }
         }
     }

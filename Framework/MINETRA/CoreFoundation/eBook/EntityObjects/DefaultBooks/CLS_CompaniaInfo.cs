@@ -1,0 +1,10 @@
+namespace LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.DefaultBooks
+{
+    /// <summary>The company of the project.</summary>
+    public class CLS_CompaniaInfo
+    {
+        public string Rfc { get; set; }
+        public string RazonSocial { get; set; }
+        public string NombreComercial { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
+{
+    /// <summary>The names of the groups of imported CFDI; the screens of the first commit only create it.</summary>
+    public class CLS_GruposNombresBAL
+    {
+    }
+}

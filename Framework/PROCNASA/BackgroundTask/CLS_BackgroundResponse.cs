@@ -1,0 +1,15 @@
+using System;
+
+namespace LORVAVEX.PROCNASA.BackgroundTask
+{
+    /// <summary>The event arguments of CLS_BackgroundCallBack.GralCallBack: the message fired.</summary>
+    public class CLS_BackgroundResponse : EventArgs
+    {
+        public CLS_BackgroundResponseInfo Response { get; }
+
+        public CLS_BackgroundResponse(CLS_BackgroundResponseInfo response)
+        {
+            Response = response;
+        }
+    }
+}
