@@ -1,7 +1,8 @@
 -- Books of the invoices that AuditaNET imports from the SAT, read by JaldeTec's reports and Excel
 -- export, in the T-SQL that SQLite also runs. Run after framework.sql.
 
--- gMaestraSAT: one record per CFDI (its UUID, parties, amounts, origin and status).
+-- gMaestraSAT: one record per CFDI (its UUID, parties, amounts, origin and status, its text, the
+-- grouping it belongs to and its status at the SAT).
 CREATE TABLE gMaestraSAT (
     NUM_DOC INT NOT NULL PRIMARY KEY,
     CVE_BLOQ INT NULL,
@@ -24,7 +25,19 @@ CREATE TABLE gMaestraSAT (
     DescuentoSAT DECIMAL(28, 8) NULL,
     IvaSAT DECIMAL(28, 8) NULL,
     TotalSAT DECIMAL(28, 8) NULL,
-    CanceladoSAT BIT NULL
+    CanceladoSAT BIT NULL,
+    SerieSAT NVARCHAR(100) NULL,
+    VersionSAT NVARCHAR(10) NULL,
+    XMLSAT NTEXT NULL,
+    EstatusSAT NVARCHAR(50) NULL,
+    FechaIniSAT NVARCHAR(50) NULL,
+    FechaUltSAT NVARCHAR(50) NULL,
+    IsValidSAT BIT NULL,
+    InformacionSAT NVARCHAR(4000) NULL,
+    IdPDFSAT INT NULL,
+    AgrupacionIDSAT INT NULL,
+    PeriodicidadPagoSAT NVARCHAR(50) NULL,
+    TipoNominaSAT NVARCHAR(50) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 VALUES (201, 'gMaestraSAT', 'gMaestraSAT', 'Comprobantes importados del SAT', 0, 1, 1, 'A');

@@ -7,7 +7,7 @@ namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
 {
     /// <summary>
     /// The signed-in user's permissions over each satellite, book PermisosUsuario: one record per
-    /// user (Usuario, the login) and satellite (Satelite) with its permissions (Permisos, e.g. "110").
+    /// user (Login) and satellite (Satelite) with its permissions (Permisos, e.g. "110").
     /// </summary>
     public class CLS_PermissionBAL
     {
@@ -26,7 +26,7 @@ namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
         /// <summary>The user's permissions over the satellite, or null when none were given.</summary>
         private CLS_PERMISOS GetUserPermissions(string satelite)
         {
-            DataTable records = new CLS_MAESTRA { ConnectionString = GLOBAL.CONFIG.SystemConnectionString }.GetRecords(BookName, "Usuario = @p0 AND Satelite = @p1", GLOBAL.gUsuario.Login, satelite);
+            DataTable records = new CLS_MAESTRA { ConnectionString = GLOBAL.CONFIG.SystemConnectionString }.GetRecords(BookName, "Login = @p0 AND Satelite = @p1", GLOBAL.gUsuario.Login, satelite);
             return records == null || records.Rows.Count == 0 ? null : new CLS_PERMISOS(records.Rows[0]["Permisos"].ToString());
         }
     }
