@@ -1,5 +1,5 @@
--- Books of AuditaNET's search and payment screens (ERP payments, groupings, settings, log), in
--- the T-SQL that SQLite also runs. Run after framework.sql and sat.sql.
+-- Books of AuditaNET's search and payment screens (ERP payments, groupings, settings, log) and the
+-- framework's books they read, in the T-SQL that SQLite also runs. Run after framework.sql and sat.sql.
 
 -- PagosERP: the ERP's payments imported into AuditaNET, one row per paid invoice, with the kind
 -- (Tipo C/P) and what the reconciliation found (CLS_PagosERP_BAL, CLS_PagoConciliado_BAL).
@@ -113,3 +113,75 @@ CREATE TABLE BitacoraSAT (
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'BitacoraSAT', 'BitacoraSAT', 'Bitácora de comprobantes SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- Default and internal books of the eBook layer and the Guardata satellite that AuditaNET's screens read.
+
+-- Compania: the project's company (CLS_CompaniaBAL).
+CREATE TABLE Compania (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    Rfc NVARCHAR(20) NULL,
+    RazonSocial NVARCHAR(400) NULL,
+    NombreComercial NVARCHAR(400) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Compania', 'Compania', 'Compañía del proyecto', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- Reportes: the report catalogue, each report's file in Base64 (CLS_ReportBAL).
+CREATE TABLE Reportes (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    Nombre NVARCHAR(200) NULL,
+    Archivo NVARCHAR(200) NULL,
+    Contenido NTEXT NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Reportes', 'Reportes', 'Catálogo de reportes', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- ArchivosAdjuntos: files attached to records, in Base64 (CLS_FileAttach).
+CREATE TABLE ArchivosAdjuntos (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    FileName NVARCHAR(200) NULL,
+    FileData NTEXT NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ArchivosAdjuntos', 'ArchivosAdjuntos', 'Archivos adjuntos', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- PermisosUsuario: each user's permissions over a satellite, e.g. '110' (CLS_PermissionBAL).
+CREATE TABLE PermisosUsuario (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    Login NVARCHAR(50) NULL,
+    Satelite NVARCHAR(50) NULL,
+    Permisos NVARCHAR(50) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'PermisosUsuario', 'PermisosUsuario', 'Permisos de los usuarios sobre los satélites', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- Bitacora: what the users did to the imported CFDI (CLS_BitacoraBAL).
+CREATE TABLE Bitacora (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    Proceso NVARCHAR(200) NULL,
+    Archivo NVARCHAR(200) NULL,
+    Ruta NVARCHAR(200) NULL,
+    Registros INT NULL,
+    Resultado NVARCHAR(200) NULL,
+    Origen NVARCHAR(200) NULL,
+    Error NVARCHAR(4000) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Bitacora', 'Bitacora', 'Bitácora de comprobantes importados', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- QRCodes: the QR text of the CFDI a report prints, by process and record (CLS_QRCodeBAL).
+CREATE TABLE QRCodes (
+    Proceso INT NOT NULL,
+    Id INT NOT NULL,
+    Codigo NVARCHAR(400) NULL
+);

@@ -21,7 +21,7 @@ namespace Tests.AuditaNET
     {
         private readonly Func<List<string>, Form> open;
         private readonly Func<ScreenDriver, Task> script;
-        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly Dictionary<Form, Action> answers = new Dictionary<Form, Action>();
         private Exception failure;
 
         public Form Form { get; private set; }
@@ -56,7 +56,11 @@ namespace Tests.AuditaNET
             Form = open(ParameterList);
             Form.Shown += async (s, e) =>
             {
-                try { await script(this); }
+                try
+                {
+                    await script(this);
+                    await Until(Quiet, "la pantalla sigue con diálogos abiertos");
+                }
                 catch (Exception ex) { failure = ex; }
                 finally { Form.Close(); }
             };
@@ -69,6 +73,16 @@ namespace Tests.AuditaNET
             for (DateTime end = DateTime.Now.AddSeconds(30); !condition(); await Task.Delay(50))
                 if (DateTime.Now > end)
                     throw new TimeoutException(what + "; mensajes: " + string.Join(" | ", Messages));
+        }
+
+        private DateTime lastDialog = DateTime.Now;
+
+        /// <summary>True once no dialog has been open for half a second.</summary>
+        private bool Quiet()
+        {
+            if (Application.OpenForms.Cast<Form>().Any(f => f != Form && !(f is WaitForm) && f.Visible))
+                lastDialog = DateTime.Now;
+            return DateTime.Now - lastDialog > TimeSpan.FromMilliseconds(500);
         }
 
         public Task UntilMessage(string start)
@@ -107,38 +121,45 @@ namespace Tests.AuditaNET
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (form == Form || form is WaitForm || answered.Contains(form) || !form.Visible)
+                if (form == Form || form is WaitForm || !form.Visible)
                     continue;
-                answered.Add(form);
-                object owner = Private(form, typeof(Form).BaseType, "owner") ?? Private(form, form.GetType(), "owner");
-                Action answer;
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    Messages.Add((string)Private(form, form.GetType(), "msgbox_text"));
-                    answer = () => ((Button[])Private(form, form.GetType(), "buttons"))[0].PerformClick();
-                }
-                else if (owner is FolderBrowserDialog folder)
-                {
-                    typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(folder, Paths.Dequeue());
-                    answer = () => form.DialogResult = DialogResult.OK;
-                }
-                else if (owner is FileDialog file)
-                {
-                    ((ComboBox)Private(file, typeof(FileDialog), "fileNameComboBox")).Text = Paths.Dequeue();
-                    answer = () => ((Button)Private(file, typeof(FileDialog), "openSaveButton")).PerformClick();
-                }
-                else if (form.Modal)
-                {
-                    Messages.Add("[" + form.Name + "]");
-                    answer = form.Close;
-                }
-                else
+                lastDialog = DateTime.Now;
+                if (!answers.TryGetValue(form, out Action answer))
+                    answers[form] = answer = AnswerFor(form);
+                if (answer == null)
                     continue;
                 if (form.InvokeRequired)
                     form.BeginInvoke(answer);
                 else
                     answer();
             }
+        }
+
+        /// <summary>Records the dialog and says how it is answered (again while it stays open).</summary>
+        private Action AnswerFor(Form form)
+        {
+            object owner = Private(form, form.GetType(), "owner");
+            if (form.GetType().Name == "MessageBoxForm")
+            {
+                Messages.Add((string)Private(form, form.GetType(), "msgbox_text"));
+                var buttons = (MessageBoxButtons)Private(form, form.GetType(), "msgbox_buttons");
+                DialogResult result = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+                return () => form.DialogResult = result;
+            }
+            if (owner is FolderBrowserDialog folder)
+            {
+                typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(folder, Paths.Dequeue());
+                return () => form.DialogResult = DialogResult.OK;
+            }
+            if (owner is FileDialog file)
+            {
+                ((ComboBox)Private(file, typeof(FileDialog), "fileNameComboBox")).Text = Paths.Dequeue();
+                return () => ((Button)Private(file, typeof(FileDialog), "openSaveButton")).PerformClick();
+            }
+            if (!form.Modal)
+                return null;
+            Messages.Add("[" + form.GetType().Name + "]");
+            return form.Close;
         }
 
         private static object Private(object owner, Type type, string name)

@@ -311,7 +311,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int[] GetSelectedRows() => MultiSelect ? selected.Where(IsValidRowHandle).ToArray() : (IsValidRowHandle(focused) ? new[] { focused } : new int[0]);
         public int SelectedRowsCount => GetSelectedRows().Length;
         public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && selected.Add(rowHandle)) SelectionDone(CollectionChangeAction.Add, rowHandle); }
-        public void ClearSelection() { selected.Clear(); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
+        public void ClearSelection() { if (selected.Count == 0) return; selected.Clear(); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
         public bool IsRowSelected(int rowHandle) => GetSelectedRows().Contains(rowHandle);
         public void SelectAll() { for (int i = 0; i < rows.Count; i++) selected.Add(i); SelectionDone(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
 

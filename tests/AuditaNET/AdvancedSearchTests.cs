@@ -1,0 +1,118 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Controls;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms;
+using Xunit;
+
+namespace Tests.AuditaNET
+{
+    /// <summary>ANRW: the advanced search of the CFDI imported from the SAT.</summary>
+    public sealed class AdvancedSearchTests : IDisposable
+    {
+        private const string Procedure = "SearchData: Could not find stored procedure 'usp_rpt_BusquedaAvanzadaMejoradaComprobantesImportadosSAT'.";
+        private readonly StandIn standIn = new StandIn("visores_sat.sql", "sat.sql", "auditanet.sql");
+        private readonly string output = Path.Combine(Path.GetTempPath(), "anrw-" + Guid.NewGuid().ToString("N") + ".xlsx");
+
+        public AdvancedSearchTests()
+        {
+            standIn.Execute("INSERT INTO AgrupacionesSAT (NUM_DOC, Nombre, Origen, TipoComprobante) VALUES (1, 'Ventas', 'Clientes', 'ingreso'), (2, 'Compras', 'Proveedores', 'ingreso'), (3, 'Devoluciones', 'Clientes', 'egreso')");
+        }
+
+        public void Dispose()
+        {
+            standIn.Dispose();
+            File.Delete(output);
+        }
+
+        private void AddCfdi(string uuid, string origen, string tipo, int agrupacion, DateTime fecha, bool cancelado, decimal total, string rfcReceptor = "CLI010101AAA")
+        {
+            standIn.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, OrigenSAT, TipoComprobanteSAT, AgrupacionIDSAT, FechaFacturacionSAT, CanceladoSAT, TotalSAT, RFCEmisorSAT, RFCReceptorSAT) " +
+                "VALUES ((SELECT COUNT(*) + 1 FROM gMaestraSAT), @p0, @p1, @p2, @p3, @p4, @p5, @p6, 'AAA010101AAA', @p7)", uuid, origen, tipo, agrupacion, fecha, cancelado, total, rfcReceptor);
+        }
+
+        private static string Summary(DataTable summary)
+        {
+            return string.Join(" ", summary.Rows.Cast<DataRow>().Select(r => string.Format("{0}/{1}/{2}:{3}", r["AgrupacionId"], r["Anio"], r["Mes"], r["Comprobantes"])));
+        }
+
+        [Fact]
+        public void SearchSummarisesTheMonthPagesItsGroupingAndEndsAtTheMissingSearchProcedure()
+        {
+            standIn.ReadSettings();
+            DateTime today = DateTime.Today;
+            foreach (string uuid in new[] { "A1", "A2", "A3" })
+                AddCfdi(uuid, "Clientes", "ingreso", 1, today, false, 100);
+            AddCfdi("B1", "Proveedores", "ingreso", 2, today, false, 100);
+            AddCfdi("A4", "Clientes", "ingreso", 1, today, true, 100);
+            AddCfdi("A5", "Clientes", "ingreso", 1, today.AddYears(-1), false, 100);
+            standIn.Execute("INSERT INTO PermisosUsuario (NUM_DOC, Login, Satelite, Permisos) VALUES (1, 'usr', 'AuditaNET', '110')");
+            standIn.Execute("INSERT INTO VariablesEntorno (NUM_DOC, NOMBRE, VALOR) VALUES (1, 'BusquedaAvanzada_FilasPorPagina', '2')");
+
+            // As option ANRW opens it: AuditaNET, unless parameter 0 names another satellite.
+            ScreenDriver.Run(standIn, "ANRW", p => new xANC780010 { CurrentSatellite = xANC110012.SatelliteType.AuditaNET }, async s =>
+            {
+                var filters = s.Get<SearchFilters>("searchFilters1");
+                await s.Until(() => s.Form.Text.EndsWith(" SAT") && filters.Enabled, "la configuración del satélite");
+
+                s.Click("BuscarDropDownButton");
+                await s.UntilMessage(Procedure);
+                Assert.Equal(string.Format("1/{0}/{1}:3 2/{0}/{1}:1", today.Year, today.Month), Summary(s.Get<DataTable>("dtdataResumenMensual")));
+                var pages = s.Get<CTRL_Paginacion>("ctrL_Paginacion1");
+                Assert.Equal("1 de 2", pages.Controls[0].Controls.Cast<Control>().Single(c => c.Text.Contains(" de ")).Text);
+
+                pages.Controls[0].Controls.Cast<Control>().OfType<Button>().Single(b => b.Text == ">").PerformClick();
+                await s.Until(() => s.Messages.Count(m => m.StartsWith(Procedure)) == 2, "la búsqueda de la página 2");
+                Assert.Equal(2, pages.GetPageNumber());
+
+                s.Click("VerXMLBarButtonItem");
+                await s.UntilMessage("Solo debe seleccionar un xml para poder visualizarlo.");
+
+                s.Click("ExportarExcelBarButtonItem");
+                await s.Until(() => File.Exists(output), "el libro exportado");
+
+                s.Click("BuscaryExportarXMLBarButtonItem");
+                await s.UntilMessage("El proceso terminó con error: " + Procedure);
+            }, output);
+        }
+
+        [Fact]
+        public void MonthlySummaryCountsTheGroupingsCfdiThatMeetTheFilters()
+        {
+            standIn.ReadSettings();
+            AddCfdi("A1", "Clientes", "ingreso", 1, new DateTime(2023, 3, 10), false, 100);
+            AddCfdi("A2", "Clientes", "ingreso", 1, new DateTime(2023, 3, 31, 18, 0, 0), false, 300, "CLI020202BBB");
+            AddCfdi("A3", "Clientes", "ingreso", 1, new DateTime(2023, 4, 5), false, 50);
+            AddCfdi("B1", "Proveedores", "ingreso", 2, new DateTime(2023, 3, 15), false, 200);
+            AddCfdi("C1", "Clientes", "egreso", 3, new DateTime(2023, 3, 12), true, 80);
+            AddCfdi("A4", "Clientes", "ingreso", 1, new DateTime(2022, 3, 10), false, 100);
+            Func<string, object, string, string, Hashtable> filters = (fecha, anio, origen, estatus) => new Hashtable
+            {
+                { "@TIPOFECHA", fecha }, { "@Anio", anio }, { "@Mes", "'3', '4'" }, { "@FHAINI", "2023-03-01" }, { "@FHAFIN", "2023-03-31" },
+                { "@Origen", origen }, { "@Tipo", "'ingreso', 'egreso', 'traslado', 'pago'" }, { "@RFCEmisor", "" }, { "@RFCReceptor", "" },
+                { "@Estatus", estatus }, { "@UUID", "" }, { "@Serie", "" }, { "@Folio", "" }, { "@Signo", "=" }, { "@Cantidad", "0" }
+            };
+            var bal = new CLS_gMaestraSAT_BAL();
+            string all = "'Clientes','Proveedores','Recibos de Nómina'";
+
+            // Year and months, current CFDI only.
+            Assert.Equal("1/2023/3:2 1/2023/4:1 2/2023/3:1", Summary(bal.GetResumenMensualBusquedaAvanzadaMejoradaSAT(filters("AnioyMes", 2023, all, "'0'"))));
+            // A range of dates (its last day whole), current and cancelled.
+            Assert.Equal("1/2023/3:2 2/2023/3:1 3/2023/3:1", Summary(bal.GetResumenMensualBusquedaAvanzadaMejoradaSAT(filters("Fechas", 0, all, "'0', '1'"))));
+            // No period, one origin.
+            Assert.Equal("2/2023/3:1", Summary(bal.GetResumenMensualBusquedaAvanzadaMejoradaSAT(filters("SinEspecificar", 0, "'Proveedores'", "'0'"))));
+            // A receiver's RFC, and a total above an amount.
+            Hashtable receiver = filters("SinEspecificar", 0, all, "'0'");
+            receiver["@RFCReceptor"] = "'CLI020202BBB'";
+            Assert.Equal("1/2023/3:1", Summary(bal.GetResumenMensualBusquedaAvanzadaMejoradaSAT(receiver)));
+            Hashtable amount = filters("SinEspecificar", 0, all, "'0'");
+            amount["@Signo"] = ">";
+            amount["@Cantidad"] = "150";
+            Assert.Equal("1/2023/3:1 2/2023/3:1", Summary(bal.GetResumenMensualBusquedaAvanzadaMejoradaSAT(amount)));
+        }
+    }
+}
