@@ -1,5 +1,5 @@
 -- Books of AuditaNET's search and payment screens (ERP payments, groupings, settings, log) and the
--- framework's books they read, in the T-SQL that SQLite also runs. Run after framework.sql and sat.sql.
+-- framework's books they read, in the T-SQL that SQLite also runs. Run after framework.sql, sat.sql and auditanet2.sql.
 
 -- PagosERP: the ERP's payments imported into AuditaNET, one row per paid invoice, with the kind
 -- (Tipo C/P) and what the reconciliation found (CLS_PagosERP_BAL, CLS_PagoConciliado_BAL).
@@ -114,31 +114,8 @@ CREATE TABLE BitacoraSAT (
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'BitacoraSAT', 'BitacoraSAT', 'Bitácora de comprobantes SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
 
--- Default and internal books of the eBook layer and the Guardata satellite that AuditaNET's screens read.
-
--- Compania: the project's company (CLS_CompaniaBAL).
-CREATE TABLE Compania (
-    NUM_DOC INT NOT NULL PRIMARY KEY,
-    CVE_BLOQ INT NULL,
-    USUARIO NVARCHAR(50) NULL,
-    Rfc NVARCHAR(20) NULL,
-    RazonSocial NVARCHAR(400) NULL,
-    NombreComercial NVARCHAR(400) NULL
-);
-INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Compania', 'Compania', 'Compañía del proyecto', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
-
--- Reportes: the report catalogue, each report's file in Base64 (CLS_ReportBAL).
-CREATE TABLE Reportes (
-    NUM_DOC INT NOT NULL PRIMARY KEY,
-    CVE_BLOQ INT NULL,
-    USUARIO NVARCHAR(50) NULL,
-    Nombre NVARCHAR(200) NULL,
-    Archivo NVARCHAR(200) NULL,
-    Contenido NTEXT NULL
-);
-INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Reportes', 'Reportes', 'Catálogo de reportes', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+-- Books of the eBook layer and the Guardata satellite that AuditaNET's screens read (Compania is in
+-- auditanet2.sql, Reportes in ebook.sql).
 
 -- ArchivosAdjuntos: files attached to records, in Base64 (CLS_FileAttach).
 CREATE TABLE ArchivosAdjuntos (

@@ -33,5 +33,12 @@ namespace LORVAVEX.PROCNASA
         {
             return Regex.Replace(value ?? string.Empty, "[^a-zA-Z0-9_.]+", string.Empty);
         }
+
+        /// <summary>The folder with its trailing separator.</summary>
+        public static string mod_path_(string path)
+        {
+            path = path ?? string.Empty;
+            return path.EndsWith("\\") || path.EndsWith("/") ? path : path + System.IO.Path.DirectorySeparatorChar;
+        }
     }
 }

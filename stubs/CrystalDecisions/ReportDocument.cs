@@ -1,17 +1,17 @@
-// Stand-in for the Crystal Reports engine (CrystalDecisions.CrystalReports.Engine and
-// CrystalDecisions.Shared), which cannot be had here. A ReportDocument loads a report file (.rpt)
-// and keeps its parameter values; exporting writes a PDF page that names the report and lists
-// those values, since the report's own layout cannot be rendered without the engine.
+// Stand-in for SAP Crystal Reports for .NET (CrystalDecisions.CrystalReports.Engine and
+// CrystalDecisions.Shared): the report document the programs load from an .rpt file, fill with
+// parameter values and export. The report renderer cannot be had here and is not rebuilt: an
+// export writes a plain-text file that names the report and lists its parameter values.
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
+using System.Linq;
 using CrystalDecisions.Shared;
 
 namespace CrystalDecisions.Shared
 {
-    public enum ExportDestinationType { NoDestination, DiskFile }
-    public enum ExportFormatType { NoFormat, WordForWindows, PortableDocFormat }
+    public enum ExportFormatType { NoFormat, CrystalReport, RichText, WordForWindows, Excel, PortableDocFormat, HTML40, ExcelRecord, Text, CharacterSeparatedValues, TabSeperatedText, EditableRTF, Xml, RPTR, ExcelWorkbook }
+    public enum ExportDestinationType { NoDestination, DiskFile, ExchangeFolder, MicrosoftMail }
 
     public class DiskFileDestinationOptions
     {
@@ -35,56 +35,34 @@ namespace CrystalDecisions.CrystalReports.Engine
 {
     public class ReportDocument : IDisposable
     {
-        private readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        private readonly Dictionary<string, object> Parameters = new Dictionary<string, object>();
 
         public string FileName { get; private set; }
         public ExportOptions ExportOptions { get; } = new ExportOptions();
 
-        /// <summary>Loads the report file; a missing file fails as the engine does.</summary>
-        public void Load(string fileName)
+        public void Load(string filename)
         {
-            if (!File.Exists(fileName))
-                throw new IOException(string.Format("Load report failed: {0}", fileName));
-            FileName = fileName;
+            if (!File.Exists(filename))
+                throw new FileNotFoundException(string.Format("No se encontró el reporte {0}", filename), filename);
+            FileName = filename;
         }
 
-        public void SetParameterValue(string name, object value)
-        {
-            parameters[name] = value;
-        }
+        public void SetParameterValue(string name, object value) => Parameters[name] = value;
 
         /// <summary>Sets the report's parameter at that position.</summary>
-        public void SetParameterValue(int index, object value)
-        {
-            parameters[string.Format("[{0}]", index)] = value;
-        }
-
-        /// <summary>Exports to the disk file of ExportOptions.DestinationOptions.</summary>
-        public void Export()
-        {
-            ExportToDisk(ExportOptions.ExportFormatType, ((DiskFileDestinationOptions)ExportOptions.DestinationOptions).DiskFileName);
-        }
+        public void SetParameterValue(int index, object value) => Parameters[string.Format("[{0}]", index)] = value;
 
         public void ExportToDisk(ExportFormatType formatType, string fileName)
         {
-            if (FileName == null)
-                throw new InvalidOperationException("Load report failed.");
-            var table = new DataTable();
-            table.Columns.Add("Parametro");
-            table.Columns.Add("Valor");
-            foreach (var parameter in parameters)
-                table.Rows.Add(parameter.Key, Convert.ToString(parameter.Value));
-            DevExpress.XtraPrinting.TableExport.ToPdf(table, fileName, Path.GetFileName(FileName));
+            string lines = string.Join(Environment.NewLine, Parameters.Select(p => string.Format("{0} = {1}", p.Key, p.Value)));
+            File.WriteAllText(fileName, string.Format("{0} ({1}){2}{3}{2}", Path.GetFileName(FileName), formatType, Environment.NewLine, lines));
         }
 
-        public void Close()
-        {
-            parameters.Clear();
-        }
+        /// <summary>Exports to the disk file and format that ExportOptions name.</summary>
+        public void Export() => ExportToDisk(ExportOptions.ExportFormatType, ((DiskFileDestinationOptions)ExportOptions.DestinationOptions).DiskFileName);
 
-        public void Dispose()
-        {
-            Close();
-        }
+        public void Close() => Parameters.Clear();
+
+        public void Dispose() => Close();
     }
 }

@@ -14,7 +14,7 @@ namespace Tests.AuditaNET
     public sealed class PaymentsImportTests : IDisposable
     {
         private const string Company = "AAA010101AAA";
-        private readonly StandIn standIn = new StandIn("sat.sql", "auditanet.sql");
+        private readonly StandIn standIn = new StandIn("sat.sql", "auditanet2.sql", "auditanet.sql");
 
         public PaymentsImportTests()
         {

@@ -1,6 +1,11 @@
+using System.Drawing;
+
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Properties
 {
-    /// <summary>Strings of Resources.resx and the art of the screens.</summary>
+    /// <summary>
+    /// Resources of Resources.resx. The images of the screens are not in the first commit: each is
+    /// a blank image of its size.
+    /// </summary>
     internal class Resources
     {
         private static global::System.Resources.ResourceManager resourceMan;
@@ -15,28 +20,21 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Properties
             }
         }
 
-        /// <summary>Grid layout of the payroll receipts.</summary>
-        internal static string Recibo
-        {
-            get { return ResourceManager.GetString("Recibo"); }
-        }
+        internal static byte[] PlantillaBanamex => (byte[])ResourceManager.GetObject("PlantillaBanamex");
+        internal static byte[] PlantillaBBVA => (byte[])ResourceManager.GetObject("PlantillaBBVA");
+        internal static byte[] PlantillaHSBC => (byte[])ResourceManager.GetObject("PlantillaHSBC");
+        internal static byte[] PlantillaMultibanco => (byte[])ResourceManager.GetObject("PlantillaMultibanco");
 
-        /// <summary>Grid layout of the income invoices.</summary>
-        internal static string FacturaIngreso
-        {
-            get { return ResourceManager.GetString("FacturaIngreso"); }
-        }
+        /// <summary>Grid layouts of the SAT invoices (payroll receipts, income and expense invoices).</summary>
+        internal static string Recibo => ResourceManager.GetString("Recibo");
+        internal static string FacturaIngreso => ResourceManager.GetString("FacturaIngreso");
+        internal static string FacturaEgreso => ResourceManager.GetString("FacturaEgreso");
 
-        /// <summary>Grid layout of the expense invoices.</summary>
-        internal static string FacturaEgreso
-        {
-            get { return ResourceManager.GetString("FacturaEgreso"); }
-        }
-
-        /// <summary>A 24-pixel button image; the art is not in the first commit, so it is blank.</summary>
-        internal static global::System.Drawing.Bitmap _24
-        {
-            get { return new global::System.Drawing.Bitmap(24, 24); }
-        }
+        internal static Bitmap _24 => new Bitmap(24, 24);
+        internal static Bitmap _2 => new Bitmap(32, 32);
+        internal static Bitmap _28 => new Bitmap(32, 32);
+        internal static Bitmap update => new Bitmap(32, 32);
+        internal static Bitmap Save_icon => new Bitmap(32, 32);
+        internal static Bitmap focus_money_24x24 => new Bitmap(24, 24);
     }
 }

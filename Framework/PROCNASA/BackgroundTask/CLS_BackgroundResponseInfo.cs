@@ -13,5 +13,7 @@ namespace LORVAVEX.PROCNASA.BackgroundTask
         public int IntValue { get; set; }
         public object Obj { get; set; }
         public DataTable TableValue { get; set; }
+        /// <summary>A list of results handed to the screen.</summary>
+        public object ObjList { get; set; }
     }
 }

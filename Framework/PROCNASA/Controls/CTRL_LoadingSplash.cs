@@ -10,13 +10,18 @@ namespace LORVAVEX.PROCNASA.Controls
     /// </summary>
     public class CTRL_LoadingSplash : UserControl
     {
-        public enum eLoadingType { eSimple }
+        public enum eLoadingType { eSimple, Default, CenterScreen, Normal, Panel2x2, Wait_Detailed }
 
         private readonly Label CaptionLabel = new Label { Dock = DockStyle.Top, Height = 24, Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold) };
         private readonly Label DescriptionLabel = new Label { Dock = DockStyle.Fill };
 
         public CTRL_LoadingSplash(Form parent)
             : this(parent, eLoadingType.eSimple, HorzAlignment.Center)
+        {
+        }
+
+        public CTRL_LoadingSplash(Form parent, eLoadingType loadingType)
+            : this(parent, loadingType, HorzAlignment.Center)
         {
         }
 

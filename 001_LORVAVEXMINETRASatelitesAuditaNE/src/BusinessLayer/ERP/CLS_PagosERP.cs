@@ -72,7 +72,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.ERP
             var empresas = new DataTable("Empresas");
             empresas.Columns.Add("RFC");
             empresas.Columns.Add("Proyecto");
-            foreach (CLS_ProjectInfo project in new CLS_Project().GetProjectsFromSys())
+            foreach (CLS_ProjectInfo project in new CLS_Project().DeserializeProjects())
             {
                 string connection = SqlHelper.BuildSQLConnectionString(project.EbookServer, project.EbookUser, project.EbookPassword, project.EbookDatabase);
                 if (!SqlHelper.VerifyDatabaseConnection(connection))

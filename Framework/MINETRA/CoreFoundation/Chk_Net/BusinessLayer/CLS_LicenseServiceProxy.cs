@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using LORVAVEX.MINETRA.CoreFoundation.CHK_NET.EntityObjects;
 using LORVAVEX.MINETRA.CoreFoundation.MinetraLicenseService;
 using LORVAVEX.PROCNASA.BusinessLayer;
@@ -8,6 +11,11 @@ namespace LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer
     public class CLS_LicenseServiceProxy
     {
         private Service service;
+
+        public enum eActiveService { Real, Test }
+
+        /// <summary>Which service the client talks to; only the real one exists.</summary>
+        public eActiveService ActiveService { get; set; }
 
         /// <summary>Opens the client of the service.</summary>
         public void LicenseServiceActive()
@@ -35,6 +43,30 @@ namespace LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer
                 EstuderServer = remote.PasswordServer, EstuderUser = remote.PasswordUser, EstuderPassword = remote.PasswordPassword, EstuderDatabase = remote.EstuderDatabsase,
                 PasswordServer = remote.PasswordServer, PasswordUser = remote.PasswordUser, PasswordPassword = remote.PasswordPassword, PasswordDatabase = remote.PasswordDatabase
             };
+        }
+    
+        /// <summary>
+        /// The projects of a licence key as the service lists them (each with its project key); null
+        /// when the service refuses the key.
+        /// </summary>
+        public List<CLS_ProjectInfo> GetProjects(string license)
+        {
+            if (service == null)
+                LicenseServiceActive();
+            ProjectDto[] remote;
+            try
+            {
+                remote = service.GetProjects(license);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return null;
+            }
+            return remote?.Select(p => new CLS_ProjectInfo
+            {
+                Id = p.Id, ConfigurationName = p.ConfigurationName, EbookDatabase = p.EbookDatabase, PasswordDatabase = p.PasswordDatabase,
+                EstuderDatabase = p.EstuderDatabsase, ProjectKey = p.ProjectKey
+            }).ToList();
         }
     }
 }

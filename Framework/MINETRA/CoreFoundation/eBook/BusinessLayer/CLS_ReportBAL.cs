@@ -1,43 +1,63 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
-using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
-using LORVAVEX.PROCNASA;
 
 namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer
 {
-    /// <summary>
-    /// The report catalogue, book Reportes: each report's name (Nombre), file name (Archivo) and
-    /// the file itself in Base64 (Contenido).
-    /// </summary>
+    /// <summary>The reports of the eBook (book Reportes).</summary>
     public class CLS_ReportBAL
     {
         public const string BookName = "Reportes";
 
-        private readonly CLS_MAESTRA maestra = new CLS_MAESTRA { ConnectionString = GLOBAL.CONFIG.SystemConnectionString };
-
         /// <summary>The report of that name, or null.</summary>
         public CLS_ReportInfo GetReport(string name)
         {
-            DataTable records = maestra.GetRecords(BookName, "Nombre = @p0", name);
-            if (records == null || records.Rows.Count == 0)
-                return null;
-            DataRow row = records.Rows[0];
-            return new CLS_ReportInfo { Id = Convert.ToInt32(row["NUM_DOC"]), Nombre = row["Nombre"].ToString(), Archivo = row["Archivo"].ToString() };
+            DataTable rows = CLS_InternalBook.Find(BookName, new Dictionary<string, object> { { "Name", name } });
+            return rows.Rows.Count == 0 ? null : GetReport(rows.Rows[0]);
         }
 
-        /// <summary>Writes the report's file into the folder, when it is not there yet, and returns its path.</summary>
+        /// <summary>The report with that Id, or null.</summary>
+        public CLS_ReportInfo GetReport(int Id)
+        {
+            DataTable rows = CLS_InternalBook.Find(BookName, new Dictionary<string, object> { { "NUM_DOC", Id } });
+            return rows.Rows.Count == 0 ? null : GetReport(rows.Rows[0]);
+        }
+
+        /// <summary>The path of the report's Crystal Reports file (its name, .rpt) in the folder, which holds the program's report files.</summary>
         public string GetRPTFilePath(string folder, int id)
         {
-            DataTable records = maestra.GetRecords(BookName, "NUM_DOC = @p0", id);
-            if (records == null || records.Rows.Count == 0)
+            CLS_ReportInfo report = GetReport(id);
+            if (report == null)
                 throw new Exception(string.Format("No se ha encontrado el reporte [{0}].", id));
-            Directory.CreateDirectory(folder);
-            string path = Path.Combine(folder, records.Rows[0]["Archivo"].ToString());
-            if (!File.Exists(path))
-                File.WriteAllBytes(path, Convert.FromBase64String(records.Rows[0]["Contenido"].ToString()));
-            return path;
+            return Path.Combine(folder, report.Name + ".rpt");
+        }
+
+        private static CLS_ReportInfo GetReport(DataRow row)
+        {
+            return new CLS_ReportInfo
+            {
+                Id = Convert.ToInt32(row["NUM_DOC"]),
+                Name = row["Name"].ToString(),
+                Description = row["Description"].ToString(),
+                ReportType = (CLS_ReportInfo.eReportType)Convert.ToInt32(row["ReportType"]),
+                SQLStatement = row["SQLStatement"].ToString(),
+                ActualizarPorChk = Convert.ToBoolean(row["ActualizarPorChk"])
+            };
+        }
+
+        /// <summary>Stores the report (a new one when its Id is 0), in the caller's transaction when one is given; returns its Id.</summary>
+        public int Save(CLS_ReportInfo report, SqlTransaction transaction)
+        {
+            report.Id = CLS_InternalBook.Save(BookName, report.Id, new Dictionary<string, object>
+            {
+                { "Name", report.Name }, { "Description", report.Description }, { "ReportType", (int)report.ReportType },
+                { "SQLStatement", report.SQLStatement }, { "ActualizarPorChk", report.ActualizarPorChk }
+            }, transaction);
+            return report.Id;
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.DefaultBooks
 {
-    /// <summary>The company of the project.</summary>
+    /// <summary>The company of the project: its RFC and names.</summary>
     public class CLS_CompaniaInfo
     {
         public string Rfc { get; set; }
