@@ -49,6 +49,9 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void SetParameterValue(string name, object value) => Parameters[name] = value;
 
+        /// <summary>Sets the report's parameter at that position.</summary>
+        public void SetParameterValue(int index, object value) => Parameters[string.Format("[{0}]", index)] = value;
+
         public void ExportToDisk(ExportFormatType formatType, string fileName)
         {
             string lines = string.Join(Environment.NewLine, Parameters.Select(p => string.Format("{0} = {1}", p.Key, p.Value)));

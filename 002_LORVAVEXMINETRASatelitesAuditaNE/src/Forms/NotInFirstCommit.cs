@@ -2,8 +2,15 @@
 // opens but whose code the first commit does not hold: blank forms with only the members the
 // option table sets or calls; a process throws "Proceso no implementado. (En desarrollo...)".
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Xml.Serialization;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.ERP;
+using LORVAVEX.MINETRA.Satelites.Guardata.Core.EntityObjects;
 using LORVAVEX.MINETRA.WinForms;
+using LORVAVEX.PROCNASA;
+using LORVAVEX.PROCNASA.BusinessLayer;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
 {
@@ -92,5 +99,44 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
         public enum SatelliteType { Guardata, AuditaNET }
         public SatelliteType CurrentSatellite { get; set; }
         public string UUID { get; set; }
+    }
+    public class xANC110010 : eBookGeneralRibbonForm { }
+    public class xANC110312 : eBookGeneralRibbonForm { public xANC110012.SatelliteType CurrentSatellite { get; set; } }
+    /// <summary>Visor del XML de un comprobante.</summary>
+    public class xANV100010 : eBookGeneralRibbonForm { public CLS_gMaestraInfo gMaestraInfo { get; set; } }
+    public class xANC140010 : eBookGeneralRibbonForm { public List<CLS_gMaestraInfo> gMaestraInfoList { get; set; } }
+    public class xANC150010 : eBookGeneralRibbonForm { public List<CLS_gMaestraInfo> gMaestraInfoList { get; set; } }
+
+    /// <summary>
+    /// Configuración de la tabla externa del ERP: its settings are kept in ExternalTable_Info.xml
+    /// beside the program's settings (CLS_ExternalTable_Info; the password encrypted with CLS_Encryption).
+    /// </summary>
+    public class xANC690010 : eBookGeneralRibbonForm
+    {
+        public const string ConfigFileName = "ExternalTable_Info.xml";
+
+        /// <summary>Which ERP column holds each field of the import; null when nothing was configured.</summary>
+        public List<CLS_ExternalTable_InfoBindingFieldsField> LoadFieldsConfig()
+        {
+            return ReadConfig()?.BindingFields;
+        }
+
+        /// <summary>The ERP's server, login, database and table, the password decrypted; null when nothing was configured.</summary>
+        public CLS_ExternalTable_InfoServerConfig LoadConfig()
+        {
+            CLS_ExternalTable_InfoServerConfig server = ReadConfig()?.ServerConfig;
+            if (server != null && !string.IsNullOrEmpty(server.Password))
+                server.Password = CLS_Encryption.AES256_Decrypt(server.Password);
+            return server;
+        }
+
+        private static CLS_ExternalTable_Info ReadConfig()
+        {
+            string path = Path.Combine(Path.GetDirectoryName(GLOBAL.CONFIG.FilePath), ConfigFileName);
+            if (!File.Exists(path))
+                return null;
+            using (var reader = File.OpenRead(path))
+                return (CLS_ExternalTable_Info)new XmlSerializer(typeof(CLS_ExternalTable_Info)).Deserialize(reader);
+        }
     }
 }

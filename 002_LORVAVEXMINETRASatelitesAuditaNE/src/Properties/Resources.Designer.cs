@@ -25,6 +25,12 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Properties
         internal static byte[] PlantillaHSBC => (byte[])ResourceManager.GetObject("PlantillaHSBC");
         internal static byte[] PlantillaMultibanco => (byte[])ResourceManager.GetObject("PlantillaMultibanco");
 
+        /// <summary>Grid layouts of the SAT invoices (payroll receipts, income and expense invoices).</summary>
+        internal static string Recibo => ResourceManager.GetString("Recibo");
+        internal static string FacturaIngreso => ResourceManager.GetString("FacturaIngreso");
+        internal static string FacturaEgreso => ResourceManager.GetString("FacturaEgreso");
+
+        internal static Bitmap _24 => new Bitmap(24, 24);
         internal static Bitmap _2 => new Bitmap(32, 32);
         internal static Bitmap _28 => new Bitmap(32, 32);
         internal static Bitmap update => new Bitmap(32, 32);

@@ -35,4 +35,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.ERP
         public void loadimport() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
     }
     public class xERP220010 : eBookGeneralRibbonForm { }
+    public class xERP110010 : eBookGeneralRibbonForm { }
+    public class xERP130010 : eBookGeneralRibbonForm
+    {
+        public bool isAuto { get; set; }
+        /// <summary>"C" customer payments, "P" supplier payments.</summary>
+        public string Tipo { get; set; }
+    }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
 
@@ -24,6 +25,15 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer
         {
             DataTable rows = CLS_InternalBook.Find(BookName, new Dictionary<string, object> { { "NUM_DOC", Id } });
             return rows.Rows.Count == 0 ? null : GetReport(rows.Rows[0]);
+        }
+
+        /// <summary>The path of the report's Crystal Reports file (its name, .rpt) in the folder, which holds the program's report files.</summary>
+        public string GetRPTFilePath(string folder, int id)
+        {
+            CLS_ReportInfo report = GetReport(id);
+            if (report == null)
+                throw new Exception(string.Format("No se ha encontrado el reporte [{0}].", id));
+            return Path.Combine(folder, report.Name + ".rpt");
         }
 
         private static CLS_ReportInfo GetReport(DataRow row)

@@ -1,6 +1,6 @@
 namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
 {
-    /// <summary>Groups of invoices (held by the satellites' general settings).</summary>
+    /// <summary>The groups of imported CFDI; the screens of the first commit only create it.</summary>
     public class CLS_GruposComprobantesBAL
     {
     }

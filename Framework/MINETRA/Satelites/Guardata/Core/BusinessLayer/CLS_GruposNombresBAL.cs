@@ -1,6 +1,6 @@
 namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
 {
-    /// <summary>Names of the invoice groups (held by the satellites' general settings).</summary>
+    /// <summary>The names of the groups of imported CFDI; the screens of the first commit only create it.</summary>
     public class CLS_GruposNombresBAL
     {
     }

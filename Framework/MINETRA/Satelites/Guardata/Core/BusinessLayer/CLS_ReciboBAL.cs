@@ -1,6 +1,6 @@
 namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
 {
-    /// <summary>Payroll receipts (held by the satellites' general settings).</summary>
+    /// <summary>The payroll receipts among the imported CFDI; the screens of the first commit only create it.</summary>
     public class CLS_ReciboBAL
     {
     }

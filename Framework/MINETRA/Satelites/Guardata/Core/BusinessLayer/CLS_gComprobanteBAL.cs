@@ -1,7 +1,7 @@
 namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
 {
-    /// <summary>Invoice headers and lines (held by the satellites' general settings).</summary>
-    public class CLS_gComprobanteBAL
+    /// <summary>The detail of Guardata's imported CFDI (book gMaestra).</summary>
+    public class CLS_gComprobanteBAL : CLS_ComprobanteBAL
     {
     }
 }
