@@ -167,3 +167,12 @@ INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Meses', 'Meses', 'Meses', 12, 0, 1, 'A' FROM dbCONF_BLOQ;
 INSERT INTO Meses (NUM_DOC, NumeroMes, NombreMes) VALUES (1, 1, 'Enero'), (2, 2, 'Febrero'), (3, 3, 'Marzo'), (4, 4, 'Abril'), (5, 5, 'Mayo'), (6, 6, 'Junio'),
     (7, 7, 'Julio'), (8, 8, 'Agosto'), (9, 9, 'Septiembre'), (10, 10, 'Octubre'), (11, 11, 'Noviembre'), (12, 12, 'Diciembre');
+
+-- ConciliacionManualREP: the forcing of ERP payments' reconciliation and its taking back (CLS_ConciliacionManualREP_BAL).
+CREATE TABLE ConciliacionManualREP (
+    NUM_DOC INT NOT NULL PRIMARY KEY, CVE_BLOQ INT NULL, USUARIO NVARCHAR(50) NULL,
+    NoDocumentoPago NVARCHAR(50) NULL, UUID NVARCHAR(50) NULL, Accion NVARCHAR(20) NULL, Descripcion NVARCHAR(4000) NULL,
+    MensajeAnterior NVARCHAR(4000) NULL, ErrorAnterior NVARCHAR(4000) NULL, Fecha DATETIME NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConciliacionManualREP', 'ConciliacionManualREP', 'Conciliación manual de complementos de pago', 0, 0, 1, 'A' FROM dbCONF_BLOQ;

@@ -22,6 +22,8 @@ namespace Tests.AuditaNET2
         public Queue<string> Folders { get; } = new Queue<string>();
         /// <summary>Shown with ShowDialog, as the option table shows some screens, instead of Application.Run.</summary>
         public bool Dialog { get; set; }
+        /// <summary>Plays the user in any other dialog the screen opens (the screens not in the first commit).</summary>
+        public Action<Form> OnDialog { get; set; }
 
         public static Func<bool> Do(Action action) => () => { action(); return true; };
 
@@ -54,6 +56,9 @@ namespace Tests.AuditaNET2
                     folder.SelectedPath = Folders.Dequeue();
                     dialog.DialogResult = DialogResult.OK;
                 }
+                foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != screen && f.Modal && f.Visible && f.DialogResult == DialogResult.None
+                    && f.GetType().Name != "MessageBoxForm" && f.GetType().Name != "DialogForm").ToList())
+                    OnDialog?.Invoke(other);
                 if ((busy || !shown) && DateTime.Now <= end) return;
                 if (next >= steps.Length || DateTime.Now > end)
                 {

@@ -7,6 +7,7 @@ using JaldeTec.Classes;
 using JaldeTec.DataLayer;
 using JaldeTec.EntityObjects;
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
+using Functions = LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.Functions;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
 using LORVAVEX.PROCNASA;
 using LORVAVEX.PROCNASA.BusinessLayer;

@@ -6,6 +6,7 @@ using System.IO;
 using JaldeTec.Classes;
 using JaldeTec.DataLayer.FluctacionCambiaria;
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
+using Functions = LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer.Functions;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer;

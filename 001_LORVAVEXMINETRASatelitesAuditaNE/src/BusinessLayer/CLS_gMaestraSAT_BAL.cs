@@ -24,6 +24,12 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
             get { return new CLS_gMaestraSATFieldNames(); }
         }
 
+        /// <summary>The CFDI text of the UUID, or null.</summary>
+        public string GetXML(string uuid)
+        {
+            return GetGenericXML(uuid);
+        }
+
         /// <summary>How many rows of the ERP's table meet the condition (an SQL condition over its columns).</summary>
         public int GetTotalCFDIExternalBD(string tableName, string condition, string connectionString)
         {

@@ -103,6 +103,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
     public class xANC110010 : eBookGeneralRibbonForm { }
     public class xANC110312 : eBookGeneralRibbonForm { public xANC110012.SatelliteType CurrentSatellite { get; set; } }
     /// <summary>Visor del XML de un comprobante.</summary>
+    public class xANC660010 : eBookGeneralRibbonForm
+    {
+        public DateTime FechaInicio { get; set; }
+        public DateTime FechaFin { get; set; }
+    }
     public class xANV100010 : eBookGeneralRibbonForm { public CLS_gMaestraInfo gMaestraInfo { get; set; } }
     public class xANC140010 : eBookGeneralRibbonForm { public List<CLS_gMaestraInfo> gMaestraInfoList { get; set; } }
     public class xANC150010 : eBookGeneralRibbonForm { public List<CLS_gMaestraInfo> gMaestraInfoList { get; set; } }

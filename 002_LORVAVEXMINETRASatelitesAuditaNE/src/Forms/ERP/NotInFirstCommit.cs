@@ -2,6 +2,7 @@
 // opens but whose code the first commit does not hold: blank forms with only the members the
 // option table sets or calls; a process throws "Proceso no implementado. (En desarrollo...)".
 using System;
+using System.Data;
 using LORVAVEX.MINETRA.WinForms;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.ERP
@@ -42,4 +43,21 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.ERP
         /// <summary>"C" customer payments, "P" supplier payments.</summary>
         public string Tipo { get; set; }
     }
+    public class xERP150010 : eBookGeneralRibbonForm
+    {
+        public string FInicio { get; set; }
+        public string FFin { get; set; }
+        public DataTable dtPagos { get; set; }
+    }
+    public class xERP170010 : eBookGeneralRibbonForm { public string BookNameToValidate { get; set; } }
+    public class xERP180010 : eBookGeneralRibbonForm
+    {
+        public string Origen { get; set; }
+        public string RFC { get; set; }
+        public string NoDocumento { get; set; }
+        public string FPago { get; set; }
+        public bool AutoFind { get; set; }
+    }
+    public class xERP190010 : eBookGeneralRibbonForm { public string descripcion { get; set; } }
+    public class xERP200010 : eBookGeneralRibbonForm { public DataSet dsGeneral { get; set; } }
 }
