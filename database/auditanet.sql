@@ -93,7 +93,17 @@ CREATE TABLE ConfiguracionGeneralSAT (
     MostrarImpuestos BIT NULL,
     MostrarImpuestosDet BIT NULL,
     MostrarImpuestosSum BIT NULL,
-    TipoMigracion INT NULL
+    TipoMigracion INT NULL,
+    VisualizarResumen BIT NULL,
+    LimpiarBitacora BIT NULL,
+    DiasAntiguedad INT NULL,
+    ImportErrorPath NVARCHAR(400) NULL,
+    AutoImmportClient BIT NULL,
+    AutoImmportSupplier BIT NULL,
+    AutoImportSupplierProduct BIT NULL,
+    AutoImmportProduct BIT NULL,
+    AutoImmportTrabajador BIT NULL,
+    AutoImportTrabajadorProduct BIT NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfiguracionGeneralSAT', 'ConfiguracionGeneralSAT', 'Configuración general de AuditaNET', 0, 0, 1, 'A' FROM dbCONF_BLOQ;

@@ -26,6 +26,12 @@ namespace LORVAVEX.MINETRA.CoreFoundation.MinetraLicenseService
         public string ProjectKey { get; set; }
     }
 
+    /// <summary>A licence as the licence service describes it.</summary>
+    public class LicenseDto
+    {
+        public string Serial { get; set; }
+    }
+
     public class Service : IDisposable
     {
         public const string RefusedMessage = "El servicio de licencias rechazó la solicitud.";
@@ -39,6 +45,12 @@ namespace LORVAVEX.MINETRA.CoreFoundation.MinetraLicenseService
 
         /// <summary>The projects of a licence key.</summary>
         public ProjectDto[] GetProjects(string license)
+        {
+            throw new UnauthorizedAccessException(RefusedMessage);
+        }
+
+        /// <summary>The licence of a serial.</summary>
+        public LicenseDto GetLicense(string serial)
         {
             throw new UnauthorizedAccessException(RefusedMessage);
         }

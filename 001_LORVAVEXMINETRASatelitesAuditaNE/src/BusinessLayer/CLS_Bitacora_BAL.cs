@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer;
 using LORVAVEX.PROCNASA;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
@@ -10,7 +13,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
     /// per action (Proceso), file (Archivo), path (Ruta), record count (Registros), result
     /// (Resultado), origin (Origen) and error (Error).
     /// </summary>
-    public static class CLS_Bitacora_BAL
+    public class CLS_Bitacora_BAL : CLS_BitacoraBAL
     {
         public const string BookName = "BitacoraSAT";
 
@@ -23,5 +26,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
                 new CLS_FieldValues("Origen", origen), new CLS_FieldValues("Error", error)
             }, null, GLOBAL.CONFIG.SystemConnectionString);
         }
+
+        /// <summary>The clean-up of old log records; not in the first commit.</summary>
+        public int CountOldRegisters(DateTime date) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public DataTable SpaceUsed() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public void CleanOldFromDate(DateTime date) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
     }
 }

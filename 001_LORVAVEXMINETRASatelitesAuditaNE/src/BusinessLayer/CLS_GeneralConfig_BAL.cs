@@ -24,7 +24,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
             {
                 IDProyEspirit = r["IDProyEspirit"].ToString(), FormatOutputName = r["FormatOutputName"].ToString(), ImportarEspirit = b("ImportarEspirit"),
                 MostrarImpuestos = b("MostrarImpuestos"), MostrarImpuestosDet = b("MostrarImpuestosDet"), MostrarImpuestosSum = b("MostrarImpuestosSum"),
-                TipoMigracion = r["TipoMigracion"] == DBNull.Value ? 0 : Convert.ToInt32(r["TipoMigracion"])
+                TipoMigracion = r["TipoMigracion"] == DBNull.Value ? 0 : Convert.ToInt32(r["TipoMigracion"]),
+                VisualizarResumen = b("VisualizarResumen"), LimpiarBitacora = b("LimpiarBitacora"),
+                DiasAntiguedad = r["DiasAntiguedad"] == DBNull.Value ? 0 : Convert.ToInt32(r["DiasAntiguedad"]), ImportErrorPath = r["ImportErrorPath"].ToString(),
+                AutoImmportClient = b("AutoImmportClient"), AutoImmportSupplier = b("AutoImmportSupplier"), AutoImportSupplierProduct = b("AutoImportSupplierProduct"),
+                AutoImmportProduct = b("AutoImmportProduct"), AutoImmportTrabajador = b("AutoImmportTrabajador"), AutoImportTrabajadorProduct = b("AutoImportTrabajadorProduct")
             };
         }
     }

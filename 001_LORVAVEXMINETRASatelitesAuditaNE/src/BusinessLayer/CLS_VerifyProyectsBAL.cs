@@ -1,3 +1,5 @@
+using System;
+
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
 {
     /// <summary>The projects (companies) a search covers.</summary>
@@ -13,5 +15,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
             public string Paginas { get; set; }
             public string NumPaginas { get; set; }
         }
+
+        /// <summary>Checks that the project's database holds AuditaNET's procedures; not in the first commit.</summary>
+        public void ValidExistProcedures(string connectionString) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
     }
 }

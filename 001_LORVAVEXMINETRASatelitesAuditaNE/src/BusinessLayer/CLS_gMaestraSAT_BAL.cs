@@ -24,6 +24,24 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
             get { return new CLS_gMaestraSATFieldNames(); }
         }
 
+        /// <summary>The record of the UUID, or null; a connection string, when given, names the database to read.</summary>
+        public CLS_gMaestraInfo GetEntityObjectByUUID(string uuid, string connectionString)
+        {
+            if (!string.IsNullOrEmpty(connectionString))
+                ConnectionString = connectionString;
+            return GetEntityObjectsByUUID(uuid, new CLS_gMaestraSATFieldNames());
+        }
+
+        /// <summary>The record of the UUID read with those field names, or null.</summary>
+        public CLS_gMaestraInfo GetEntityObjectsByUUID(string uuid, CLS_gMaestraSATFieldNames fieldNames)
+        {
+            DataTable records = Records(string.Format("[{0}] = @p0", fieldNames.UUID), uuid);
+            return records.Rows.Count == 0 ? null : GetEntityObjects(records.Rows[0], fieldNames);
+        }
+
+        /// <summary>Gives the unclassified products their SAT codes; not in the first commit.</summary>
+        public bool SetCodesToProducts() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+
         /// <summary>How many rows of the ERP's table meet the condition (an SQL condition over its columns).</summary>
         public int GetTotalCFDIExternalBD(string tableName, string condition, string connectionString)
         {

@@ -88,7 +88,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
         public enum SatelliteType { Guardata, AuditaNET }
         public SatelliteType CurrentSatellite { get; set; }
     }
-    public class xANC270010 : eBookGeneralRibbonForm { public void setDataSource(DataTable data) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)"); }
+    public class xANC270010 : eBookGeneralRibbonForm
+    {
+        public DataTable DataSource { get; private set; }
+        public void setDataSource(DataTable data) => DataSource = data;
+    }
     public class xANC280010 : eBookGeneralRibbonForm
     {
         public enum SatelliteType { Guardata, AuditaNET }
@@ -102,6 +106,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
     }
     public class xANC110010 : eBookGeneralRibbonForm { }
     public class xANC110312 : eBookGeneralRibbonForm { public xANC110012.SatelliteType CurrentSatellite { get; set; } }
+    public partial class xANC110012 { public SatelliteType CurrentSatellite { get; set; } }
     /// <summary>Visor del XML de un comprobante.</summary>
     public class xANV100010 : eBookGeneralRibbonForm { public CLS_gMaestraInfo gMaestraInfo { get; set; } }
     public class xANC140010 : eBookGeneralRibbonForm { public List<CLS_gMaestraInfo> gMaestraInfoList { get; set; } }

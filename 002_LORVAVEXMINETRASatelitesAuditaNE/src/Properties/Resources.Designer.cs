@@ -29,6 +29,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Properties
         internal static string Recibo => ResourceManager.GetString("Recibo");
         internal static string FacturaIngreso => ResourceManager.GetString("FacturaIngreso");
         internal static string FacturaEgreso => ResourceManager.GetString("FacturaEgreso");
+        /// <summary>The list of AuditaNET's parameters (a DataSet in XML: Parameter, Description).</summary>
+        internal static string ParametrosAuditaNET => ResourceManager.GetString("ParametrosAuditaNET");
 
         internal static Bitmap _24 => new Bitmap(24, 24);
         internal static Bitmap _2 => new Bitmap(32, 32);

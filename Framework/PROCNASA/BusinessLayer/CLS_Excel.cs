@@ -1,4 +1,6 @@
+using System.Data;
 using System.Diagnostics;
+using ClosedXML.Excel;
 
 namespace LORVAVEX.PROCNASA.BusinessLayer
 {
@@ -9,6 +11,16 @@ namespace LORVAVEX.PROCNASA.BusinessLayer
         public static void OpenExcelFile(string path)
         {
             Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+        }
+
+        /// <summary>Writes the table to a workbook of one sheet, a header row over its rows.</summary>
+        public static void Save2ExcelFile(DataTable table, string path)
+        {
+            using (var workbook = new XLWorkbook())
+            {
+                workbook.Worksheets.Add(table, "Hoja1");
+                workbook.SaveAs(path);
+            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using DevExpress.XtraSplashScreen;
 using LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.CHK_NET.EntityObjects;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.DefaultBooks;
@@ -37,6 +38,9 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.ERP
         public CLS_BackgroundCallBack CallBack { get; set; }
         public DataTable dtLayoutPagos { get; set; }
         public DataTable dtEmpresas { get; set; }
+        /// <summary>The wait form of the global payments report (CreateFileCsv), which the first commit does not hold.</summary>
+        public SplashScreenManager LoadingSplash { get; set; }
+        public void CreateFileCsv(string tipo, string fecha) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
 
         /// <summary>
         /// Puts the ERP table's rows into the payments layout, each layout column from the ERP

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Xml.Linq;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.SATWSProcess;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess
 {
@@ -12,6 +13,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess
     {
         public CLS_ImportarCFDISATv2(string connectionString) { }
         public void ImportWeb(int year, int month) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public void StartImport(CLS_SolicitudInfo solicitud, string path) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
     }
     public class CLS_SATWSProcess
     {
@@ -28,6 +30,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATWSProcess
         public static string GetConnectionStringByProjectId(int projectId) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
         public static string GetConnectionStringPass(int projectId) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
         public DataTable getAllUserDBMINETRAconAuditaNet() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public DataTable GetResultBySolicitud(CLS_SolicitudInfo solicitud) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
     }
     /// <summary>The SAT's mass-download web service for a month's metadata, which the first commit does not hold.</summary>
     public class CLS_AnalisisMetadatos

@@ -2,6 +2,7 @@
 // opens but whose code the first commit does not hold: blank forms with only the members the
 // option table sets or calls; a process throws "Proceso no implementado. (En desarrollo...)".
 using System.Windows.Forms;
+using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects.SATWSProcess;
 using LORVAVEX.MINETRA.WinForms;
 
 namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.SATProcess
@@ -42,6 +43,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.SATProcess
     public class xANC710010 : eBookGeneralRibbonForm
     {
         public string Path { get; set; }
+        public CLS_SolicitudInfo solicitud { get; set; }
         public bool AutoStart { get; set; }
     }
 }

@@ -29,6 +29,11 @@ namespace LORVAVEX.MINETRA.WinForms.eBook
         /// Shows the report with the values for its parameters in order: it is written as a PDF into
         /// the temporary folder and opened. The mode 0 is the only one the screens use.
         /// </summary>
+        public void PerformReport(int reportId, int mode)
+        {
+            PerformReport(reportId, new ArrayList(), mode);
+        }
+
         public void PerformReport(int reportId, ArrayList values, int mode)
         {
             string path = new CLS_ReportBAL().GetRPTFilePath(Path.Combine(Application.StartupPath, "RPT"), reportId);

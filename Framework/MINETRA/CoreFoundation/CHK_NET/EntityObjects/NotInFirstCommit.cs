@@ -4,5 +4,5 @@
 
 namespace LORVAVEX.MINETRA.CoreFoundation.CHK_NET.EntityObjects
 {
-        public class CLS_LicenseInfo { }
+    public class CLS_LicenseInfo { }
 }

@@ -45,6 +45,14 @@ namespace LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer
             };
         }
     
+        /// <summary>The licence of that serial as the service describes it, or null.</summary>
+        public CLS_LicenseInfo GetLicense(string serial)
+        {
+            if (service == null)
+                LicenseServiceActive();
+            return service.GetLicense(serial) == null ? null : new CLS_LicenseInfo();
+        }
+
         /// <summary>
         /// The projects of a licence key as the service lists them (each with its project key); null
         /// when the service refuses the key.

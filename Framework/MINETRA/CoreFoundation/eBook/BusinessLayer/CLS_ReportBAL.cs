@@ -27,6 +27,17 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer
             return rows.Rows.Count == 0 ? null : GetReport(rows.Rows[0]);
         }
 
+        /// <summary>The Id of the report of that name; 0 when it is not registered.</summary>
+        public int GetId(string name)
+        {
+            CLS_ReportInfo report = GetReport(name);
+            return report == null ? 0 : report.Id;
+        }
+
+        /// <summary>The report's questions (its filters) and the table its procedure gives for the answers; not in the first commit.</summary>
+        public List<CLS_ReportQuestionInfo> GetReportVariables(int id) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public DataTable GetReportTableFromStoredProcedure(CLS_ReportInfo report, System.Collections.Hashtable answers) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+
         /// <summary>The path of the report's Crystal Reports file (its name, .rpt) in the folder, which holds the program's report files.</summary>
         public string GetRPTFilePath(string folder, int id)
         {

@@ -19,6 +19,13 @@ namespace LORVAVEX.MINETRA.WinForms.Common.Classes
             }
         }
 
+        /// <summary>Asks for a workbook's name to save; empty when none is given.</summary>
+        public static string AskForExcelFileNameToSave()
+        {
+            using (var dialog = new SaveFileDialog { Filter = "Documentos de Excel(*.xlsx)|*.xlsx", DefaultExt = "xlsx", Title = "Guardar archivo de Excel" })
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : string.Empty;
+        }
+
         /// <summary>Exports the grid to the workbook, in Excel 97 form when its name ends in .xls.</summary>
         public static void ExportDx2ExcelFile(GridControl grid, string path)
         {

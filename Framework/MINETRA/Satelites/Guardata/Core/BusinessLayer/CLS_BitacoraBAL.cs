@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.InternalBooks;
 using LORVAVEX.PROCNASA;
 
 namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
@@ -10,7 +12,7 @@ namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
     /// (Proceso), file (Archivo), path (Ruta), record count (Registros), result (Resultado), origin
     /// (Origen) and error (Error).
     /// </summary>
-    public static class CLS_BitacoraBAL
+    public class CLS_BitacoraBAL
     {
         public const string BookName = "Bitacora";
 
@@ -23,5 +25,8 @@ namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
                 new CLS_FieldValues("Origen", origen), new CLS_FieldValues("Error", error)
             }, null, GLOBAL.CONFIG.SystemConnectionString);
         }
+
+        /// <summary>The subset of the log (1 the user's, 0 the company's); not in the first commit.</summary>
+        public CLS_SubsetInfo GetOrCreateBitacoraSubset(int type) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
     }
 }
