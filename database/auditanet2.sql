@@ -130,11 +130,7 @@ INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'gPHPMetadatosSAT', 'gPHPMetadatosSAT', 'Metadatos del portal del SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- The IVA screens' data: the IVA of each CFDI as the calculation stores it (CLS_IVA_DAL), the
--- columns of tax the calculation reads from gMaestraSAT, the grid layout of the detail per CFDI,
--- the stored dashboards and the months.
-ALTER TABLE gMaestraSAT ADD Iva8SAT DECIMAL(28, 8) NULL;
-ALTER TABLE gMaestraSAT ADD IvaRetenidoSAT DECIMAL(28, 8) NULL;
-ALTER TABLE gMaestraSAT ADD XMLSAT NTEXT NULL;
+-- grid layout of the detail per CFDI, the stored dashboards and the months.
 CREATE TABLE IVA_DetalleCFDI (
     ANIO INT NULL, MES INT NULL, ID_MAESTRA INT NULL, UUID NVARCHAR(50) NULL, FECHA DATETIME NULL, RFC_EMISOR NVARCHAR(20) NULL, RFC_RECEPTOR NVARCHAR(20) NULL,
     CFDI_ORIGEN NVARCHAR(50) NULL, CFDI_TIPO NVARCHAR(20) NULL, CFDI_ASPECTO NVARCHAR(20) NULL,

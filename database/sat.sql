@@ -24,6 +24,8 @@ CREATE TABLE gMaestraSAT (
     SubtotalSAT DECIMAL(28, 8) NULL,
     DescuentoSAT DECIMAL(28, 8) NULL,
     IvaSAT DECIMAL(28, 8) NULL,
+    Iva8SAT DECIMAL(28, 8) NULL,
+    IvaRetenidoSAT DECIMAL(28, 8) NULL,
     TotalSAT DECIMAL(28, 8) NULL,
     CanceladoSAT BIT NULL,
     SerieSAT NVARCHAR(100) NULL,
