@@ -56,6 +56,22 @@ namespace Tests.AuditaNETStart
         }
 
         [Theory]
+        [InlineData("VERXML U-1", null)]
+        [InlineData("VERXML U-9", "Options: XML no encontrado. Favor de intentar la descarga de comprobantes")]
+        public void ViewXmlOfTheIvaScreenShowsTheStoredCfdi(string option, string failure)
+        {
+            using (var db = new StandIn("sat.sql"))
+            {
+                db.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, XMLSAT) VALUES (1, 'U-1', '<cfdi:Comprobante />')");
+                var runner = new OptionRunner();
+                var response = runner.Run(db.Start.Path, "usr pwd " + option);
+
+                Assert.Equal(failure ?? "Proceso terminado.", response.Description);
+                Assert.Equal(failure == null ? new[] { "xANV100010" } : new string[0], runner.Screens);
+            }
+        }
+
+        [Theory]
         [InlineData("usr mala CXLS", "El usuario especificado no existe, favor de verificar los datos.")]
         [InlineData("usr", "No se establecieron los datos de usuario")]
         [InlineData("usr pwd", "No se ha especificado la opción a ejecutar")]
