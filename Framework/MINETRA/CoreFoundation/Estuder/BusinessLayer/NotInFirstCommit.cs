@@ -5,9 +5,9 @@ using System;
 
 namespace LORVAVEX.MINETRA.CoreFoundation.Estuder.BusinessLayer
 {
-        public class CLS_ProductInfo
-        {
-            public string ConnectionString { get; set; }
-            public EntityObjects.CLS_ProductInfo GetEntityObject() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
-        }
+    public class CLS_ProductInfo
+    {
+        public string ConnectionString { get; set; }
+        public EntityObjects.CLS_ProductInfo GetEntityObject() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+    }
 }

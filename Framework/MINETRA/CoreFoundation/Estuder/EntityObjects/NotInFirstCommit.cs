@@ -4,5 +4,5 @@
 
 namespace LORVAVEX.MINETRA.CoreFoundation.Estuder.EntityObjects
 {
-        public class CLS_ProductInfo { }
+    public class CLS_ProductInfo { }
 }
