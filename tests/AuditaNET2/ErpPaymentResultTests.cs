@@ -51,7 +51,7 @@ namespace Tests.AuditaNET2
                 db.Execute("INSERT INTO Compania (NUM_DOC, Rfc, RazonSocial) VALUES (1, 'AAA010101AAA', 'Empresa Norte')");
                 db.Execute("INSERT INTO PagosERP (NUM_DOC, NoDocumentoPago, UUIDFactura, Tipo, DatosCorrectos) VALUES (1, 'P-1', 'F-1', 'P', 'NO')");
                 string smtp = StartFolder.ClosedServer();
-                db.Execute("INSERT INTO EstuderConfiguracion (SmtpServer, SmtpPort, SmtpLogin, SmtpPass, SmtpSSL) VALUES ('127.0.0.1', @p0, 'cuentas@empresa.mx', 'x', 0)", int.Parse(smtp.Split(',')[1]));
+                db.Execute("INSERT INTO EstuderConfiguracion (SmtpServer, SmtpPort, SmtpLogin, SmtpPass, SmtpSSL) VALUES ('localhost', @p0, 'cuentas@empresa.mx', 'x', 0)", int.Parse(smtp.Split(',')[1]));
                 db.Execute("INSERT INTO PlantillasCorreo (NUM_DOC, Nombre, Asunto, Cuerpo) VALUES (1, 'Plantilla ERP 1', 'Aviso de pago', '@Empresa le pagó @monto (@letra) el @FechaPago: @tabla')");
 
                 DataSet result = Result();
