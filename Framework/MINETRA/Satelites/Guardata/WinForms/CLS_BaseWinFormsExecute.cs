@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
 using LORVAVEX.MINETRA.CoreFoundation.CHK_NET.EntityObjects;
 using LORVAVEX.MINETRA.CoreFoundation.Chk_Net.BusinessLayer;
-using LORVAVEX.MINETRA.CoreFoundation.MinetraLicenseService;
 using LORVAVEX.MINETRA.WinForms;
 using LORVAVEX.PROCNASA;
 using LORVAVEX.PROCNASA.BusinessLayer;
@@ -118,28 +117,9 @@ namespace LORVAVEX.MINETRA.Satelites.Guardata.WinForms
                 return;
 
             int projectId = Convert.ToInt32(Regex.Match(projectParam, "\\d+").Value);
-            CLS_ProjectInfo project = new CLS_Project().GetProjectFromSys(projectId);
+            CLS_ProjectInfo project = new CLS_Project().GetProjectFromSys(projectId) ?? new CLS_LicenseServiceProxy().GetProject(projectId);
             if (project == null)
-            {
-                using (var service = new Service())
-                {
-                    service.AuthSoapHdValue = new AuthSoapHd
-                    {
-                        UserName = CLS_Encryption.Encrypt(CLS_Encryption.AES256_Decrypt("ENCRYPTED_SERVICE_USERNAME")),
-                        Password = CLS_Encryption.Encrypt(CLS_Encryption.AES256_Decrypt("ENCRYPTED_SERVICE_PASSWORD"))
-                    };
-                    ProjectDto remote = service.GetProject(projectId);
-                    if (remote == null)
-                        throw new Exception(string.Format("No fue posible encontrar al proyecto [{0}] especificado en el Projects.sys", projectId));
-                    project = new CLS_ProjectInfo
-                    {
-                        Id = remote.Id, ConfigurationName = remote.ConfigurationName, LicenseObjectId = remote.LicenseObjectId, LicenseSerial = string.Empty,
-                        EbookServer = remote.PasswordServer, EbookUser = remote.PasswordUser, EbookPassword = remote.PasswordPassword, EbookDatabase = remote.EbookDatabase,
-                        EstuderServer = remote.PasswordServer, EstuderUser = remote.PasswordUser, EstuderPassword = remote.PasswordPassword, EstuderDatabase = remote.EstuderDatabsase,
-                        PasswordServer = remote.PasswordServer, PasswordUser = remote.PasswordUser, PasswordPassword = remote.PasswordPassword, PasswordDatabase = remote.PasswordDatabase
-                    };
-                }
-            }
+                throw new Exception(string.Format("No fue posible encontrar al proyecto [{0}] especificado en el Projects.sys", projectId));
 
             GLOBAL.CONFIG.ProjectName = project.ConfigurationName;
             GLOBAL.CONFIG.ProjectCode = project.Id.ToString();
