@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
 using LORVAVEX.PROCNASA;
 using LORVAVEX.PROCNASA.BusinessLayer;
 using LORVAVEX.PROCNASA.DataAccess;
@@ -103,6 +105,45 @@ namespace Tests
             Start.Dispose();
             server.Dispose();
             File.Delete(dataFile);
+        }
+    }
+
+    /// <summary>
+    /// Mono's own dialogs as the screen drivers read and answer them: a message box's text and
+    /// buttons, the folder or file dialog behind a dialog form, a file name typed and confirmed.
+    /// (Their fields are Mono's internals.)
+    /// </summary>
+    public static class MonoDialogs
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        /// <summary>The text of a message box; null when the form is not one.</summary>
+        public static string MessageText(Form form)
+        {
+            return form.GetType().Name == "MessageBoxForm" ? (string)form.GetType().GetField("msgbox_text", Private).GetValue(form) : null;
+        }
+
+        public static MessageBoxButtons Buttons(Form messageBox)
+        {
+            return (MessageBoxButtons)messageBox.GetType().GetField("msgbox_buttons", Private).GetValue(messageBox);
+        }
+
+        /// <summary>The folder or file dialog a dialog form shows; null when the form is not one.</summary>
+        public static CommonDialog DialogOf(Form form)
+        {
+            return form.GetType().Name == "DialogForm" ? (CommonDialog)form.GetType().GetField("owner", Private).GetValue(form) : null;
+        }
+
+        /// <summary>Types the name into the file dialog's box.</summary>
+        public static void TypeFileName(FileDialog dialog, string path)
+        {
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
+        }
+
+        /// <summary>Presses the file dialog's Open/Save button.</summary>
+        public static void PressOpenSave(FileDialog dialog)
+        {
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Private).Invoke(dialog, new object[] { null, EventArgs.Empty });
         }
     }
 }

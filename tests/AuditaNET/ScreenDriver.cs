@@ -138,11 +138,12 @@ namespace Tests.AuditaNET
         /// <summary>Records the dialog and says how it is answered (again while it stays open).</summary>
         private Action AnswerFor(Form form)
         {
-            object owner = Private(form, form.GetType(), "owner");
-            if (form.GetType().Name == "MessageBoxForm")
+            CommonDialog owner = MonoDialogs.DialogOf(form);
+            string text = MonoDialogs.MessageText(form);
+            if (text != null)
             {
-                Messages.Add((string)Private(form, form.GetType(), "msgbox_text"));
-                var buttons = (MessageBoxButtons)Private(form, form.GetType(), "msgbox_buttons");
+                Messages.Add(text);
+                var buttons = MonoDialogs.Buttons(form);
                 DialogResult result = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
                 return () => form.DialogResult = result;
             }
@@ -153,18 +154,13 @@ namespace Tests.AuditaNET
             }
             if (owner is FileDialog file)
             {
-                ((ComboBox)Private(file, typeof(FileDialog), "fileNameComboBox")).Text = Paths.Dequeue();
-                return () => ((Button)Private(file, typeof(FileDialog), "openSaveButton")).PerformClick();
+                MonoDialogs.TypeFileName(file, Paths.Dequeue());
+                return () => MonoDialogs.PressOpenSave(file);
             }
             if (!form.Modal)
                 return null;
             Messages.Add("[" + form.GetType().Name + "]");
             return form.Close;
-        }
-
-        private static object Private(object owner, Type type, string name)
-        {
-            return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(owner);
         }
     }
 }

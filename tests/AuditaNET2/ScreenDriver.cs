@@ -45,14 +45,12 @@ namespace Tests.AuditaNET2
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                    var buttons = (MessageBoxButtons)box.GetType().GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-                    box.DialogResult = buttons == MessageBoxButtons.OK ? DialogResult.OK : Answer;
+                    Messages.Add(MonoDialogs.MessageText(box));
+                    box.DialogResult = MonoDialogs.Buttons(box) == MessageBoxButtons.OK ? DialogResult.OK : Answer;
                 }
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm" && f.Visible && f.DialogResult == DialogResult.None).ToList())
                 {
-                    var folder = (FolderBrowserDialog)typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm")
-                        .GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    var folder = (FolderBrowserDialog)MonoDialogs.DialogOf(dialog);
                     folder.SelectedPath = Folders.Dequeue();
                     dialog.DialogResult = DialogResult.OK;
                 }

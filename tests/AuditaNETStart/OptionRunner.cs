@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraWaitForm;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes;
@@ -37,12 +36,12 @@ namespace Tests.AuditaNETStart
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is WaitForm)).ToList())
                     {
                         bool first = seen.Add(form);
-                        if (form.GetType().Name == "MessageBoxForm")
+                        string text = MonoDialogs.MessageText(form);
+                        if (text != null)
                         {
-                            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
                             if (first)
-                                Messages.Add((string)form.GetType().GetField("msgbox_text", Private).GetValue(form));
-                            var buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", Private).GetValue(form);
+                                Messages.Add(text);
+                            var buttons = MonoDialogs.Buttons(form);
                             form.DialogResult = buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
                         }
                         else

@@ -71,12 +71,12 @@ namespace Tests.DrataNo
 
         private void Answer(Form form)
         {
-            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-            if (form.GetType().Name == "MessageBoxForm" && form.Visible && form.DialogResult == DialogResult.None)
+            string text = MonoDialogs.MessageText(form);
+            CommonDialog dialog = MonoDialogs.DialogOf(form);
+            if (text != null && form.Visible && form.DialogResult == DialogResult.None)
             {
-                string text = (string)form.GetType().GetField("msgbox_text", Private).GetValue(form);
                 Messages.Add(text);
-                bool yesNo = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", Private).GetValue(form) == MessageBoxButtons.YesNo;
+                bool yesNo = MonoDialogs.Buttons(form) == MessageBoxButtons.YesNo;
                 form.DialogResult = Refuse(text) ? (yesNo ? DialogResult.No : DialogResult.Cancel) : (yesNo ? DialogResult.Yes : DialogResult.OK);
             }
             else if (form is ThreadExceptionDialog && form.DialogResult == DialogResult.None)
@@ -84,9 +84,8 @@ namespace Tests.DrataNo
                 Messages.Add("ThreadExceptionDialog");
                 form.DialogResult = DialogResult.Ignore;
             }
-            else if (form.GetType().Name == "DialogForm" && form.Visible && form.DialogResult == DialogResult.None)
+            else if (dialog != null && form.Visible && form.DialogResult == DialogResult.None)
             {
-                var dialog = (CommonDialog)typeof(Form).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm").GetField("owner", Private).GetValue(form);
                 string path = Files.Dequeue();
                 if (dialog is FolderBrowserDialog folder)
                 {
@@ -95,8 +94,8 @@ namespace Tests.DrataNo
                     return;
                 }
                 // A file dialog: the name typed in its box, then its Open/Save button.
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Private).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                MonoDialogs.TypeFileName((FileDialog)dialog, path);
+                MonoDialogs.PressOpenSave((FileDialog)dialog);
             }
         }
     }
