@@ -2,7 +2,6 @@ using System.Data;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.DefaultBooks;
 using LORVAVEX.PROCNASA;
-using LORVAVEX.PROCNASA.DataAccess;
 
 namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.DefaultBooks
 {
@@ -21,13 +20,10 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.DefaultBooks
         /// <summary>The company's latest record, or null when the book has none.</summary>
         public CLS_CompaniaInfo GetCompaniaInfo()
         {
-            string header = new CLS_MAESTRA { ConnectionString = ConnectionString }.GetHeaderTableName(BookName);
-            if (string.IsNullOrEmpty(header))
+            DataTable table = new CLS_MAESTRA { ConnectionString = ConnectionString }.GetRecords(BookName, null);
+            if (table == null || table.Rows.Count == 0)
                 return null;
-            DataTable table = SqlHelper.Query(string.Format("SELECT Rfc, RazonSocial, NombreComercial FROM [{0}] WHERE NUM_DOC > 0 ORDER BY NUM_DOC DESC", header), ConnectionString);
-            if (table.Rows.Count == 0)
-                return null;
-            DataRow row = table.Rows[0];
+            DataRow row = table.Rows[table.Rows.Count - 1];
             return new CLS_CompaniaInfo { Rfc = row["Rfc"].ToString(), RazonSocial = row["RazonSocial"].ToString(), NombreComercial = row["NombreComercial"].ToString() };
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects.DefaultBooks;
 using LORVAVEX.PROCNASA;
@@ -22,38 +21,28 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.DefaultBooks
         /// <summary>The template of that name, or null.</summary>
         public CLS_EmailTemplateInfo GetEmailTemplate(string name)
         {
-            return Find("Nombre = @Key", name);
+            return Find("Nombre = @p0", name);
         }
 
         /// <summary>The template with that record number, or null.</summary>
         public CLS_EmailTemplateInfo GetEmailTemplate(int id)
         {
-            return Find("NUM_DOC = @Key", id);
+            return Find("NUM_DOC = @p0", id);
         }
 
         private CLS_EmailTemplateInfo Find(string condition, object key)
         {
-            string header = new CLS_MAESTRA { ConnectionString = ConnectionString }.GetHeaderTableName(BookName);
-            if (string.IsNullOrEmpty(header))
+            DataTable records = new CLS_MAESTRA { ConnectionString = ConnectionString }.GetRecords(BookName, condition, key);
+            if (records == null || records.Rows.Count == 0)
                 return null;
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(string.Format("SELECT NUM_DOC, Nombre, Asunto, Cuerpo FROM {0} WHERE NUM_DOC > 0 AND {1}", header, condition), connection))
+            DataRow row = records.Rows[0];
+            return new CLS_EmailTemplateInfo
             {
-                command.Parameters.AddWithValue("@Key", key);
-                connection.Open();
-                using (SqlDataReader reader = command.ExecuteReader())
-                {
-                    if (!reader.Read())
-                        return null;
-                    return new CLS_EmailTemplateInfo
-                    {
-                        Id = Convert.ToInt32(reader["NUM_DOC"]),
-                        Name = reader["Nombre"].ToString(),
-                        Subject = reader["Asunto"].ToString(),
-                        Body = reader["Cuerpo"].ToString()
-                    };
-                }
-            }
+                Id = Convert.ToInt32(row["NUM_DOC"]),
+                Name = row["Nombre"].ToString(),
+                Subject = row["Asunto"].ToString(),
+                Body = row["Cuerpo"].ToString()
+            };
         }
     }
 }
