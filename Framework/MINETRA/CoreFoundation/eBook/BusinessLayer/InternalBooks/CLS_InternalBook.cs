@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer;
+using LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects;
 using LORVAVEX.PROCNASA;
 
@@ -26,17 +27,11 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks
         /// <summary>The live records whose fields equal the given values, by NUM_DOC.</summary>
         public static DataTable Find(string bookName, IDictionary<string, object> equals)
         {
-            string sql = string.Format("SELECT * FROM [{0}] WHERE NUM_DOC > 0{1} ORDER BY NUM_DOC", Book(bookName).HeaderTableName,
-                string.Concat(equals.Keys.Select((k, i) => string.Format(" AND [{0}] = @p{1}", k, i))));
-            using (var connection = new SqlConnection(GLOBAL.CONFIG.SystemConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            using (var adapter = new SqlDataAdapter(command))
-            {
-                AddValues(command, equals.Values);
-                var table = new DataTable();
-                adapter.Fill(table);
-                return table;
-            }
+            string condition = string.Join(" AND ", equals.Keys.Select((k, i) => string.Format("[{0}] = @p{1}", k, i)));
+            DataTable table = new CLS_MAESTRA { ConnectionString = GLOBAL.CONFIG.SystemConnectionString }.GetRecords(bookName, condition, equals.Values.ToArray());
+            if (table == null)
+                throw new Exception(string.Format("No existe el libro [{0}]", bookName));
+            return table;
         }
 
         /// <summary>Inserts the record when Id is 0 or less, else overwrites record Id; returns its NUM_DOC.</summary>
