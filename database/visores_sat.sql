@@ -89,6 +89,15 @@ CREATE TABLE VariablesEntorno (
     VALOR NVARCHAR(4000) NULL
 );
 
+-- VisoresSAT_RegimenesRFC: the catalogue of the RFCs and their tax regimes seen in the stored
+-- CFDI, with the first and last date each was seen (usp_RPT_RPT_VISORES_SAT_GENERATE_RFC_REGIMENES).
+CREATE TABLE VisoresSAT_RegimenesRFC (
+    RFC NVARCHAR(20) NOT NULL,
+    RegimenFiscal NVARCHAR(10) NOT NULL,
+    FechaInicial DATETIME NULL,
+    FechaFinal DATETIME NULL
+);
+
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VisoresSAT_ENC', 'VisoresSAT_ENC', 'Visores SAT de ingresos y egresos', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)

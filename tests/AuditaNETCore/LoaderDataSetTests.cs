@@ -40,6 +40,7 @@ namespace Tests.AuditaNETCore
             Assert.Equal("1160.00", data.Tables["gComprobanteEnc"].Rows[0]["Total"]);
             Assert.Equal(new object[] { 1, 1 }, Column(data, "gComprobanteDet", "IdComprobante"));
             Assert.Equal(new object[] { "0.160000" }, Column(data, "ImpuestosTraslados", "TasaOCuota"));
+            Assert.Equal(new object[] { 1 }, Column(data, "ImpuestosRetenciones", "IdComprobante"));
 
             DataRow local = data.Tables["ImpuestosLocales"].Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "10.00", "5.00", 1 }, new[] { local["TotaldeRetenciones"], local["TotaldeTraslados"], local["IdgMaestra"] });
@@ -127,7 +128,8 @@ namespace Tests.AuditaNETCore
     <cfdi:Concepto ClaveProdServ=""15101514"" NoIdentificacion=""MAG"" Cantidad=""20"" ClaveUnidad=""LTR"" Descripcion=""Gasolina Magna"" ValorUnitario=""25.00"" Importe=""500.00"" ObjetoImp=""02""/>
     <cfdi:Concepto ClaveProdServ=""15101515"" NoIdentificacion=""PRE"" Cantidad=""20"" ClaveUnidad=""LTR"" Descripcion=""Gasolina Premium"" ValorUnitario=""25.00"" Importe=""500.00"" ObjetoImp=""02""/>
   </cfdi:Conceptos>
-  <cfdi:Impuestos TotalImpuestosTrasladados=""160.00"">
+  <cfdi:Impuestos TotalImpuestosRetenidos=""10.00"" TotalImpuestosTrasladados=""160.00"">
+    <cfdi:Retenciones><cfdi:Retencion Impuesto=""001"" Importe=""10.00""/></cfdi:Retenciones>
     <cfdi:Traslados><cfdi:Traslado Base=""1000.00"" Impuesto=""002"" TipoFactor=""Tasa"" TasaOCuota=""0.160000"" Importe=""160.00""/></cfdi:Traslados>
   </cfdi:Impuestos>{complement}
 </cfdi:Comprobante>";

@@ -66,7 +66,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATProcess.Imp
                 "RfcEmisor,NombreEmisor,RegimenFiscalEmisor,RfcReceptor,NombreReceptor,DomicilioFiscalReceptor,RegimenFiscalReceptor,UsoCFDI,TotalImpuestosTrasladados,TotalImpuestosRetenidos,FechaTimbrado" },
             { "gComprobanteDet", "IdComprobante,ClaveProdServ,NoIdentificacion,Cantidad,ClaveUnidad,Unidad,Descripcion,ValorUnitario,Importe,Descuento,ObjetoImp" },
             { "ImpuestosTraslados", "Base,Impuesto,TipoFactor,TasaOCuota,Importe" },
-            { "ImpuestosRetenciones", "Impuesto,Importe" },
+            { "ImpuestosRetenciones", "IdComprobante,Impuesto,Importe" },
             { "Addenda", "Addenda" },
             { "ValesDeDespensaConceptos", "IdValesDeDespensa" },
             { "ComercioExteriorMercancias", "IdComercioExterior" },
@@ -209,13 +209,13 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATProcess.Imp
             }
         }
 
-        /// <summary>The invoice's withheld taxes.</summary>
+        /// <summary>The invoice's withheld taxes, tied to its header (IdComprobante).</summary>
         private void Load_ImpuestosRetenciones_40(Cfd40.Comprobante cfdi40, int IdMaestra)
         {
             foreach (Cfd40.ComprobanteImpuestosRetencion r in cfdi40.Impuestos?.Retenciones ?? new Cfd40.ComprobanteImpuestosRetencion[0])
             {
                 DataRow row = NuevoRenglon("ImpuestosRetenciones");
-                Asignar(row, "Impuesto", r.Impuesto, "Importe", r.Importe);
+                Asignar(row, "IdComprobante", data.Tables["gComprobanteEnc"].Select("IdgMaestra = " + IdMaestra)[0]["CVE_ENC"], "Impuesto", r.Impuesto, "Importe", r.Importe);
                 row.Table.Rows.Add(row);
             }
         }
