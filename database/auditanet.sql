@@ -45,7 +45,7 @@ CREATE TABLE PagosERP (
     DatosCorrectos NVARCHAR(2) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'PagosERP', 'PagosERP', 'Pagos del ERP', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'PagosERP', 'PagosERP', 'Pagos del ERP', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- ConfigERP and ConfigERPPlantillas: how ERP payments are checked (CLS_ConfigERP_DAL).
 CREATE TABLE ConfigERP (
@@ -56,7 +56,7 @@ CREATE TABLE ConfigERP (
     FechaEntradaVigor DATETIME NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfigERP', 'ConfigERP', 'Configuración de pagos del ERP', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfigERP', 'ConfigERP', 'Configuración de pagos del ERP', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- ConfigERPPlantillas: the notice templates by days after the payment.
 CREATE TABLE ConfigERPPlantillas (
@@ -68,7 +68,7 @@ CREATE TABLE ConfigERPPlantillas (
     DiasMaximo INT NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfigERPPlantillas', 'ConfigERPPlantillas', 'Plantillas de avisos de pagos del ERP', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfigERPPlantillas', 'ConfigERPPlantillas', 'Plantillas de avisos de pagos del ERP', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- AgrupacionesSAT: the groupings of the CFDI imported from the SAT (CLS_AgrupacionesSAT_BAL).
 CREATE TABLE AgrupacionesSAT (
@@ -80,7 +80,7 @@ CREATE TABLE AgrupacionesSAT (
     TipoComprobante NVARCHAR(20) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'AgrupacionesSAT', 'AgrupacionesSAT', 'Agrupaciones de comprobantes SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'AgrupacionesSAT', 'AgrupacionesSAT', 'Agrupaciones de comprobantes SAT', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- ConfiguracionGeneralSAT: AuditaNET's general settings (CLS_GeneralConfig_BAL).
 CREATE TABLE ConfiguracionGeneralSAT (
@@ -106,7 +106,7 @@ CREATE TABLE ConfiguracionGeneralSAT (
     AutoImportTrabajadorProduct BIT NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfiguracionGeneralSAT', 'ConfiguracionGeneralSAT', 'Configuración general de AuditaNET', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfiguracionGeneralSAT', 'ConfiguracionGeneralSAT', 'Configuración general de AuditaNET', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- BitacoraSAT: what the users did to the CFDI imported from the SAT (CLS_Bitacora_BAL).
 CREATE TABLE BitacoraSAT (
@@ -122,7 +122,7 @@ CREATE TABLE BitacoraSAT (
     Error NVARCHAR(4000) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'BitacoraSAT', 'BitacoraSAT', 'Bitácora de comprobantes SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'BitacoraSAT', 'BitacoraSAT', 'Bitácora de comprobantes SAT', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- Books of the eBook layer and the Guardata satellite that AuditaNET's screens read (Compania is in
 -- auditanet2.sql, Reportes in ebook.sql).
@@ -136,7 +136,7 @@ CREATE TABLE ArchivosAdjuntos (
     FileData NTEXT NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ArchivosAdjuntos', 'ArchivosAdjuntos', 'Archivos adjuntos', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ArchivosAdjuntos', 'ArchivosAdjuntos', 'Archivos adjuntos', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- PermisosUsuario: each user's permissions over a satellite, e.g. '110' (CLS_PermissionBAL).
 CREATE TABLE PermisosUsuario (
@@ -148,7 +148,7 @@ CREATE TABLE PermisosUsuario (
     Permisos NVARCHAR(50) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'PermisosUsuario', 'PermisosUsuario', 'Permisos de los usuarios sobre los satélites', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'PermisosUsuario', 'PermisosUsuario', 'Permisos de los usuarios sobre los satélites', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- Bitacora: what the users did to the imported CFDI (CLS_BitacoraBAL).
 CREATE TABLE Bitacora (
@@ -164,7 +164,7 @@ CREATE TABLE Bitacora (
     Error NVARCHAR(4000) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Bitacora', 'Bitacora', 'Bitácora de comprobantes importados', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Bitacora', 'Bitacora', 'Bitácora de comprobantes importados', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- QRCodes: the QR text of the CFDI a report prints, by process and record (CLS_QRCodeBAL).
 CREATE TABLE QRCodes (

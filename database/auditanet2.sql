@@ -11,7 +11,7 @@ CREATE TABLE Compania (
     NombreComercial NVARCHAR(400) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Compania', 'Compania', 'Compañía del proyecto', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Compania', 'Compania', 'Compañía del proyecto', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- Aud_FielTemporal: the company's e.firma (CLS_FielTemporal_DAL).
 CREATE TABLE Aud_FielTemporal (
@@ -26,7 +26,7 @@ CREATE TABLE Aud_FielTemporal (
     ValidoHasta DATETIME NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Aud_FielTemporal', 'Aud_FielTemporal', 'e.firma de la empresa', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Aud_FielTemporal', 'Aud_FielTemporal', 'e.firma de la empresa', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- Articulo69 and Articulo69B: the company's RFCs found in the SAT's lists (CLS_Articulo69_DAL).
 CREATE TABLE Articulo69 (
@@ -48,7 +48,7 @@ CREATE TABLE Articulo69 (
     FechaVerificacion DATETIME NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Articulo69', 'Articulo69', 'RFC en la lista del artículo 69', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Articulo69', 'Articulo69', 'RFC en la lista del artículo 69', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 CREATE TABLE Articulo69B (
     NUM_DOC INT NOT NULL PRIMARY KEY,
     CVE_BLOQ INT NULL,
@@ -74,7 +74,7 @@ CREATE TABLE Articulo69B (
     FechaVerificacion DATETIME NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Articulo69B', 'Articulo69B', 'RFC en la lista del artículo 69-B', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Articulo69B', 'Articulo69B', 'RFC en la lista del artículo 69-B', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- HistorialEstatusArticulo69: the changes of investigation status (CLS_HistorialEstatusInvestigacionArticulo69BAL).
 CREATE TABLE HistorialEstatusArticulo69 (
@@ -89,7 +89,7 @@ CREATE TABLE HistorialEstatusArticulo69 (
     Origen NVARCHAR(50) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'HistorialEstatusArticulo69', 'HistorialEstatusArticulo69', 'Historial de estatus de investigación', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'HistorialEstatusArticulo69', 'HistorialEstatusArticulo69', 'Historial de estatus de investigación', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- The central store of the project-status report (CLS_EstatusProyectos_BAL): its summary rows,
 -- the companies' warnings and each module's counts.
@@ -120,14 +120,14 @@ CREATE TABLE gMetadatosSAT (
     FechaEmision DATETIME NULL, Monto DECIMAL(28, 8) NULL, EfectoComprobante NVARCHAR(5) NULL, Estatus NVARCHAR(5) NULL, FechaCancelacion DATETIME NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'gMetadatosSAT', 'gMetadatosSAT', 'Metadatos del servicio web del SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'gMetadatosSAT', 'gMetadatosSAT', 'Metadatos del servicio web del SAT', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 CREATE TABLE gPHPMetadatosSAT (
     NUM_DOC INT NOT NULL PRIMARY KEY, CVE_BLOQ INT NULL, USUARIO NVARCHAR(50) NULL,
     Uuid NVARCHAR(50) NULL, RfcEmisor NVARCHAR(20) NULL, NombreEmisor NVARCHAR(400) NULL, RfcReceptor NVARCHAR(20) NULL, NombreReceptor NVARCHAR(400) NULL,
     FechaEmision DATETIME NULL, Monto DECIMAL(28, 8) NULL, EfectoComprobante NVARCHAR(5) NULL, Estatus NVARCHAR(5) NULL, FechaCancelacion DATETIME NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'gPHPMetadatosSAT', 'gPHPMetadatosSAT', 'Metadatos del portal del SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'gPHPMetadatosSAT', 'gPHPMetadatosSAT', 'Metadatos del portal del SAT', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- The IVA screens' data: the IVA of each CFDI as the calculation stores it (CLS_IVA_DAL), the
 -- grid layout of the detail per CFDI, the stored dashboards and the months.
@@ -155,13 +155,13 @@ INSERT INTO IVA_EstructuraDetalleCFDI VALUES
     (11, 'ID_MAESTRA', 'Registro', 'false', NULL, NULL, NULL, NULL, 'Numeric', NULL, NULL, NULL);
 CREATE TABLE Dashboards (NUM_DOC INT NOT NULL PRIMARY KEY, CVE_BLOQ INT NULL, USUARIO NVARCHAR(50) NULL, Nombre NVARCHAR(200) NULL, Xml NTEXT NULL);
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Dashboards', 'Dashboards', 'Dashboards', 2, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Dashboards', 'Dashboards', 'Dashboards', 3, 0, 1, 'A' FROM dbCONF_BLOQ;
 INSERT INTO Dashboards (NUM_DOC, Nombre, Xml) VALUES
     (1, 'Dashboard_IVA_Calculo_Resumen_Mensual_Group', '<Dashboard><Title Text="Cálculo del IVA: resumen mensual" /><DataSources><SqlDataSource Name="IVA mensual" ComponentName="dashboardSqlDataSource1" /></DataSources><Items><Grid ComponentName="gridDashboardItem1" DataSource="dashboardSqlDataSource1" /></Items></Dashboard>'),
     (2, 'Dashboard_IVA_Calculo_Detalle_Impuestos_Group', '<Dashboard><Title Text="Cálculo del IVA: detalle por impuesto" /><DataSources><SqlDataSource Name="IVA por impuesto" ComponentName="dashboardSqlDataSource1" /></DataSources><Items><Grid ComponentName="gridDashboardItem1" DataSource="dashboardSqlDataSource1" /></Items></Dashboard>');
 CREATE TABLE Meses (NUM_DOC INT NOT NULL PRIMARY KEY, CVE_BLOQ INT NULL, USUARIO NVARCHAR(50) NULL, NumeroMes INT NULL, NombreMes NVARCHAR(20) NULL);
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Meses', 'Meses', 'Meses', 12, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Meses', 'Meses', 'Meses', 13, 0, 1, 'A' FROM dbCONF_BLOQ;
 INSERT INTO Meses (NUM_DOC, NumeroMes, NombreMes) VALUES (1, 1, 'Enero'), (2, 2, 'Febrero'), (3, 3, 'Marzo'), (4, 4, 'Abril'), (5, 5, 'Mayo'), (6, 6, 'Junio'),
     (7, 7, 'Julio'), (8, 8, 'Agosto'), (9, 9, 'Septiembre'), (10, 10, 'Octubre'), (11, 11, 'Noviembre'), (12, 12, 'Diciembre');
 
@@ -172,4 +172,4 @@ CREATE TABLE ConciliacionManualREP (
     MensajeAnterior NVARCHAR(4000) NULL, ErrorAnterior NVARCHAR(4000) NULL, Fecha DATETIME NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConciliacionManualREP', 'ConciliacionManualREP', 'Conciliación manual de complementos de pago', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConciliacionManualREP', 'ConciliacionManualREP', 'Conciliación manual de complementos de pago', 1, 0, 1, 'A' FROM dbCONF_BLOQ;

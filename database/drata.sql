@@ -9,7 +9,7 @@ CREATE TABLE ConfigBusquedaAvanzada_Gr (
     RAZONSOCIAL NVARCHAR(400) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (301, 'ConfigBusquedaAvanzada_Gr', 'ConfigBusquedaAvanzada_Gr', 'Catálogo de RFCs', 0, 1, 1, 'A');
+VALUES (301, 'ConfigBusquedaAvanzada_Gr', 'ConfigBusquedaAvanzada_Gr', 'Catálogo de RFCs', 1, 1, 1, 'A');
 
 -- Operation types of the RFCs (xGRC100010), as the screen itself creates the table.
 CREATE TABLE TipoOperacionQuavaria (
@@ -58,7 +58,7 @@ CREATE TABLE FluctuacionCambiariaQuavariaCuentasMayor (
     EfectoPorDev FLOAT NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (302, 'FluctuacionCambiariaQuavariaCuentasMayor', 'FluctuacionCambiariaQuavariaCuentasMayor', 'Movimientos de las cuentas de mayor', 0, 1, 1, 'A');
+VALUES (302, 'FluctuacionCambiariaQuavariaCuentasMayor', 'FluctuacionCambiariaQuavariaCuentasMayor', 'Movimientos de las cuentas de mayor', 1, 1, 1, 'A');
 
 -- Books FluctuacionCambiariaClientes and FluctuacionCambiariaProveedores: the open items of
 -- clients and suppliers, the fields of the templates of 003's CLS_FluctuacionClientes_BAL and
@@ -91,7 +91,7 @@ CREATE TABLE FluctuacionCambiariaClientes (
     UsuarioClientes NVARCHAR(50) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (303, 'FluctuacionCambiariaClientes', 'FluctuacionCambiariaClientes', 'Partidas abiertas de clientes', 0, 1, 1, 'A');
+VALUES (303, 'FluctuacionCambiariaClientes', 'FluctuacionCambiariaClientes', 'Partidas abiertas de clientes', 1, 1, 1, 'A');
 
 CREATE TABLE FluctuacionCambiariaProveedores (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -121,4 +121,4 @@ CREATE TABLE FluctuacionCambiariaProveedores (
     UsuarioProveedores NVARCHAR(50) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (304, 'FluctuacionCambiariaProveedores', 'FluctuacionCambiariaProveedores', 'Partidas abiertas de proveedores', 0, 1, 1, 'A');
+VALUES (304, 'FluctuacionCambiariaProveedores', 'FluctuacionCambiariaProveedores', 'Partidas abiertas de proveedores', 1, 1, 1, 'A');

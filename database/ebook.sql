@@ -13,7 +13,7 @@ CREATE TABLE Reportes (
     ActualizarPorChk BIT NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (11, 'Reportes', 'Reportes', 'Reportes', 0, 0, 1, 'A');
+VALUES (11, 'Reportes', 'Reportes', 'Reportes', 1, 0, 1, 'A');
 
 CREATE TABLE Subconjuntos (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -31,7 +31,7 @@ CREATE TABLE Subconjuntos (
     DisplayPreviewButton BIT NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (12, 'Subconjuntos', 'Subconjuntos', 'Subconjuntos', 0, 0, 1, 'A');
+VALUES (12, 'Subconjuntos', 'Subconjuntos', 'Subconjuntos', 1, 0, 1, 'A');
 
 CREATE TABLE Botones (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -55,4 +55,4 @@ CREATE TABLE Botones (
     IconUsuario NVARCHAR(50) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (13, 'Botones', 'Botones', 'Botones de los programas', 0, 0, 1, 'A');
+VALUES (13, 'Botones', 'Botones', 'Botones de los programas', 1, 0, 1, 'A');

@@ -12,7 +12,7 @@ CREATE TABLE Usuarios (
     Activo BIT NOT NULL DEFAULT 1
 );
 
--- Book master (CLS_MAESTRA, CLS_Book): one row per book, its header table and its last folio.
+-- Book master (CLS_MAESTRA, CLS_Book): one row per book, its header table and its next folio.
 CREATE TABLE dbCONF_BLOQ (
     CVE_BLOQ INT NOT NULL PRIMARY KEY,
     NOM_BLOQ NVARCHAR(200) NOT NULL,
@@ -21,7 +21,7 @@ CREATE TABLE dbCONF_BLOQ (
     DESCRIPCION NVARCHAR(400) NULL,
     ENSAMBLADO NVARCHAR(200) NULL,
     VERSION NVARCHAR(50) NULL,
-    FOL_ACT INT NOT NULL DEFAULT 0,
+    FOL_ACT INT NOT NULL DEFAULT 1,
     IS_MODULE BIT NOT NULL DEFAULT 0,
     IS_INTERNAL BIT NOT NULL DEFAULT 0,
     ESTATUS CHAR(1) NOT NULL DEFAULT 'A'
@@ -46,4 +46,4 @@ CREATE TABLE PlantillasCorreo (
     Cuerpo NVARCHAR(4000) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (1, 'PlantillasCorreo', 'PlantillasCorreo', 'Plantillas de correo', 0, 0, 1, 'A');
+VALUES (1, 'PlantillasCorreo', 'PlantillasCorreo', 'Plantillas de correo', 1, 0, 1, 'A');

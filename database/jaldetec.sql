@@ -14,7 +14,7 @@ CREATE TABLE GrupoExportExcel (
     Process NVARCHAR(20) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (101, 'GrupoExportExcel', 'GrupoExportExcel', 'Grupos de exportación a Excel', 0, 1, 1, 'A');
+VALUES (101, 'GrupoExportExcel', 'GrupoExportExcel', 'Grupos de exportación a Excel', 1, 1, 1, 'A');
 
 CREATE TABLE ProyectosExportExcel (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -24,7 +24,7 @@ CREATE TABLE ProyectosExportExcel (
     IdGrupo INT NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (102, 'ProyectosExportExcel', 'ProyectosExportExcel', 'Proyectos de los grupos de exportación', 0, 1, 1, 'A');
+VALUES (102, 'ProyectosExportExcel', 'ProyectosExportExcel', 'Proyectos de los grupos de exportación', 1, 1, 1, 'A');
 
 CREATE TABLE QUAVARIAConfigReportesEspeciales (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -35,4 +35,4 @@ CREATE TABLE QUAVARIAConfigReportesEspeciales (
     DirSalidaPago NVARCHAR(400) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (103, 'QUAVARIAConfigReportesEspeciales', 'QUAVARIAConfigReportesEspeciales', 'Carpetas de los reportes especiales', 0, 1, 1, 'A');
+VALUES (103, 'QUAVARIAConfigReportesEspeciales', 'QUAVARIAConfigReportesEspeciales', 'Carpetas de los reportes especiales', 1, 1, 1, 'A');

@@ -42,7 +42,7 @@ CREATE TABLE gMaestraSAT (
     TipoNominaSAT NVARCHAR(50) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (201, 'gMaestraSAT', 'gMaestraSAT', 'Comprobantes importados del SAT', 0, 1, 1, 'A');
+VALUES (201, 'gMaestraSAT', 'gMaestraSAT', 'Comprobantes importados del SAT', 1, 1, 1, 'A');
 
 -- The invoices' headers and lines, payment complements and withholdings, as the reports of
 -- DrataNo's invoice details (xGRC130010) name them; only the UUID is kept here.
@@ -59,7 +59,7 @@ CREATE TABLE gComprobanteSATDET (
     UUID NVARCHAR(100) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DES_DET, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (202, 'gComprobanteSATENC', 'gComprobanteSATENC', 'gComprobanteSATDET', 'Comprobantes del SAT y sus conceptos', 0, 1, 1, 'A');
+VALUES (202, 'gComprobanteSATENC', 'gComprobanteSATENC', 'gComprobanteSATDET', 'Comprobantes del SAT y sus conceptos', 1, 1, 1, 'A');
 
 CREATE TABLE ComplementosPagosPagoSAT (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -68,7 +68,7 @@ CREATE TABLE ComplementosPagosPagoSAT (
     UUID NVARCHAR(100) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (203, 'ComplementosPagosPagoSAT', 'ComplementosPagosPagoSAT', 'Pagos de los complementos de pago', 0, 1, 1, 'A');
+VALUES (203, 'ComplementosPagosPagoSAT', 'ComplementosPagosPagoSAT', 'Pagos de los complementos de pago', 1, 1, 1, 'A');
 
 CREATE TABLE ComplementosPagosDoctoRelacionadoSAT (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -77,7 +77,7 @@ CREATE TABLE ComplementosPagosDoctoRelacionadoSAT (
     UUID NVARCHAR(100) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (204, 'ComplementosPagosDoctoRelacionadoSAT', 'ComplementosPagosDoctoRelacionadoSAT', 'Documentos relacionados de los pagos', 0, 1, 1, 'A');
+VALUES (204, 'ComplementosPagosDoctoRelacionadoSAT', 'ComplementosPagosDoctoRelacionadoSAT', 'Documentos relacionados de los pagos', 1, 1, 1, 'A');
 
 CREATE TABLE Aud_ImpuestosRetenciones (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -86,4 +86,4 @@ CREATE TABLE Aud_ImpuestosRetenciones (
     UUID NVARCHAR(100) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (205, 'Aud_ImpuestosRetenciones', 'Aud_ImpuestosRetenciones', 'Impuestos retenidos de los comprobantes', 0, 1, 1, 'A');
+VALUES (205, 'Aud_ImpuestosRetenciones', 'Aud_ImpuestosRetenciones', 'Impuestos retenidos de los comprobantes', 1, 1, 1, 'A');

@@ -90,10 +90,10 @@ CREATE TABLE VariablesEntorno (
 );
 
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VisoresSAT_ENC', 'VisoresSAT_ENC', 'Visores SAT de ingresos y egresos', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VisoresSAT_ENC', 'VisoresSAT_ENC', 'Visores SAT de ingresos y egresos', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VisorIngresoPortalSAT', 'VisorIngresoPortalSAT', 'Visor general de ingresos del portal SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VisorIngresoPortalSAT', 'VisorIngresoPortalSAT', 'Visor general de ingresos del portal SAT', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VisoresSATData', 'VisoresSATData', 'Fechas de corte de los visores SAT', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VisoresSATData', 'VisoresSATData', 'Fechas de corte de los visores SAT', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VariablesEntorno', 'VariablesEntorno', 'Variables de entorno', 0, 0, 1, 'A' FROM dbCONF_BLOQ;
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'VariablesEntorno', 'VariablesEntorno', 'Variables de entorno', 1, 0, 1, 'A' FROM dbCONF_BLOQ;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using JaldeTec.Classes;
 using JaldeTec.DataLayer.FluctacionCambiaria;
 using LORVAVEX.MINETRA.CoreFoundation.Common.DataLayer;
@@ -66,6 +67,7 @@ namespace Tests.SqlServer
             Assert.Equal(2, id);
             Assert.Equal("Facturas", header);
             Assert.Equal(new[] { 1, 2 }, new[] { first, second });
+            Assert.Equal(3, new CLS_Book { ConnectionString = connectionString }.GetBook("Facturas").ActualFolio);
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal(id, rows.Rows[0]["CVE_BLOQ"]);
             Assert.Equal("A-1", rows.Rows[0]["Folio"]);
@@ -74,9 +76,14 @@ namespace Tests.SqlServer
         }
 
         [Fact]
-        public void BulkCopyInATransactionKeepsTheCommittedRowsOnly()
+        public void BulkCopyInATransactionKeepsTheCommittedRowsNumberedAfterTheBooksRecord()
         {
-            standIn.Execute("CREATE TABLE FluctuacionCambiariaProveedores (NUM_DOC INT NOT NULL PRIMARY KEY, Acreedor NVARCHAR(100) NULL, ImporteEnMD DECIMAL(28, 8) NULL, FechaDoc DATETIME NULL)");
+            var template = new CLS_Template("FluctuacionCambiariaProveedores");
+            template.Fields.Add(new CLS_Template_Fields { FieldName = "Acreedor", FieldType = "CLAVE", SectionType = 'E' });
+            template.Fields.Add(new CLS_Template_Fields { FieldName = "ImporteEnMD", FieldType = "NUMERO", SectionType = 'E' });
+            template.Fields.Add(new CLS_Template_Fields { FieldName = "FechaDoc", FieldType = "FECHA", SectionType = 'E' });
+            new CLS_Book { ConnectionString = connectionString }.CreateBook(new CLS_BookStructure("Pruebas", new CLS_BookInfo { Name = "FluctuacionCambiariaProveedores" }, "Partidas de prueba", template));
+            Functions.InsertinBook("FluctuacionCambiariaProveedores", new List<CLS_FieldValues> { new CLS_FieldValues("Acreedor", "Proveedor 1") }, null, connectionString);
             GLOBAL.CONFIG = new CLS_Config99("Lorvavex", start.Path) { SystemConnectionString = connectionString };
             var dal = new CLS_FluctuacionProveedores_DAL();
             var columns = new List<string> { "NUM_DOC", "Acreedor", "ImporteEnMD", "FechaDoc" };
@@ -96,19 +103,23 @@ namespace Tests.SqlServer
                 connection.Open();
                 using (SqlTransaction transaction = connection.BeginTransaction())
                 {
-                    dal.BulkIns(rows(1), columns, transaction);
-                    dal.BulkIns(rows(2), columns, transaction);
+                    // Numbered as xGRC350010's imports number theirs: from FOL_ACT, which is left at the next one.
+                    int folio = dal.GetRecordNumber(transaction);
+                    dal.BulkIns(rows(folio), columns, transaction);
+                    dal.BulkIns(rows(folio + 1), columns, transaction);
+                    dal.UpdateCurrentRecordNumber(folio + 2, transaction);
                     transaction.Commit();
                 }
                 using (SqlTransaction transaction = connection.BeginTransaction())
                 {
-                    dal.BulkIns(rows(3), columns, transaction);
+                    dal.BulkIns(rows(dal.GetRecordNumber(transaction)), columns, transaction);
                     transaction.Rollback();
                 }
             }
             DataTable kept = dal.GetFluctuacionProveedores();
 
-            Assert.Equal(2, kept.Rows.Count);
+            Assert.Equal(new[] { 1, 2, 3 }, kept.AsEnumerable().Select(r => Convert.ToInt32(r["NUM_DOC"])));
+            Assert.Equal(4, new CLS_Book { ConnectionString = connectionString }.GetBook("FluctuacionCambiariaProveedores").ActualFolio);
             Assert.Equal("Proveedor 2", kept.Rows[1]["Acreedor"]);
             Assert.Equal(20.5m, kept.Rows[1]["ImporteEnMD"]);
             Assert.Equal(new DateTime(2024, 1, 2), kept.Rows[1]["FechaDoc"]);

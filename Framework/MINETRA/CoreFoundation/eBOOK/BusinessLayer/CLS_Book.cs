@@ -79,7 +79,7 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer
                     using (var command = new SqlCommand("SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1 FROM dbCONF_BLOQ", connection, transaction))
                         id = Convert.ToInt32(command.ExecuteScalar());
 
-                    using (var command = new SqlCommand("INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, ENSAMBLADO, VERSION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS) VALUES (@Id, @Name, @Table, @Description, @Assembly, @Version, 0, @IsModule, @IsInternal, 'A')", connection, transaction))
+                    using (var command = new SqlCommand("INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, ENSAMBLADO, VERSION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS) VALUES (@Id, @Name, @Table, @Description, @Assembly, @Version, 1, @IsModule, @IsInternal, 'A')", connection, transaction))
                     {
                         command.Parameters.AddWithValue("@Id", id);
                         command.Parameters.AddWithValue("@Name", info.Name);
@@ -115,10 +115,10 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer
             }
         }
 
-        /// <summary>Takes the next folio of a book inside the caller's transaction.</summary>
+        /// <summary>Takes the folio that FOL_ACT holds, the next to hand out, and leaves the one after it, inside the caller's transaction.</summary>
         internal static int NextFolio(SqlConnection connection, SqlTransaction transaction, int bookId)
         {
-            using (var command = new SqlCommand("UPDATE dbCONF_BLOQ SET FOL_ACT = FOL_ACT + 1 WHERE CVE_BLOQ = @Id; SELECT FOL_ACT FROM dbCONF_BLOQ WHERE CVE_BLOQ = @Id", connection, transaction))
+            using (var command = new SqlCommand("UPDATE dbCONF_BLOQ SET FOL_ACT = FOL_ACT + 1 WHERE CVE_BLOQ = @Id; SELECT FOL_ACT - 1 FROM dbCONF_BLOQ WHERE CVE_BLOQ = @Id", connection, transaction))
             {
                 command.Parameters.AddWithValue("@Id", bookId);
                 return Convert.ToInt32(command.ExecuteScalar());

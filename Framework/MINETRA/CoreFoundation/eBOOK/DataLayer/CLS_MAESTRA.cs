@@ -6,7 +6,7 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBOOK.DataLayer
 {
     /// <summary>
     /// The book master, table dbCONF_BLOQ: one row per book (CVE_BLOQ its id, NOM_BLOQ its name,
-    /// DES_BLOQ its header table, FOL_ACT its last folio, ESTATUS 'A' while active). Without a
+    /// DES_BLOQ its header table, FOL_ACT its next folio, ESTATUS 'A' while active). Without a
     /// ConnectionString it works on the project's eBook database (GLOBAL.CONFIG.SystemConnectionString).
     /// </summary>
     public class CLS_MAESTRA

@@ -11,7 +11,7 @@ namespace LORVAVEX.MINETRA.CoreFoundation.eBook.EntityObjects
         public string DetailTableName { get; set; }
         public bool IsForModule { get; set; }
         public bool IsInternalBook { get; set; }
-        /// <summary>The last folio (NUM_DOC) handed out.</summary>
+        /// <summary>The next folio (NUM_DOC) to hand out.</summary>
         public int ActualFolio { get; set; }
     }
 }
