@@ -65,6 +65,7 @@ namespace Tests.JaldeTec
                 var sheet = package.Workbook.Worksheets.First();
                 Assert.Equal("UUIDSAT", sheet.Cells[1, 1].Value);
                 Assert.Equal("A", sheet.Cells[2, 1].Value);
+                Assert.Equal(new DateTime(year, 6, 15), sheet.Cells[2, 3].Value);
                 Assert.Null(sheet.Cells[3, 1].Value);
             }
         }

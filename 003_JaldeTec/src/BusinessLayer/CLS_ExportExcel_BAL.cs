@@ -138,6 +138,8 @@ namespace JaldeTec.BusinessLayer
             {
                 var Sheet = Package.Workbook.Worksheets.Add(Year + "-" + Month);
                 Sheet.Cells["A1"].LoadFromDataTable(Invoices, true);
+                foreach (DataColumn Column in Invoices.Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(DateTime)))
+                    Sheet.Column(Column.Ordinal + 1).Style.Numberformat.Format = "m/d/yy h:mm";
                 foreach (string Folder in TargetFolders())
                 {
                     File = Path.Combine(Folder, Name);

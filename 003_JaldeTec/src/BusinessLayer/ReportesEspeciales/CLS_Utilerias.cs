@@ -143,6 +143,8 @@ namespace JaldeTec.BusinessLayer.ReportesEspeciales
                     string Sheet = string.IsNullOrEmpty(Tables[i].TableName) ? Name : Tables[i].TableName;
                     var Worksheet = Package.Workbook.Worksheets.Add(Sheet.Length > 31 ? Sheet.Substring(0, 31) : Sheet);
                     Worksheet.Cells["A1"].LoadFromDataTable(Tables[i], true);
+                    foreach (DataColumn Column in Tables[i].Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(DateTime)))
+                        Worksheet.Column(Column.Ordinal + 1).Style.Numberformat.Format = "m/d/yy h:mm";
                 }
                 Package.SaveAs(new FileInfo(File));
             }
