@@ -41,7 +41,7 @@ namespace Tests.AuditaNET2
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
-        /// <summary>A copy of the template shipped with the screen, changed as the test needs; its name in the working folder.</summary>
+        /// <summary>A copy of the template shipped with the screen, changed as the test needs, in the working folder.</summary>
         private string Workbook(string template, Action<XLWorkbook> change = null)
         {
             string path = Path.Combine(folder, "edo." + template + ".xlsx");
@@ -50,19 +50,21 @@ namespace Tests.AuditaNET2
                 change?.Invoke(book);
                 book.SaveAs(path);
             }
-            return Path.GetFileName(path);
+            return path;
         }
 
-        /// <summary>Runs Procesar on the workbook with the bank chosen; the sheets written, as rows of text by column name.</summary>
+        /// <summary>Runs Procesar on the workbook picked in the file dialog with the bank chosen and the folder picked for the output; the sheets written, as rows of text by column name.</summary>
         private (List<string> Messages, Dictionary<string, List<Dictionary<string, string>>> Sheets) Convert(string bank, string input)
         {
             var screen = new xANP100010();
             var driver = new ScreenDriver();
+            driver.Folders.Enqueue(input);
+            driver.Folders.Enqueue(folder);
             driver.Run(screen, Do(() =>
             {
                 Field<ComboBoxEdit>(screen, "BancocomboBoxEdit").EditValue = bank;
-                Field<ButtonEdit>(screen, "DirectorioDeEntradabuttonEdit").Text = input;
-                Field<ButtonEdit>(screen, "DirectorioDeSalidabuttonEdit").Text = folder;
+                Call(screen, "DirectorioDeEntrada", screen, EventArgs.Empty);
+                Call(screen, "DirectorioDeSalida", screen, EventArgs.Empty);
                 Field<BarButtonItem>(screen, "BuildBarButtonItem").PerformClick();
             }));
             var sheets = new Dictionary<string, List<Dictionary<string, string>>>();

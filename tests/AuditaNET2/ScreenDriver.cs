@@ -11,7 +11,7 @@ namespace Tests.AuditaNET2
     /// <summary>
     /// Runs a screen as performForm does (Application.Run) under the Mexican culture (its workers too) and drives it:
     /// each step runs on the screen's thread and is retried until it returns true; message boxes
-    /// that open meanwhile are recorded and answered with Answer, folder dialogs take the paths of
+    /// that open meanwhile are recorded and answered with Answer, folder and file dialogs take the paths of
     /// Folders in turn. The screen closes after the last step, or when the time is up.
     /// </summary>
     public sealed class ScreenDriver
@@ -50,8 +50,13 @@ namespace Tests.AuditaNET2
                 }
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm" && f.Visible && f.DialogResult == DialogResult.None).ToList())
                 {
-                    var folder = (FolderBrowserDialog)MonoDialogs.DialogOf(dialog);
-                    folder.SelectedPath = Folders.Dequeue();
+                    if (MonoDialogs.DialogOf(dialog) is FileDialog file)
+                    {
+                        MonoDialogs.TypeFileName(file, Folders.Dequeue());
+                        MonoDialogs.PressOpenSave(file);
+                        continue;
+                    }
+                    ((FolderBrowserDialog)MonoDialogs.DialogOf(dialog)).SelectedPath = Folders.Dequeue();
                     dialog.DialogResult = DialogResult.OK;
                 }
                 foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != screen && f.Modal && f.Visible && f.DialogResult == DialogResult.None

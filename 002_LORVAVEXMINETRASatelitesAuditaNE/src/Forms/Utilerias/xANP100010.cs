@@ -123,7 +123,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
                 {
                     // The output name is the input file name up to its first dot plus _Procesado.
                     // For example, edo.cta.xlsx becomes edo_Procesado.xls in the chosen folder.
-                    string[] filelist = this.DirectorioDeEntradabuttonEdit.Text.Split('\\');
+                    string[] filelist = this.DirectorioDeEntradabuttonEdit.Text.Split('\\', '/');
                     string filenamedata = filelist[filelist.Length - 1];
                     string[] filenames= filenamedata.Split('.');
                     string filename = filenames[0];
