@@ -111,7 +111,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
             this.SummaryTableLayoutPanel.RowCount = 3;
             this.SummaryTableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.SummaryTableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.SummaryTableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.SummaryTableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.SummaryTableLayoutPanel.Size = new System.Drawing.Size(1284, 535);
             this.SummaryTableLayoutPanel.TabIndex = 8;
             // 
