@@ -17,7 +17,9 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.mx.com.facturak.www
 
         public FacturakService()
         {
-            Url = GLOBAL.CONFIG?.FacturakService;
+            // Mono refuses an empty address ("Invalid URI"); without one, Call says it is not configured.
+            if (!string.IsNullOrWhiteSpace(GLOBAL.CONFIG?.FacturakService))
+                Url = GLOBAL.CONFIG.FacturakService;
         }
 
         /// <summary>The answers for a comma-separated list of RFCs against the Article 69-B list.</summary>
