@@ -42,7 +42,7 @@ CREATE TABLE gMaestraSAT (
     TipoNominaSAT NVARCHAR(50) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (201, 'gMaestraSAT', 'gMaestraSAT', 'Comprobantes importados del SAT', 0, 1, 1, 'A');
+VALUES (201, 'gMaestraSAT', 'gMaestraSAT', 'Comprobantes importados del SAT', 1, 1, 1, 'A');
 
 -- The invoices' headers and lines, payment complements and withholdings, as the reports of
 -- DrataNo's invoice details (xGRC130010), JaldeTec's special reports and AuditaNET's procedures
@@ -82,7 +82,7 @@ CREATE TABLE gComprobanteSATDET (
     ImporteSAT DECIMAL(28, 8) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DES_DET, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (202, 'gComprobanteSATENC', 'gComprobanteSATENC', 'gComprobanteSATDET', 'Comprobantes del SAT y sus conceptos', 0, 1, 1, 'A');
+VALUES (202, 'gComprobanteSATENC', 'gComprobanteSATENC', 'gComprobanteSATDET', 'Comprobantes del SAT y sus conceptos', 1, 1, 1, 'A');
 
 -- A payment of a payment complement and the documents it pays (IdDocumentoSAT: the paid invoice's
 -- UUID); OperacionIdSAT is the record of gMaestraSAT of the complement, IdPagoSAT a document's payment.
@@ -97,7 +97,7 @@ CREATE TABLE ComplementosPagosPagoSAT (
     MontoSAT DECIMAL(28, 8) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (203, 'ComplementosPagosPagoSAT', 'ComplementosPagosPagoSAT', 'Pagos de los complementos de pago', 0, 1, 1, 'A');
+VALUES (203, 'ComplementosPagosPagoSAT', 'ComplementosPagosPagoSAT', 'Pagos de los complementos de pago', 1, 1, 1, 'A');
 
 CREATE TABLE ComplementosPagosDoctoRelacionadoSAT (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -116,7 +116,7 @@ CREATE TABLE ComplementosPagosDoctoRelacionadoSAT (
     ImpSaldoInsolutoSAT DECIMAL(28, 8) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (204, 'ComplementosPagosDoctoRelacionadoSAT', 'ComplementosPagosDoctoRelacionadoSAT', 'Documentos relacionados de los pagos', 0, 1, 1, 'A');
+VALUES (204, 'ComplementosPagosDoctoRelacionadoSAT', 'ComplementosPagosDoctoRelacionadoSAT', 'Documentos relacionados de los pagos', 1, 1, 1, 'A');
 
 -- A tax withheld by a CFDI (Impuesto: 001 ISR, 002 IVA, 003 IEPS); IdComprobante is its header
 -- in gComprobanteSATENC.
@@ -130,7 +130,7 @@ CREATE TABLE Aud_ImpuestosRetenciones (
     Importe DECIMAL(28, 8) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (205, 'Aud_ImpuestosRetenciones', 'Aud_ImpuestosRetenciones', 'Impuestos retenidos de los comprobantes', 0, 1, 1, 'A');
+VALUES (205, 'Aud_ImpuestosRetenciones', 'Aud_ImpuestosRetenciones', 'Impuestos retenidos de los comprobantes', 1, 1, 1, 'A');
 
 -- The CFDI that each CFDI relates (UUIDMaestra: the relating one's UUID) and the kind of relation.
 CREATE TABLE UUIDRelacionadoCFDISAT (
@@ -142,4 +142,4 @@ CREATE TABLE UUIDRelacionadoCFDISAT (
     TipoRelacion NVARCHAR(10) NULL
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
-VALUES (206, 'UUIDRelacionadoCFDISAT', 'UUIDRelacionadoCFDISAT', 'CFDI relacionados de los comprobantes', 0, 1, 1, 'A');
+VALUES (206, 'UUIDRelacionadoCFDISAT', 'UUIDRelacionadoCFDISAT', 'CFDI relacionados de los comprobantes', 1, 1, 1, 'A');
