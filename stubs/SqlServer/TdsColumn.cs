@@ -24,6 +24,7 @@ namespace SqlServerStandIn
         private static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // Latin1_General, CI_AS
         private static readonly DateTime SqlEpoch = new DateTime(1900, 1, 1);
         private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+        private static readonly Regex StoredDate = new Regex(@"^\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}\.\d{3}$");
 
         public string Name = string.Empty;
         public byte Type;
@@ -41,7 +42,7 @@ namespace SqlServerStandIn
             Scale = scale;
         }
 
-        /// <summary>The type of a SQLite column: from its declared type, else from its values.</summary>
+        /// <summary>The type of a SQLite column: from its declared type, else from its values (dates: texts 'yyyy-MM-dd HH:mm:ss.fff').</summary>
         public static TdsColumn Of(string name, string declared, object[] values)
         {
             string t = (declared ?? string.Empty).ToUpperInvariant();
@@ -75,6 +76,8 @@ namespace SqlServerStandIn
                 return new TdsColumn(name, FloatN, 8);
             if (kinds.All(k => k == typeof(byte[])))
                 return new TdsColumn(name, VarBinary, Max);
+            if (values.All(v => !(v is string) || StoredDate.IsMatch((string)v)))
+                return new TdsColumn(name, DateTimeN, 8);
             return new TdsColumn(name, NVarChar, Max);
         }
 

@@ -42,8 +42,7 @@ namespace SqlServerStandIn
             {
                 using (SqliteConnection connection = OpenDatabase())
                     foreach (string script in scripts)
-                        using (var command = new SqliteCommand(File.ReadAllText(script), connection))
-                            command.ExecuteNonQuery();
+                        new TdsSession(this, connection).RunScript(File.ReadAllText(script));
             }
 
             listener = new TcpListener(IPAddress.Loopback, port);
@@ -56,6 +55,10 @@ namespace SqlServerStandIn
         {
             var connection = new SqliteConnection("Data Source=" + DataFile);
             connection.Open();
+            // The stored procedures' texts; no automatic indexes, whose lookups get the collation
+            // of text comparisons (SqlFunctions) wrong under Mono.
+            using (var command = new SqliteCommand("CREATE TABLE IF NOT EXISTS sys_procedures (Name NVARCHAR(128) NOT NULL PRIMARY KEY COLLATE NOCASE, Definition NVARCHAR NOT NULL); PRAGMA automatic_index = OFF", connection))
+                command.ExecuteNonQuery();
             return connection;
         }
 

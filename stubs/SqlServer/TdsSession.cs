@@ -1,5 +1,5 @@
 // Stands in for Microsoft SQL Server: one client connection of System.Data.SqlClient (TDS 7.4),
-// served on its own SQLite connection. Statements run on SQLite as they are written.
+// served on its own SQLite connection; the T-SQL itself runs in TSqlBatch.cs.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,16 +15,14 @@ namespace SqlServerStandIn
 {
     /// <summary>
     /// Serves what the client sends: pre-login (no encryption), login, SQL batches, RPC calls
-    /// (sp_executesql), transaction manager requests and the bulk load of SqlBulkCopy. Every
+    /// (sp_executesql, stored procedures), transaction manager requests and the bulk load of SqlBulkCopy. Every
     /// failure goes back as a SQL error, which the client raises as SqlException.
     /// </summary>
-    internal class TdsSession
+    internal partial class TdsSession
     {
         private const byte Done = 0xFD, DoneProc = 0xFE, DoneInProc = 0xFF;
         private const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10;
         private const ushort SelectCommand = 0xC1;
-        private static readonly Regex Dml = new Regex(@"^(\s|--[^\n]*\n|/\*.*?\*/)*(INSERT|UPDATE|DELETE|REPLACE)\b", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        private static readonly Regex IsNullCall = new Regex(@"'[^']*'|""[^""]*""|\[[^\]]*\]|--[^\n]*|/\*.*?\*/|\bISNULL(?=\s*\()", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex BulkInsert = new Regex(@"^\s*insert\s+bulk\s+(.+?)\s*\(", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex BulkMetadata = new Regex(@"^select @@trancount; SET FMTONLY ON select \* from (.+) SET FMTONLY OFF exec \S*\.\.sp_tablecollations_\d+ N'.*'$", RegexOptions.Singleline);
 
@@ -46,6 +44,14 @@ namespace SqlServerStandIn
             w = new BinaryWriter(output, Encoding.Unicode);
         }
 
+        /// <summary>A session without a client, for the scripts that the server applies to a new data file.</summary>
+        public TdsSession(TdsServer server, SqliteConnection db)
+        {
+            this.server = server;
+            this.db = db;
+            w = new BinaryWriter(output, Encoding.Unicode);
+        }
+
         public void Close()
         {
             client.Close();
@@ -62,8 +68,8 @@ namespace SqlServerStandIn
                     var r = new BinaryReader(new MemoryStream(message), Encoding.Unicode);
                     try
                     {
-                        if ((status & 0x08) != 0 && transaction != 0)
-                            EndTransaction(false);      // a pooled connection taken again: reset
+                        if ((status & 0x08) != 0)
+                            Reset();        // a pooled connection taken again
                         switch (type)
                         {
                             case 0x12: PreLogin(); break;
@@ -190,7 +196,7 @@ namespace SqlServerStandIn
 
         private void Error(Exception e)
         {
-            Error(e is SqliteException ? (int)((SqliteException)e).ErrorCode : 50000, 16, Message(e));
+            Error(e is SqlError ? ((SqlError)e).Number : e is SqliteException ? (int)((SqliteException)e).ErrorCode : 50000, 16, Message(e));
         }
 
         private void EnvChange(byte type, byte[] newValue, byte[] oldValue)
@@ -292,15 +298,15 @@ namespace SqlServerStandIn
             Match bulk = BulkInsert.Match(sql);
             if (bulk.Success)
             {
-                bulkTable = bulk.Groups[1].Value;
+                bulkTable = TableName(bulk.Groups[1].Value);
                 WriteDone(Done, 0, 0, 0);
                 return;
             }
             Match metadata = BulkMetadata.Match(sql);
             if (metadata.Success)
-                BulkCopyMetadata(metadata.Groups[1].Value);
+                BulkCopyMetadata(TableName(metadata.Groups[1].Value));
             else
-                Run(sql, null, Done);
+                Run(sql);
         }
 
         private void Rpc(BinaryReader r)
@@ -316,83 +322,30 @@ namespace SqlServerStandIn
                     break;      // a further RPC of the same batch: none is sent here
                 string parameter = ReadText(r, nameLength);
                 r.ReadByte();   // status
-                values.Add(new KeyValuePair<string, object>(parameter, TdsColumn.ReadTypeInfo(r).ReadValue(r)));
+                values.Add(new KeyValuePair<string, object>(parameter.Length > 0 ? parameter : null, ToSqlite(TdsColumn.ReadTypeInfo(r).ReadValue(r))));
             }
 
-            if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) && values.Count > 0)
+            int status = 0;
+            bool ok = true;
+            try
             {
-                bool ok = Run(Convert.ToString(values[0].Value), values.Skip(2).ToList(), DoneInProc);
-                w.Write((byte)0x79);    // return status
-                w.Write(ok ? 0 : 1);
-                WriteDone(DoneProc, ok ? (ushort)0 : DoneError, 0, 0);
+                status = Call(name, values);
             }
-            else
+            catch (Exception e) when (!(e is IOException || e is SocketException))
             {
-                Error(2812, 16, string.Format("Could not find stored procedure '{0}'.", name));
-                WriteDone(DoneProc, DoneError, 0, 0);
+                Error(e);
+                WriteDone(DoneInProc, DoneError | DoneMore, 0, 0);
+                ok = false;
             }
+            w.Write((byte)0x79);    // return status
+            w.Write(ok ? status : 1);
+            WriteDone(DoneProc, ok ? (ushort)0 : DoneError, 0, 0);
         }
 
         /// <summary>A procedure called by number: 10 is sp_executesql.</summary>
         private static string ProcedureName(ushort id)
         {
             return id == 10 ? "sp_executesql" : id.ToString(CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>
-        /// Runs the statements of a batch one by one on SQLite, each ending in its DONE token (with
-        /// its row count); the first failure ends the batch as a SQL error.
-        /// </summary>
-        private bool Run(string sql, IList<KeyValuePair<string, object>> parameters, byte doneToken)
-        {
-            // ISNULL is a keyword of SQLite (x ISNULL), so no function of that name can be registered:
-            // its calls go to SQLite's IFNULL, which does the same; nothing else is renamed.
-            List<string> statements = Split(IsNullCall.Replace(sql, m => m.Value.Equals("ISNULL", StringComparison.OrdinalIgnoreCase) ? "IFNULL" : m.Value));
-            if (statements.Count == 0 && doneToken == Done)
-                WriteDone(Done, 0, 0, 0);
-            for (int i = 0; i < statements.Count; i++)
-            {
-                ushort more = i < statements.Count - 1 || doneToken != Done ? DoneMore : (ushort)0;
-                try
-                {
-                    Execute(statements[i], parameters, doneToken, more);
-                }
-                catch (Exception e) when (!(e is IOException || e is SocketException))
-                {
-                    Error(e);
-                    WriteDone(doneToken, (ushort)(DoneError | (doneToken == Done ? 0 : DoneMore)), 0, 0);
-                    return false;
-                }
-            }
-            return true;
-        }
-
-        private void Execute(string sql, IList<KeyValuePair<string, object>> parameters, byte doneToken, ushort more)
-        {
-            using (var command = new SqliteCommand(sql, db))
-            {
-                foreach (KeyValuePair<string, object> parameter in parameters ?? new KeyValuePair<string, object>[0])
-                    command.Parameters.AddWithValue(parameter.Key, ToSqlite(parameter.Value));
-                using (SqliteDataReader reader = command.ExecuteReader())
-                {
-                    if (reader.FieldCount > 0)
-                    {
-                        var rows = new List<object[]>();
-                        while (reader.Read())
-                        {
-                            var row = new object[reader.FieldCount];
-                            reader.GetValues(row);
-                            rows.Add(row);
-                        }
-                        WriteResult(Columns(sql, reader, rows), rows);
-                        WriteDone(doneToken, (ushort)(more | DoneCount), SelectCommand, rows.Count);
-                    }
-                    else if (Dml.IsMatch(sql))
-                        WriteDone(doneToken, (ushort)(more | DoneCount), 0, reader.RecordsAffected);
-                    else
-                        WriteDone(doneToken, more, 0, 0);
-                }
-            }
         }
 
         private List<TdsColumn> Columns(string sql, SqliteDataReader reader, List<object[]> rows)
@@ -410,8 +363,8 @@ namespace SqlServerStandIn
         {
             if (!string.IsNullOrEmpty(declared))
                 return declared;
-            foreach (Match table in Regex.Matches(sql, @"\b(?:FROM|JOIN)\s+\[?(\w+)", RegexOptions.IgnoreCase))
-                using (var command = new SqliteCommand("PRAGMA table_info(" + table.Groups[1].Value + ")", db))
+            foreach (Match table in Regex.Matches(sql, @"\b(?:FROM|JOIN)\s+\[?([#\w]+)", RegexOptions.IgnoreCase))
+                using (var command = new SqliteCommand("PRAGMA table_info('" + table.Groups[1].Value + "')", db))
                 using (SqliteDataReader info = command.ExecuteReader())
                     while (info.Read())
                         if (string.Equals(info["name"].ToString(), name, StringComparison.OrdinalIgnoreCase))
@@ -440,40 +393,6 @@ namespace SqlServerStandIn
             return e is SqliteException && text.Contains("\n") ? text.Substring(text.IndexOf('\n') + 1) : text;
         }
 
-        /// <summary>Splits a batch at the semicolons outside quotes, brackets and comments.</summary>
-        private static List<string> Split(string sql)
-        {
-            var statements = new List<string>();
-            int start = 0;
-            bool code = false;
-            for (int i = 0; i < sql.Length; i++)
-            {
-                char c = sql[i], next = i + 1 < sql.Length ? sql[i + 1] : '\0';
-                if (c == '\'' || c == '"' || c == '[')
-                {
-                    i = sql.IndexOf(c == '[' ? ']' : c, i + 1);
-                    i = i < 0 ? sql.Length : i;
-                    code = true;
-                }
-                else if (c == '-' && next == '-')
-                    i = sql.IndexOf('\n', i) < 0 ? sql.Length : sql.IndexOf('\n', i);
-                else if (c == '/' && next == '*')
-                    i = sql.IndexOf("*/", i + 2, StringComparison.Ordinal) < 0 ? sql.Length : sql.IndexOf("*/", i + 2, StringComparison.Ordinal) + 1;
-                else if (c == ';')
-                {
-                    if (code)
-                        statements.Add(sql.Substring(start, i - start));
-                    start = i + 1;
-                    code = false;
-                }
-                else if (!char.IsWhiteSpace(c))
-                    code = true;
-            }
-            if (code)
-                statements.Add(sql.Substring(start));
-            return statements;
-        }
-
         // ---- transactions ----
 
         private void TransactionRequest(BinaryReader r)
@@ -481,25 +400,23 @@ namespace SqlServerStandIn
             ushort request = r.ReadUInt16();
             if (request == 5)           // begin
             {
-                Exec("BEGIN");
+                Begin();
                 transaction = ++lastTransaction;
                 EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
             }
             else if (request == 7 || request == 8)  // commit, rollback
             {
                 long ended = transaction;
-                EndTransaction(request == 7);
+                transaction = 0;
+                if (request == 7)
+                    Commit();
+                else
+                    Rollback();
                 EnvChange(request == 7 ? (byte)9 : (byte)10, new byte[0], BitConverter.GetBytes(ended));
             }
             else
                 throw new NotSupportedException(string.Format("Solicitud de transacción {0} no soportada.", request));
             WriteDone(Done, 0, 0, 0);
-        }
-
-        private void EndTransaction(bool commit)
-        {
-            transaction = 0;
-            Exec(commit ? "COMMIT" : "ROLLBACK");
         }
 
         private void Exec(string sql)
@@ -516,7 +433,7 @@ namespace SqlServerStandIn
         /// </summary>
         private void BulkCopyMetadata(string table)
         {
-            WriteResult(new[] { new TdsColumn(string.Empty, TdsColumn.IntN, 4) }, new[] { new object[] { transaction != 0 ? 1 : 0 } });
+            WriteResult(new[] { new TdsColumn(string.Empty, TdsColumn.IntN, 4) }, new[] { new object[] { tranCount } });
             WriteDone(Done, DoneMore | DoneCount, SelectCommand, 1);
             List<TdsColumn> columns;
             using (var command = new SqliteCommand("select * from " + table, db))
@@ -537,7 +454,7 @@ namespace SqlServerStandIn
         /// </summary>
         private void BulkLoad(BinaryReader r)
         {
-            bool own = transaction == 0;
+            bool own = tranCount == 0;
             int rows = 0;
             try
             {

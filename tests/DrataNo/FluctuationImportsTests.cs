@@ -53,7 +53,7 @@ namespace Tests.DrataNo
         }
 
         [Fact]
-        public void LedgerMovementsAreImportedAndTheOtherImportsEndInTheirMessages()
+        public void EachImportStoresItsRowsAndTheRatesImportKeepsOneRateADay()
         {
             string ledger = Workbook("352898.xlsx", 9, 2, new[]
             {
@@ -64,32 +64,36 @@ namespace Tests.DrataNo
                 new object[] { 352898, "A-1", "Pago", "R-1", "1500001", "KZ", new DateTime(2024, 1, 15), "50", 1850, 100, "18.5", "USD", "", "", "JPEREZ", "17", 1850, 150 },
                 new object[] { "Total", "", "", "", "", "", new DateTime(2024, 1, 31), "", 3550, 200, "", "", "", "", "", "", 3550, 150 }
             });
+            string accounts = Workbook("cuentas.xlsx", 1, 1, new[] { new object[] { "NOMBRE DE CUENTA", "CUENTA CONTABLE" }, new object[] { "Bancos dólares", 352898 } });
+            Func<string, double, string> rates = (name, value) => Workbook(name, 1, 1, new[]
+            {
+                new object[] { "Fecha", "Valor" }, new object[] { new DateTime(2024, 1, 15), value }, new object[] { new DateTime(2024, 1, 16), value + 0.1 }
+            });
             OpenItems("Deudor");
             OpenItems("Acreedor");
             using (var standIn = new StandIn("drata.sql"))
             {
                 var driver = new ScreenDriver();
-                driver.Files.Enqueue(Path.GetDirectoryName(ledger));
-                driver.Files.Enqueue(Path.Combine(folder, "Deudor"));
-                driver.Files.Enqueue(Path.Combine(folder, "Acreedor"));
+                foreach (string path in new[] { Path.GetDirectoryName(ledger), accounts, rates("tdc1.xlsx", 17.1), rates("tdc2.xlsx", 18.1), Path.Combine(folder, "Deudor"), Path.Combine(folder, "Acreedor") })
+                    driver.Files.Enqueue(path);
                 var response = driver.Run(standIn.Start.Path, "xGRC350010", screen =>
                 {
-                    foreach (string item in new[] { "ImportarbarButtonItem", "CuentasbarButtonItem", "TDCbarButtonItem", "ImportarclientesbarButtonItem1", "ImportarproveedoresbarButtonItem1" })
+                    foreach (string item in new[] { "ImportarbarButtonItem", "CuentasbarButtonItem", "TDCbarButtonItem", "TDCbarButtonItem", "ImportarclientesbarButtonItem1", "ImportarproveedoresbarButtonItem1" })
                         Get<BarButtonItem>(screen, item).PerformClick();
                 });
+                Func<string, string[]> read = sql => SqlHelper.ExecuteDatatable(sql, GLOBAL.CONFIG.SystemConnectionString).AsEnumerable()
+                    .Select(r => string.Join("|", r.ItemArray.Select(v => string.Format(CultureInfo.InvariantCulture, v is DateTime ? "{0:yyyy-MM-dd}" : "{0}", v)))).ToArray();
 
                 Assert.True(response.OK, response.Description);
-                Assert.Equal("Proceso finalizado correctamente", driver.Messages[0]);
-                Assert.StartsWith("CuentasbarButtonItem: near \"IF\": syntax error", driver.Messages[1]);
-                Assert.StartsWith("CuentasbarButtonItem: near \"IF\": syntax error", driver.Messages[2]);
-                Assert.StartsWith("ImportarbarButtonItem_ItemClick: Error en importación: near \"0\": syntax error", driver.Messages[3]);
-                Assert.StartsWith("ImportarbarButtonItem_ItemClick: Error en importación: near \"0\": syntax error", driver.Messages[4]);
+                Assert.Equal(Enumerable.Repeat("Proceso finalizado correctamente", 6), driver.Messages);
                 Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(ledger), "Importados", "352898.xlsx")));
-                DataTable rows = SqlHelper.ExecuteDatatable("SELECT LibrMay, NoDoc, FechaDoc, ImporteEnMD FROM FluctuacionCambiariaQuavariaCuentasMayor ORDER BY FechaDoc", GLOBAL.CONFIG.SystemConnectionString);
-                Assert.Equal(new[] { "352898||2023-12-31|100", "352898|1500001|2024-01-15|100" },
-                    rows.AsEnumerable().Select(r => string.Format(CultureInfo.InvariantCulture, "{0}|{1}|{2:yyyy-MM-dd}|{3}", r[0], r[1], r[2], r[3])));
-                Assert.Equal(0, Convert.ToInt32(SqlHelper.ExecuteScalar("SELECT COUNT(*) FROM FluctuacionCambiariaClientes", GLOBAL.CONFIG.SystemConnectionString))
-                    + Convert.ToInt32(SqlHelper.ExecuteScalar("SELECT COUNT(*) FROM FluctuacionCambiariaProveedores", GLOBAL.CONFIG.SystemConnectionString)));
+                Assert.Equal(new[] { "352898||2023-12-31|100", "352898|1500001|2024-01-15|100" }, read("SELECT LibrMay, NoDoc, FechaDoc, ImporteEnMD FROM FluctuacionCambiariaQuavariaCuentasMayor ORDER BY FechaDoc"));
+                Assert.Equal(new[] { "Bancos dólares|352898" }, read("SELECT NombreCuenta, CuentaContable FROM CuentasContablesQuavaria"));
+                Assert.Equal(new[] { "2024-01-15|18.1000", "2024-01-16|18.2000" }, read("SELECT fecha, valor FROM tipos_de_cambios_quavaria ORDER BY fecha"));
+                // The open items are numbered from the book's FOL_ACT, which is left at the next number.
+                Assert.Equal(new[] { "1|SALDO INICIAL", "2|F-1" }, read("SELECT NUM_DOC, Asignacion FROM FluctuacionCambiariaClientes ORDER BY NUM_DOC"));
+                Assert.Equal(new[] { "1|SALDO INICIAL", "2|F-1" }, read("SELECT NUM_DOC, Asignacion FROM FluctuacionCambiariaProveedores ORDER BY NUM_DOC"));
+                Assert.Equal(new[] { "FluctuacionCambiariaClientes|3", "FluctuacionCambiariaProveedores|3" }, read("SELECT DES_BLOQ, FOL_ACT FROM dbCONF_BLOQ WHERE CVE_BLOQ IN (303, 304) ORDER BY CVE_BLOQ"));
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using System.Globalization;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -20,40 +21,42 @@ namespace Tests.DrataNo
     public sealed class FluctuationReportTests
     {
         [Fact]
-        public void AccountsEndInTheLookupsQueryAndAReportIsExportedToExcel()
+        public void TheAccountsMonthsComeWithTheirRatesAndAreExportedToExcel()
         {
             string file = Path.Combine(Path.GetTempPath(), "fluctuacion-" + Guid.NewGuid().ToString("N") + ".xlsx");
             using (var standIn = new StandIn("drata.sql"))
             {
+                standIn.Execute("INSERT INTO CuentasContablesQuavaria (NombreCuenta, CuentaContable) VALUES ('Bancos dólares', 352898)");
+                standIn.Execute("INSERT INTO FluctuacionCambiariaQuavariaCuentasMayor (NUM_DOC, LibrMay, Asign, TxtCabDoc, NoDoc, Clase, FechaDoc, ImporteEnML, ImporteEnMD, TpCambio, Mon, TCDic, ImporteMN, EfectoPorDev) VALUES " +
+                    "(1, '352898', 'Saldo', 'Saldo inicial', '', 'SA', @p0, 1700, 100, '17', 'USD', '17', 1700, 0), (2, '352898', 'A-1', 'Pago', '1500001', 'KZ', @p1, 1850, 100, '18.5', 'USD', '17', 1850, 150)",
+                    new DateTime(2024, 1, 1), new DateTime(2024, 2, 15));
+                standIn.Execute("INSERT INTO tipos_de_cambios_quavaria (fecha, valor) VALUES (@p0, 16.9), (@p1, 17), (@p2, 18), (@p3, 18.5), (@p4, 18.2)",
+                    new DateTime(2023, 12, 28), new DateTime(2023, 12, 29), new DateTime(2024, 1, 31), new DateTime(2024, 2, 15), new DateTime(2024, 2, 29));
                 var driver = new ScreenDriver();
                 driver.Files.Enqueue(file);
-                Exception accounts = null;
+                string[] months = null;
                 var response = driver.Run(standIn.Start.Path, "xGRC350011", screen =>
                 {
                     var cuenta = Get<LookUpEdit>(screen, "CuentacomboBoxEdit");
-                    accounts = Record.Exception(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cuenta, new object[] { EventArgs.Empty }));
-                    SplashScreenManager.CloseDefaultWaitForm();
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cuenta, new object[] { EventArgs.Empty });
+                    cuenta.EditValue = 352898;
+                    Get<DateEdit>(screen, "AñodateEdit").DateTime = new DateTime(2024, 1, 1);
                     Get<BarButtonItem>(screen, "GenerarbarButtonItem").PerformClick();
-                    Get<BarButtonItem>(screen, "ExpportExcelbarButtonItem").PerformClick();
-
-                    // A report as Generar Reporte leaves it: one opening-balance row of the account.
-                    DataTable report = ((xGRC350011)screen).CreateDataTable();
-                    DataRow row = report.Rows.Add("352898", "Saldo", "Saldo inicial", "", "", "SA", new DateTime(2023, 12, 31), "", 1700m, 100m, 17m);
-                    row["Año"] = 2023;
-                    row["Mes"] = 12;
-                    Get<GridControl>(screen, "gridControl1").DataSource = report;
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Get<GridControl>(screen, "gridControl1").MainView;
+                    months = Enumerable.Range(0, view.DataRowCount).Select(r => ((DataRowView)view.GetRow(r)).Row)
+                        .Select(r => string.Format(CultureInfo.InvariantCulture, "{0}-{1}|{2:0.0}|{3:0.0}|{4:0}", r["Año"], r["Mes"], r["TipoCambioTC"], r["TCSig"], r["SumaMD"])).ToArray();
                     Get<BarButtonItem>(screen, "ExpportExcelbarButtonItem").PerformClick();
                 });
 
+                // The opening balance at December's rate, then each month with its closing rate and the dollars held.
                 Assert.True(response.OK, response.Description);
-                Assert.StartsWith("near \"WITH\": syntax error", Assert.IsType<SqlException>(Assert.IsType<TargetInvocationException>(accounts).InnerException).Message);
-                Assert.Equal(new[] { "Selecciona una cuenta", "No Hay información a exportar", "Exportación completada.\nArchivo guardado en: " + file }, driver.Messages);
+                Assert.Equal(new[] { "2023-12|17.0|18.0|100", "2024-1|18.0|18.0|100", "2024-2|18.0|18.5|200" }, months);
+                Assert.Equal(new[] { "Proceso Finalizado", "Exportación completada.\nArchivo guardado en: " + file }, driver.Messages);
                 using (var book = new XLWorkbook(file))
                 {
                     var sheet = book.Worksheet(1);
                     Assert.Equal("LibrMay", sheet.Cell(1, 1).GetString());
                     Assert.Equal("352898", sheet.Cell(2, 1).GetString());
-                    Assert.Equal(100, sheet.Cell(2, 10).GetDouble());
                 }
                 File.Delete(file);
             }

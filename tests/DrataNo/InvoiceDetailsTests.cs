@@ -1,12 +1,14 @@
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using DrataNo.Forms;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.BusinessLayer;
 using LORVAVEX.MINETRA.CoreFoundation.eBOOK.EntityObjects.InternalBooks;
 using LORVAVEX.MINETRA.CoreFoundation.eBook.BusinessLayer.InternalBooks;
+using LORVAVEX.PROCNASA;
+using LORVAVEX.PROCNASA.DataAccess;
 using Xunit;
 using static Tests.DrataNo.ScreenDriver;
 
@@ -32,14 +34,6 @@ namespace Tests.DrataNo
                     Get<MemoEdit>(screen, "UUIDsmemoEdit").Text = "UUID-1\r\nUUID-2";
                     Get<SimpleButton>(screen, "AceptarsimpleButton").PerformClick();
 
-                    // The stand-in cannot run "truncate table": the rest of Aceptar, run by the screen's own methods.
-                    var form = (xGRC130010)screen;
-                    int detalle = form.GetOrCreateDefaultSubsetFacturaDetalle().Id;
-                    int pagosId = form.GetOrCreateDefaultSubsetPagosFacturas().Id;
-                    form.addButtontoSubsetVerXML(detalle);
-                    form.addButtontoSubsetVerPDF(detalle, "UUIDSAT");
-                    form.addButtontoSubsetComplementosPagos(detalle, pagosId);
-                    new LORVAVEX.MINETRA.WinForms.eBOOK.CLS_Subset().PerformSubSet(detalle, 0, false);
                     Form subset = Application.OpenForms.Cast<Form>().Single(f => f.Text == "FACTURAS CON DETALLES");
                     facturas = Buttons(subset).Select(b => b.Caption).ToArray();
                     Buttons(subset).Single(b => b.Caption == "Complementos de Pagos").PerformClick();
@@ -54,10 +48,10 @@ namespace Tests.DrataNo
                 System.IO.Directory.Delete(System.IO.Path.Combine(Application.StartupPath, "CXCTmp"), true);
                 Assert.True(response.OK, response.Description);
                 Assert.True(new CLS_Book().ChkifBookExists("UUIDsParaDetalle"));
-                Assert.StartsWith("AceptarsimpleButton_Click: near \"truncate\": syntax error", driver.Messages[0]);
-                Assert.Equal("Seleccione un renglón con la columna [UUIDSAT]", driver.Messages[1]);
-                Assert.Equal(new[] { "Ver XML", "Ver PDF", "Complementos de Pagos", "Exportar a Excel" }, facturas);
-                Assert.Equal(new[] { "Exportar a Excel" }, pagos);
+                Assert.Equal(new[] { "UUID-1", "UUID-2" }, SqlHelper.ExecuteDatatable("SELECT UUID FROM UUIDsParaDetalle ORDER BY UUID", GLOBAL.CONFIG.SystemConnectionString).AsEnumerable().Select(r => r.Field<string>("UUID")));
+                Assert.Equal(new[] { "Seleccione un renglón con la columna [UUIDSAT]" }, driver.Messages);
+                Assert.Equal(new[] { "Ver XML", "Ver PDF", "Descargar XML", "Descargar PDF", "Complementos de Pagos", "Exportar a Excel" }, facturas);
+                Assert.Equal(new[] { "Ver XML", "Ver PDF", "Descargar XML", "Descargar PDF", "Exportar a Excel" }, pagos);
                 CLS_ButtonInfo verPdf = new CLS_Button().FindBy(new CLS_ButtonInfo { IdConfiguracion = 1, ProgramName = "Minetra", ProgramSectionName = "Subconjunto", Prompt = "Ver PDF" }).Single();
                 Assert.Equal("AuditaNet.exe", verPdf.ExeFullPath);
                 Assert.Equal("&USR &PASS VERFACTURA &UUIDSAT 1", verPdf.ExeParameters);

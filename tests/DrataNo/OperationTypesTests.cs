@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
@@ -36,19 +35,12 @@ namespace Tests.DrataNo
             {
                 standIn.Execute("INSERT INTO TipoOperacionQuavaria (Nombre, RFC, Clasificacion) VALUES ('Anterior', 'AAA010101AAA', 'Cliente')");
                 var driver = new ScreenDriver();
-                Exception import = null;
-                var response = driver.Run(standIn.Start.Path, "xGRC100010", screen =>
-                {
-                    import = Record.Exception(() => Get<BarButtonItem>(screen, "ImportbarButtonItem").PerformClick());
-
-                    // The stand-in cannot run the table's "IF NOT EXISTS … BEGIN": the rest of the import, by the screen's own methods.
-                    var form = (xGRC100010)screen;
-                    form.CargarDatosEnTable(form.LeerArchivoXlsx(file).AsEnumerable().Where(row => !string.IsNullOrEmpty(row.Field<string>("RFC"))).CopyToDataTable());
-                });
+                driver.Files.Enqueue(file);
+                var response = driver.Run(standIn.Start.Path, "xGRC100010", screen => Get<BarButtonItem>(screen, "ImportbarButtonItem").PerformClick());
                 File.Delete(file);
 
                 Assert.True(response.OK, response.Description);
-                Assert.StartsWith("near \"IF\": syntax error", Assert.IsType<SqlException>(import).Message);
+                Assert.Equal(new[] { "Proceso finalizado correctamente" }, driver.Messages);
                 DataTable rows = SqlHelper.ExecuteDatatable("SELECT Nombre, CorreoElectronico, RFC, Clasificacion, clavesociedad FROM TipoOperacionQuavaria ORDER BY RFC", GLOBAL.CONFIG.SystemConnectionString);
                 Assert.Equal(new[] { "Transportes Uno|uno@correo.mx|AAA010101AAA|Transportista|Q01", "Servicios Dos|dos@correo.mx|BBB010101BBB|Proveedor|Q02" },
                     rows.AsEnumerable().Select(r => string.Join("|", r.ItemArray)));

@@ -103,7 +103,7 @@ namespace Tests.JaldeTec
             var compliance = Run("GRRPE 2024/01/01 P");
 
             Assert.StartsWith("PerformQuavariaRepoPago: ", payments.Description);
-            Assert.Contains("syntax error", payments.Description);
+            Assert.Contains("ExecuteNonQuery", payments.Description);
             Assert.StartsWith("PerformQuavariaRepoPago: No se recibieron los parámetros necesarios", withoutCancelledFlag.Description);
             Assert.StartsWith("PerformQuavariaRepoPago: No se recibieron los parámetros necesarios", withoutEndDate.Description);
             Assert.Equal("PerformQuavariaRepoPago4: CargarReporteEstatusDeCumplimientoDeProveedores: Could not find stored procedure 'sp_VendorComplianceStatusWithRespectToThePayment'.", compliance.Description.Split('\n')[0].Trim());

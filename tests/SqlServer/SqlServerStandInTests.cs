@@ -125,15 +125,97 @@ namespace Tests.SqlServer
             Assert.Equal(new DateTime(2024, 1, 2), kept.Rows[1]["FechaDoc"]);
         }
 
-        [Fact]
-        public void TSqlThatSqliteCannotRunComesBackAsSqlException()
+        private string[] Rows(string sql)
         {
-            var top = Assert.Throws<SqlException>(() => SqlHelper.ExecuteScalar("SELECT TOP 1 Login FROM Usuarios", connectionString));
-            var procedure = Assert.Throws<SqlException>(() => SqlHelper.GetTableFromStoredProcedure("usp_RPT_PAGOS_ERP", null, connectionString));
+            return SqlHelper.ExecuteDatatable(sql, connectionString).AsEnumerable().Select(r => string.Join("|", r.ItemArray)).ToArray();
+        }
 
-            Assert.Equal("near \"1\": syntax error", top.Errors[0].Message);
-            Assert.Equal(2812, procedure.Number);
-            Assert.Equal("Could not find stored procedure 'usp_RPT_PAGOS_ERP'.", procedure.Errors[0].Message);
+        [Fact]
+        public void ConditionsVariablesAndTryCatchRunStatementByStatement()
+        {
+            standIn.Execute("CREATE TABLE Bitacora (Id INT IDENTITY(1,1) PRIMARY KEY, Texto NVARCHAR(MAX))");
+            object exists = SqlHelper.ExecuteScalar("IF EXISTS (SELECT * FROM sysobjects WHERE name = 'Bitacora') BEGIN SELECT 1 END ELSE BEGIN SELECT 0 END", connectionString);
+            string[] rows = Rows(@"DECLARE @Nombre NVARCHAR(30)
+                SET @Nombre = CONVERT(VARCHAR, CAST('2024-03-05' AS DATETIME), 112) + N'-' + CAST(DATEPART(MONTH, '2024-03-05') AS VARCHAR)
+                BEGIN TRY
+                    BEGIN TRANSACTION
+                    INSERT INTO Bitacora (Texto) VALUES (@Nombre)
+                    INSERT INTO Bitacora (Texto) VALUES (CAST(1 / 0 AS VARCHAR))
+                    COMMIT TRANSACTION
+                END TRY
+                BEGIN CATCH
+                    IF @@TRANCOUNT > 0 ROLLBACK
+                    INSERT INTO Bitacora (Texto) VALUES (@Nombre + ': ' + ERROR_MESSAGE())
+                END CATCH
+                SELECT Texto FROM Bitacora");
+
+            Assert.Equal(1, Convert.ToInt32(exists));
+            Assert.Equal(new[] { "20240305-3: Divide by zero error encountered." }, rows);
+        }
+
+        [Fact]
+        public void ImportedRowsReplaceTheStoredOnesThroughATemporaryTable()
+        {
+            using (var drata = new StandIn("drata.sql"))
+            {
+                drata.ReadSettings();
+                drata.Execute("INSERT INTO FluctuacionCambiariaClientes (NUM_DOC, Deudor, Asignacion, NoDocumento, FechaContab, Clase, ClvCT) " +
+                    "VALUES (1, '100200', 'F-1', '5100', '2023-03-15', 'RV', '1'), (2, '100200', 'F-2', '5101', '2023-03-16', 'RV', '1')");
+                var incoming = new DataTable();
+                foreach (string column in new[] { "Deudor", "Asignacion", "NoDocumento", "Clase", "ClvCT" })
+                    incoming.Columns.Add(column);
+                incoming.Columns.Add("FechaContab", typeof(DateTime));
+                incoming.Rows.Add("100200", "f-1 ", "5100", "RV", "1", new DateTime(2023, 3, 15));
+
+                using (var connection = new SqlConnection(drata.ConnectionString))
+                {
+                    connection.Open();
+                    using (SqlTransaction transaction = connection.BeginTransaction())
+                    {
+                        new CLS_FluctuacionClientes_DAL().EliminarRegistrosExistentes(incoming, transaction);
+                        transaction.Commit();
+                    }
+                }
+
+                Assert.Equal(new[] { "2|F-2" }, SqlHelper.ExecuteDatatable("SELECT NUM_DOC, Asignacion FROM FluctuacionCambiariaClientes", drata.ConnectionString)
+                    .AsEnumerable().Select(r => string.Join("|", r.ItemArray)));
+            }
+        }
+
+        [Fact]
+        public void ProceduresOfAScriptRunByRpcAndByExecAndDynamicSqlTakesItsParameters()
+        {
+            string script = Path.Combine(Path.GetTempPath(), "procedimientos-" + Guid.NewGuid().ToString("N") + ".sql");
+            File.WriteAllText(script, "CREATE PROCEDURE dbo.usp_Saludo @Nombre NVARCHAR(50), @Saludo NVARCHAR(20) = N'Hola'\nAS\nBEGIN\n    SET NOCOUNT ON;\n    SELECT @Saludo + ', ' + @Nombre AS Texto\nEND\nGO\n");
+            using (var withScript = new StandIn(script))
+            {
+                DataTable rpc = SqlHelper.GetTableFromStoredProcedure("usp_Saludo", new System.Collections.Hashtable { { "@Nombre", "Ana" } }, withScript.ConnectionString);
+                object exec = SqlHelper.ExecuteScalar("EXEC [DBO].[usp_Saludo] 'Luis', 'Buenos días'", withScript.ConnectionString);
+                object dynamic = SqlHelper.ExecuteScalar("DECLARE @sql NVARCHAR(MAX) = N'SELECT @a * 2 + @b'\nEXEC sp_executesql @sql, N'@a INT, @b INT', @a = 20, @b = 2", withScript.ConnectionString);
+                var missing = Assert.Throws<SqlException>(() => SqlHelper.GetTableFromStoredProcedure("usp_RPT_PAGOS_ERP", null, withScript.ConnectionString));
+
+                Assert.Equal("Hola, Ana", rpc.Rows[0]["Texto"]);
+                Assert.Equal("Buenos días, Luis", exec);
+                Assert.Equal(42, Convert.ToInt32(dynamic));
+                Assert.Equal(2812, missing.Number);
+                Assert.Equal("Could not find stored procedure 'usp_RPT_PAGOS_ERP'.", missing.Errors[0].Message);
+            }
+            File.Delete(script);
+        }
+
+        [Fact]
+        public void DatesTextAndDivisionCompareAndFailAsInSqlServer()
+        {
+            standIn.Execute("CREATE TABLE Tipos (Fecha DATE, Valor DECIMAL(10, 4))");
+            standIn.Execute("INSERT INTO Tipos VALUES (@p0, 17.1), (@p1, 17.2)", new DateTime(2024, 1, 5), new DateTime(2024, 1, 6));
+            standIn.Execute("DELETE FROM Tipos WHERE Fecha in ('2024-01-05');");
+            var known = (CLS_ServerZeroClient.Response)new CLS_Execute().ExecuteOption(null, "USR pwd CHK", start.Path);
+            var division = Assert.Throws<SqlException>(() => SqlHelper.ExecuteScalar("SELECT Valor / 0 FROM Tipos", connectionString));
+
+            Assert.Equal(new[] { "17.2000" }, Rows("SELECT Valor FROM Tipos WHERE Fecha = '2024/1/6'"));
+            Assert.Equal("Proceso no implementado. (En desarrollo...)", known.Description);
+            Assert.Equal(new[] { "usr" }, Rows("SELECT Login FROM Usuarios WHERE Login = 'USR  '"));
+            Assert.Equal(8134, division.Number);
         }
     }
 }
