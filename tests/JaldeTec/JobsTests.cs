@@ -19,7 +19,7 @@ namespace Tests.JaldeTec
     /// <summary>The JaldeTec options run as JaldeTec.exe runs them, against the SQL Server stand-in.</summary>
     public sealed class JobsTests : IDisposable
     {
-        private readonly StandIn standIn = new StandIn("jaldetec.sql", "sat.sql");
+        private readonly StandIn standIn = new StandIn("jaldetec.sql", "sat.sql", "drata.sql", "auditanet2.sql", "auditanet.sql", "jaldetec_procedures.sql");
         private readonly string output = Path.Combine(Path.GetTempPath(), "jaldetec-" + Guid.NewGuid().ToString("N"));
 
         public void Dispose()
@@ -82,9 +82,20 @@ namespace Tests.JaldeTec
             project.Rows.Add("5", "Proyecto cinco", "9", "SERIE-9", "eBookCinco", "EstuderCinco", "PassCinco", standIn.Server, "u", CLS_Encryption.Encrypt("p"));
             projects.WriteXml(Path.Combine(standIn.Start.Path, "Projects.sys"));
 
+            // Last month's credit note to a client, related to its invoice (books gMaestraSAT, gComprobanteSATENC, UUIDRelacionadoCFDISAT).
+            DateTime fecha = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddDays(-1);
+            standIn.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, OrigenSAT, TipoComprobanteSAT, RFCReceptorSAT, FechaFacturacionSAT, SubtotalSAT, DescuentoSAT, IvaSAT, CanceladoSAT) VALUES (1, 'E-1', 'Clientes', 'egreso', 'CLI010101AAA', @p0, 100, 0, 16, 0)", fecha);
+            standIn.Execute("INSERT INTO gComprobanteSATENC (NUM_DOC, UUID, IdgMaestraSAT) VALUES (1, 'E-1', 1)");
+            standIn.Execute("INSERT INTO UUIDRelacionadoCFDISAT (NUM_DOC, UUIDMaestra, UUIDRelacionado, TipoRelacion) VALUES (1, 'E-1', 'I-1', '01')");
+
             var response = Run("GRRE 1 [ProjectId=000005]");
 
-            Assert.Equal("PerformQuavariaRepo: No se encontró contenido para el reporte CFDIDescuentosDevoluciones.", response.Description);
+            Assert.Equal("Proceso terminado.", response.Description);
+            using (var package = new ExcelPackage(new FileInfo(Directory.GetFiles(output, "CFDIDescuentosDevoluciones_*.xlsx").Single())))
+            {
+                var sheet = package.Workbook.Worksheets.Single();
+                Assert.Equal(new object[] { "CLI010101AAA", "E-1", 16d, "I-1" }, new[] { sheet.Cells["A2"].Value, sheet.Cells["G2"].Value, sheet.Cells["I2"].Value, sheet.Cells["K2"].Value });
+            }
             Assert.Equal("Proyecto cinco", GLOBAL.CONFIG.ProjectName);
             Assert.Equal("5", GLOBAL.CONFIG.ProjectCode);
             Assert.Equal("9", GLOBAL.CONFIG.LicenseCode);
@@ -92,21 +103,74 @@ namespace Tests.JaldeTec
             Assert.Equal("AuditaNet", GLOBAL.CONFIG.CLAVE_SISTEMA);
         }
 
+        /// <summary>An ERP payment of a supplier (book PagosERP) and the SAT's payment complements (gMaestraSAT and its payment books).</summary>
+        private void AddPayment(int id, string documento, string uuidPago, string rfc, DateTime fecha, string existeSAT, string datosCorrectos)
+        {
+            standIn.Execute("INSERT INTO PagosERP (NUM_DOC, RFCEmisor, NoDocumentoPago, UUIDPago, RFCProveedor, RazonSocialProveedor, FechaPago, Moneda, TipoCambio, MontoPago, " +
+                "UUIDFactura, FechaFacturacion, MonedaDR, TipoCambioDR, ImporteFactura, ImportePagado, MetodoPago, Tipo, ExisteSAT, DatosCorrectos) " +
+                "VALUES (@p0, 'EMP010101AB1', @p1, @p2, @p3, 'PROVEEDOR', @p4, 'MXN', 1, 1160, 'F-' + @p1, @p4, 'MXN', 1, 1160, 1160, 'PPD', 'P', @p5, @p6)",
+                id, documento, (object)uuidPago ?? DBNull.Value, rfc, fecha, existeSAT, datosCorrectos);
+        }
+
         [Fact]
-        public void PaymentReportsNeedTheirProceduresAndCheckTheirArguments()
+        public void PaymentReportChecksTheErpPaymentsAgainstTheSatComplementsAndItsArguments()
         {
             ConfigureReportFolders();
+            standIn.Execute("INSERT INTO ConfigERP (NUM_DOC, DiferenciaCantidades, FechaEntradaVigor) VALUES (1, 0.1, '2020-01-01')");
+            foreach (int plantilla in Enumerable.Range(1, 6))
+                standIn.Execute("INSERT INTO ConfigERPPlantillas (NUM_DOC, Nombre, DiasMinimo, DiasMaximo) VALUES (@p0, 'Plantilla ERP ' + CAST(@p0 AS VARCHAR), @p1, 0)", plantilla, plantilla > 3 ? 31 : 0);
+            standIn.Execute("INSERT INTO TipoOperacionQuavaria (Nombre, CorreoElectronico, RFC, Clasificacion, clavesociedad) VALUES ('PROVEEDOR', 'pagos@proveedor.mx', 'PRO010101AAA', 'Nacional', '1000')");
+            standIn.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, TipoComprobanteSAT, RFCEmisorSAT, RFCReceptorSAT, FechaFacturacionSAT, CanceladoSAT) VALUES (1, 'P-1', 'pago', 'PRO010101AAA', 'EMP010101AB1', '2024-03-01', 0), (2, 'F-PAG-1', 'ingreso', 'PRO010101AAA', 'EMP010101AB1', '2024-02-01', 0)");
+            standIn.Execute("UPDATE gMaestraSAT SET TotalSAT = 1160, MetodoDePagoSAT = 'PPD' WHERE NUM_DOC = 2");
+            standIn.Execute("INSERT INTO ComplementosPagosPagoSAT (NUM_DOC, UUID, OperacionIdSAT, FechaPagoSAT, MonedaPSAT, MontoSAT) VALUES (1, 'P-1', 1, '2024-03-01', 'MXN', 1160)");
+            standIn.Execute("INSERT INTO ComplementosPagosDoctoRelacionadoSAT (NUM_DOC, UUID, OperacionIdSAT, IdPagoSAT, IdDocumentoSAT, MonedaDRSAT, EquivalenciaDRSAT, ImpPagadoSAT, ImpSaldoInsolutoSAT) VALUES (1, 'P-1', 1, 1, 'F-PAG-1', 'MXN', 1, 1160, 0)");
+            AddPayment(1, "PAG-1", "P-1", "PRO010101AAA", new DateTime(2024, 3, 1), "EXISTE", "SI");
+            AddPayment(2, "PAG-2", null, "PRO020202BBB", new DateTime(2024, 4, 1), "NO EXISTE", "NO");
 
             var payments = Run("GRRP 2024/01/01 P");
             var withoutCancelledFlag = Run("GRRP2 2024/01/01 P");
             var withoutEndDate = Run("GRRP3 2024/01/01 P 1");
-            var compliance = Run("GRRPE 2024/01/01 P");
 
-            Assert.StartsWith("PerformQuavariaRepoPago: ", payments.Description);
-            Assert.Contains("ExecuteNonQuery", payments.Description);
+            Assert.Equal("Proceso terminado.", payments.Description);
             Assert.StartsWith("PerformQuavariaRepoPago: No se recibieron los parámetros necesarios", withoutCancelledFlag.Description);
             Assert.StartsWith("PerformQuavariaRepoPago: No se recibieron los parámetros necesarios", withoutEndDate.Description);
-            Assert.Equal("PerformQuavariaRepoPago4: CargarReporteEstatusDeCumplimientoDeProveedores: Could not find stored procedure 'sp_VendorComplianceStatusWithRespectToThePayment'.", compliance.Description.Split('\n')[0].Trim());
+            using (var package = new ExcelPackage(new FileInfo(Directory.GetFiles(output, "ReportePagos_P_*.xlsx").Single())))
+            {
+                Assert.Equal(new[] { "ALL", "Encabezado", "Detalles" }, package.Workbook.Worksheets.Select(w => w.Name));
+                var header = package.Workbook.Worksheets["Encabezado"];
+                Func<int, string, object> cell = (row, column) => header.Cells[row, Enumerable.Range(1, header.Dimension.End.Column).Single(c => Equals(header.Cells[1, c].Value, column))].Value;
+                Assert.Equal(new object[] { "PAG-1", true, "P-1", "pagos@proveedor.mx", "OK" }, new[] { cell(2, "NoDocumentoPago"), cell(2, "exist"), cell(2, "UUIDComplementoSAT"), cell(2, "CorreoProveedor"), cell(2, "msg") });
+                Assert.Equal(new object[] { "PAG-2", false, "No se encontro complemento de pago" }, new[] { cell(3, "NoDocumentoPago"), cell(3, "exist"), cell(3, "msg") });
+            }
+        }
+
+        [Fact]
+        public void ComplianceReportSummarisesEachSuppliersPaymentsStillPendingAtTheSat()
+        {
+            ConfigureReportFolders();
+            standIn.Execute("INSERT INTO TipoOperacionQuavaria (Nombre, CorreoElectronico, RFC, Clasificacion, clavesociedad) VALUES ('PROVEEDOR', 'pagos@proveedor.mx', 'PRO010101AAA', 'Nacional', '1000')");
+            DateTime hoy = DateTime.Today;
+            AddPayment(1, "PAG-1", "P-1", "PRO010101AAA", hoy.AddDays(-10), "EXISTE", "SI");
+            AddPayment(2, "PAG-2", "P-2", "PRO010101AAA", hoy.AddDays(-40), "EXISTE", "NO");
+            AddPayment(3, "PAG-3", null, "PRO010101AAA", hoy.AddDays(-100), "NO EXISTE", "NO");
+            AddPayment(4, "PAG-4", null, "PRO020202BBB", hoy.AddDays(-5), "NO EXISTE", "NO");
+            // The workbook goes to the user's desktop.
+            Directory.CreateDirectory(output);
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", output);
+            try
+            {
+                var compliance = Run("GRRPE 2020/01/01 P");
+
+                Assert.Equal("Proceso terminado.", compliance.Description);
+            }
+            finally { Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null); }
+            using (var package = new ExcelPackage(new FileInfo(Directory.GetFiles(output, "Reporte_P_*.xlsx").Single())))
+            {
+                var sheet = package.Workbook.Worksheets["Resumen Proveedores"];
+                Func<int, object[]> row = r => Enumerable.Range(1, 10).Select(c => sheet.Cells[r, c].Value).ToArray();
+                Assert.Equal(new object[] { "Nacional", "PRO010101AAA", "PROVEEDOR", 1d, 1d, 2d, 0d, 1d, 1d, 2320d }, row(2));
+                Assert.Equal(new object[] { "SIN CLASIFICACION", "PRO020202BBB", "PROVEEDOR", 1d, 0d, 1d, 1d, 0d, 0d, 1160d }, row(3));
+            }
         }
     }
 }
