@@ -1,7 +1,11 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms;
 using LORVAVEX.PROCNASA;
+using LORVAVEX.PROCNASA.BusinessLayer;
+using LORVAVEX.PROCNASA.DataAccess;
 using Xunit;
 
 namespace Tests.AuditaNETStart
@@ -42,16 +46,46 @@ namespace Tests.AuditaNETStart
         }
 
         [Fact]
-        public void ProcedureCheckAsksThenEndsAtTheCorporateProjects()
+        public void ProcedureCheckCreatesTheProceduresTheProjectLacks()
         {
-            using (var db = new StandIn())
+            using (var db = new StandIn("sat.sql", "visores_sat.sql", "minetracorp.sql"))
             {
+                // The user's project in the corporate database (the stand-in's), its eBook the stand-in's too.
+                db.ReadSettings();
+                db.Execute("INSERT INTO DBPROJECTS (PROJECTID, PROJECTNAME, PROJECTKEY, Id, EbookServer, EbookUser, EbookPassword, EbookDatabase) VALUES (1, 'PRUEBAS', 'P1', 1, @p0, 'u', @p1, 'eBook')", db.Server, CLS_Encryption.Encrypt("p"));
+                db.Execute("INSERT INTO DBPROJECTPERMIT (PROJECTKEY, INICIALES, PERMIT) VALUES ('P1', 'USR', 1)");
+                GLOBAL.CONFIG_CORP = new CLS_ConfigCorp("MinetraCorp", db.Start.Path) { DbMinetraServer = db.Server, DbMinetraConnectionString = db.ConnectionString };
                 var runner = new OptionRunner();
-                var response = runner.Run(db.Start.Path, "usr pwd ANRQ");
+                try
+                {
+                    var response = runner.Run(db.Start.Path, "usr pwd ANRQ");
 
-                Assert.Equal(new[] { "¿Confirma que desea ejecutar el proceso de verificación de Procedimiento?" }, runner.Messages);
-                Assert.False(response.OK);
-                Assert.StartsWith("Options: VerifySp:GetProjectsWithAuditaNET: GetProjectsWithModuleByUser: ", response.Description);
+                    Assert.True(response.OK, response.Description);
+                }
+                finally { GLOBAL.CONFIG_CORP = new CLS_ConfigCorp("MinetraCorp", AppDomain.CurrentDomain.BaseDirectory); }
+                Assert.Equal(new[] { "¿Confirma que desea ejecutar el proceso de verificación de Procedimiento?", "Proceso de verificación de Procedimiento terminado correctamente." }, runner.Messages);
+                Assert.Equal(new[] { "USP_RPT_AUDITANET_COMPROBANTES_AXO", "USP_RPT_AUDITANET_GET_COMPROBANTES_AXOPAGINADO", "USP_RPT_AUDITANET_GET_COMPROBANTES_AXO_EXCEL", "USP_RPT_AUDITANET_GET_IMPUESTOSADECUADO_AXOPAGINADO",
+                    "usp_RPT_AUTOAYUDABUSQUEDAAVANZADAMEJORADA", "usp_RPT_AUTOAYUDABUSQUEDAAVANZADAMEJORADASAT", "usp_rpt_BusquedaAvanzadaMejoradaComprobantesImportados",
+                    "usp_rpt_BusquedaAvanzadaMejoradaComprobantesImportadosSAT", "usp_RPT_RPT_VISORES_SAT_GENERATE_RFC_REGIMENES" },
+                    SqlHelper.ExecuteDatatable("SELECT name FROM sysobjects WHERE type = 'P'", db.ConnectionString).Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(n => n, StringComparer.OrdinalIgnoreCase));
+            }
+        }
+
+        [Fact]
+        public void RegimeCatalogueTakesEachRfcAndRegimeOfTheStoredCfdi()
+        {
+            using (var db = new StandIn("sat.sql", "visores_sat.sql", "auditanet_procedures.sql"))
+            {
+                db.Execute("INSERT INTO gComprobanteSATENC (NUM_DOC, UUID, FechaSAT, EmisorRfcSAT, EmisorRegimenFiscalSAT, ReceptorRfcSAT, ReceptorRegimenFiscalReceptorSAT) VALUES " +
+                    "(1, 'U-1', '2024-01-10', 'PRO010101AAA', '626', 'EMP010101AB1', '601'), (2, 'U-2', '2024-03-05', 'PRO010101AAA', '626', 'EMP010101AB1', '601'), (3, 'U-3', '2024-02-01', 'EMP010101AB1', '601', 'CLI010101AAA', '612')");
+                var runner = new OptionRunner();
+                var response = runner.Run(db.Start.Path, "usr pwd ANSB");
+
+                Assert.True(response.OK, response.Description);
+                Assert.Equal(new[] { "Genera el catálogo histórico con los CFDI's descargados de Regimenes y RFC's, el proceso puede demorar unos minutos...", "Proceso finalizado..." }, runner.Messages);
+                DataTable catalogo = SqlHelper.ExecuteDatatable("SELECT RFC, RegimenFiscal, FechaInicial, FechaFinal FROM VisoresSAT_RegimenesRFC ORDER BY RFC", db.ConnectionString);
+                Assert.Equal(new[] { "CLI010101AAA 612 01/02/2024 01/02/2024", "EMP010101AB1 601 10/01/2024 05/03/2024", "PRO010101AAA 626 10/01/2024 05/03/2024" },
+                    catalogo.Rows.Cast<DataRow>().Select(r => string.Format("{0} {1} {2:dd/MM/yyyy} {3:dd/MM/yyyy}", r[0], r[1], r[2], r[3])));
             }
         }
 
