@@ -15,8 +15,8 @@ CREATE PROCEDURE usp_rpt_BusquedaAvanzadaMejoradaComprobantesImportadosSAT
     @TIPOFECHA NVARCHAR(20) = '',
     @Anio NVARCHAR(10) = NULL,
     @Mes NVARCHAR(100) = '',
-    @FHAINI DATE = NULL,
-    @FHAFIN DATE = NULL,
+    @FHAINI NVARCHAR(10) = '',
+    @FHAFIN NVARCHAR(10) = '',
     @Origen NVARCHAR(200) = '',
     @Tipo NVARCHAR(200) = '',
     @RFCEmisor NVARCHAR(MAX) = '',
@@ -31,9 +31,19 @@ CREATE PROCEDURE usp_rpt_BusquedaAvanzadaMejoradaComprobantesImportadosSAT
     @Paginar NVARCHAR(10) = ''
 AS
 BEGIN
+    DECLARE @Ejercicio INT
+    DECLARE @Inicio DATE
+    DECLARE @Fin DATE
     DECLARE @Monto DECIMAL(28, 8)
     DECLARE @Desde INT
     DECLARE @Hasta INT
+    IF ISNULL(@TIPOFECHA, '') = 'ANIOYMES'
+        SET @Ejercicio = @Anio
+    IF ISNULL(@TIPOFECHA, '') = 'Fechas'
+    BEGIN
+        SET @Inicio = @FHAINI
+        SET @Fin = @FHAFIN
+    END
     SET @Monto = CAST(ISNULL(NULLIF(@Cantidad, ''), '0') AS DECIMAL(28, 8))
     SET @Desde = 1
     SET @Hasta = 2147483647
@@ -54,8 +64,8 @@ BEGIN
         SELECT NUM_DOC, ROW_NUMBER() OVER (ORDER BY FechaFacturacionSAT, NUM_DOC) AS Renglon
         FROM gMaestraSAT
         WHERE NUM_DOC > 0
-            AND (ISNULL(@TIPOFECHA, '') <> 'ANIOYMES' OR (YEAR(FechaFacturacionSAT) = CAST(@Anio AS INT) AND @Mes LIKE CONCAT('%''', MONTH(FechaFacturacionSAT), '''%')))
-            AND (ISNULL(@TIPOFECHA, '') <> 'Fechas' OR DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) BETWEEN @FHAINI AND @FHAFIN)
+            AND (@Ejercicio IS NULL OR (YEAR(FechaFacturacionSAT) = @Ejercicio AND @Mes LIKE CONCAT('%''', MONTH(FechaFacturacionSAT), '''%')))
+            AND (@Inicio IS NULL OR DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) BETWEEN @Inicio AND @Fin)
             AND (ISNULL(@Origen, '') = '' OR @Origen LIKE CONCAT('%''', OrigenSAT, '''%'))
             AND (ISNULL(@Tipo, '') = '' OR @Tipo LIKE CONCAT('%''', TipoComprobanteSAT, '''%'))
             AND (ISNULL(@Estatus, '') = '' OR @Estatus LIKE CONCAT('%''', CASE WHEN CanceladoSAT = 1 THEN 1 ELSE 0 END, '''%'))
@@ -78,8 +88,8 @@ CREATE PROCEDURE usp_rpt_BusquedaAvanzadaMejoradaComprobantesImportados
     @TIPOFECHA NVARCHAR(20) = '',
     @Anio NVARCHAR(10) = NULL,
     @Mes NVARCHAR(100) = '',
-    @FHAINI DATE = NULL,
-    @FHAFIN DATE = NULL,
+    @FHAINI NVARCHAR(10) = '',
+    @FHAFIN NVARCHAR(10) = '',
     @Origen NVARCHAR(200) = '',
     @Tipo NVARCHAR(200) = '',
     @RFCEmisor NVARCHAR(MAX) = '',
@@ -94,9 +104,19 @@ CREATE PROCEDURE usp_rpt_BusquedaAvanzadaMejoradaComprobantesImportados
     @Paginar NVARCHAR(10) = ''
 AS
 BEGIN
+    DECLARE @Ejercicio INT
+    DECLARE @Inicio DATE
+    DECLARE @Fin DATE
     DECLARE @Monto DECIMAL(28, 8)
     DECLARE @Desde INT
     DECLARE @Hasta INT
+    IF ISNULL(@TIPOFECHA, '') = 'ANIOYMES'
+        SET @Ejercicio = @Anio
+    IF ISNULL(@TIPOFECHA, '') = 'Fechas'
+    BEGIN
+        SET @Inicio = @FHAINI
+        SET @Fin = @FHAFIN
+    END
     SET @Monto = CAST(ISNULL(NULLIF(@Cantidad, ''), '0') AS DECIMAL(28, 8))
     SET @Desde = 1
     SET @Hasta = 2147483647
@@ -115,8 +135,8 @@ BEGIN
         SELECT NUM_DOC, ROW_NUMBER() OVER (ORDER BY FechaFacturacion, NUM_DOC) AS Renglon
         FROM gMaestra
         WHERE NUM_DOC > 0
-            AND (ISNULL(@TIPOFECHA, '') <> 'ANIOYMES' OR (YEAR(FechaFacturacion) = CAST(@Anio AS INT) AND @Mes LIKE CONCAT('%''', MONTH(FechaFacturacion), '''%')))
-            AND (ISNULL(@TIPOFECHA, '') <> 'Fechas' OR DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacion)) BETWEEN @FHAINI AND @FHAFIN)
+            AND (@Ejercicio IS NULL OR (YEAR(FechaFacturacion) = @Ejercicio AND @Mes LIKE CONCAT('%''', MONTH(FechaFacturacion), '''%')))
+            AND (@Inicio IS NULL OR DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacion)) BETWEEN @Inicio AND @Fin)
             AND (ISNULL(@Origen, '') = '' OR @Origen LIKE CONCAT('%''', Origen, '''%'))
             AND (ISNULL(@Tipo, '') = '' OR @Tipo LIKE CONCAT('%''', TipoComprobante, '''%'))
             AND (ISNULL(@Estatus, '') = '' OR @Estatus LIKE CONCAT('%''', CASE WHEN Cancelado = 1 THEN 1 ELSE 0 END, '''%'))

@@ -3,7 +3,9 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Controls;
 using LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms;
@@ -14,9 +16,9 @@ namespace Tests.AuditaNET
     /// <summary>ANRW: the advanced search of the CFDI imported from the SAT.</summary>
     public sealed class AdvancedSearchTests : IDisposable
     {
-        private const string Procedure = "SearchData: Could not find stored procedure 'usp_rpt_BusquedaAvanzadaMejoradaComprobantesImportadosSAT'.";
-        private readonly StandIn standIn = new StandIn("visores_sat.sql", "sat.sql", "auditanet.sql");
+        private readonly StandIn standIn = new StandIn("visores_sat.sql", "sat.sql", "auditanet.sql", "auditanet_procedures.sql");
         private readonly string output = Path.Combine(Path.GetTempPath(), "anrw-" + Guid.NewGuid().ToString("N") + ".xlsx");
+        private readonly string export = Path.Combine(Path.GetTempPath(), "anrw-" + Guid.NewGuid().ToString("N"));
 
         public AdvancedSearchTests()
         {
@@ -27,12 +29,15 @@ namespace Tests.AuditaNET
         {
             standIn.Dispose();
             File.Delete(output);
+            if (Directory.Exists(export))
+                Directory.Delete(export, true);
         }
 
         private void AddCfdi(string uuid, string origen, string tipo, int agrupacion, DateTime fecha, bool cancelado, decimal total, string rfcReceptor = "CLI010101AAA")
         {
-            standIn.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, OrigenSAT, TipoComprobanteSAT, AgrupacionIDSAT, FechaFacturacionSAT, CanceladoSAT, TotalSAT, RFCEmisorSAT, RFCReceptorSAT) " +
-                "VALUES ((SELECT COUNT(*) + 1 FROM gMaestraSAT), @p0, @p1, @p2, @p3, @p4, @p5, @p6, 'AAA010101AAA', @p7)", uuid, origen, tipo, agrupacion, fecha, cancelado, total, rfcReceptor);
+            standIn.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, OrigenSAT, TipoComprobanteSAT, AgrupacionIDSAT, FechaFacturacionSAT, CanceladoSAT, TotalSAT, RFCEmisorSAT, RFCReceptorSAT, " +
+                "RazonSocialEmisorSAT, RazonSocialReceptorSAT, XMLSAT) VALUES ((SELECT COUNT(*) + 1 FROM gMaestraSAT), @p0, @p1, @p2, @p3, @p4, @p5, @p6, 'AAA010101AAA', @p7, 'EMISOR', 'RECEPTOR', @p8)",
+                uuid, origen, tipo, agrupacion, fecha, cancelado, total, rfcReceptor, "<cfdi:Comprobante Total=\"" + total + "\" />");
         }
 
         private static string Summary(DataTable summary)
@@ -40,8 +45,13 @@ namespace Tests.AuditaNET
             return string.Join(" ", summary.Rows.Cast<DataRow>().Select(r => string.Format("{0}/{1}/{2}:{3}", r["AgrupacionId"], r["Anio"], r["Mes"], r["Comprobantes"])));
         }
 
+        private static string Uuids(GridView view)
+        {
+            return string.Join(" ", Enumerable.Range(0, view.DataRowCount).Select(i => view.GetRowCellValue(i, "UUID")));
+        }
+
         [Fact]
-        public void SearchSummarisesTheMonthPagesItsGroupingAndEndsAtTheMissingSearchProcedure()
+        public void SearchSummarisesTheMonthListsItsGroupingsPagesSuggestsAndExports()
         {
             standIn.ReadSettings();
             DateTime today = DateTime.Today;
@@ -52,21 +62,24 @@ namespace Tests.AuditaNET
             AddCfdi("A5", "Clientes", "ingreso", 1, today.AddYears(-1), false, 100);
             standIn.Execute("INSERT INTO PermisosUsuario (NUM_DOC, Login, Satelite, Permisos) VALUES (1, 'usr', 'AuditaNET', '110')");
             standIn.Execute("INSERT INTO VariablesEntorno (NUM_DOC, NOMBRE, VALOR) VALUES (1, 'BusquedaAvanzada_FilasPorPagina', '2')");
+            Directory.CreateDirectory(export);
 
             // As option ANRW opens it: AuditaNET, unless parameter 0 names another satellite.
             ScreenDriver.Run(standIn, "ANRW", p => new xANC780010 { CurrentSatellite = xANC110012.SatelliteType.AuditaNET }, async s =>
             {
                 var filters = s.Get<SearchFilters>("searchFilters1");
                 await s.Until(() => s.Form.Text.EndsWith(" SAT") && filters.Enabled, "la configuración del satélite");
+                var view = s.Get<GridView>("ComprobantesGridView");
 
+                // The month's current CFDI of the first grouping (Clientes, ingreso), two a page.
                 s.Click("BuscarDropDownButton");
-                await s.UntilMessage(Procedure);
+                await s.Until(() => Uuids(view) == "A1 A2", "la página 1");
                 Assert.Equal(string.Format("1/{0}/{1}:3 2/{0}/{1}:1", today.Year, today.Month), Summary(s.Get<DataTable>("dtdataResumenMensual")));
                 var pages = s.Get<CTRL_Paginacion>("ctrL_Paginacion1");
                 Assert.Equal("1 de 2", pages.Controls[0].Controls.Cast<Control>().Single(c => c.Text.Contains(" de ")).Text);
 
                 pages.Controls[0].Controls.Cast<Control>().OfType<Button>().Single(b => b.Text == ">").PerformClick();
-                await s.Until(() => s.Messages.Count(m => m.StartsWith(Procedure)) == 2, "la búsqueda de la página 2");
+                await s.Until(() => Uuids(view) == "A3", "la página 2");
                 Assert.Equal(2, pages.GetPageNumber());
 
                 s.Click("VerXMLBarButtonItem");
@@ -75,9 +88,19 @@ namespace Tests.AuditaNET
                 s.Click("ExportarExcelBarButtonItem");
                 await s.Until(() => File.Exists(output), "el libro exportado");
 
+                // Every current CFDI of the month, of every origin and kind, its XML written to the folder chosen.
                 s.Click("BuscaryExportarXMLBarButtonItem");
-                await s.UntilMessage("El proceso terminó con error: " + Procedure);
-            }, output);
+                await s.UntilMessage("Archivos descargados correctamente.");
+
+                // The suggestions for the text typed in the UUID filter: the UUIDs of the CFDI that hold it (B1 in its RFCs).
+                var uuid = filters.UUIDLookUpEdit;
+                uuid.Text = "A";
+                typeof(ComboBox).GetMethod("OnTextUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uuid, new object[] { EventArgs.Empty });
+                await s.Until(() => uuid.Properties.DataSource is ICollection, "las sugerencias");
+                Assert.Equal(new[] { "A1", "A2", "A3", "A4", "A5", "B1" }, ((ICollection)uuid.Properties.DataSource).Cast<string>().OrderBy(u => u));
+            }, output, export);
+
+            Assert.Equal(new[] { "A1.xml", "A2.xml", "A3.xml", "B1.xml" }, Directory.GetFiles(export).Select(Path.GetFileName).OrderBy(f => f));
         }
 
         [Fact]
