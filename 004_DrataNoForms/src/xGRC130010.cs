@@ -112,10 +112,10 @@ namespace DrataNo.Forms
                     // becomes a row.
                     if(!string.IsNullOrEmpty(UUIDsmemoEdit.Text.Trim()))
                     {
-                        // Only "\r\n" counts as a line break. Text that uses bare "\n" stays as
-                        // one entry. Empty lines are dropped, but duplicate identifiers are not
-                        // removed and each one is inserted.
-                        UUIDs = UUIDsmemoEdit.Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        // "\r\n" and a bare "\n" (Mono's line break) count as line breaks. Empty
+                        // lines are dropped, but duplicate identifiers are not removed and each
+                        // one is inserted.
+                        UUIDs = UUIDsmemoEdit.Text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                     }
 
                     // With no identifiers nothing is stored and no report opens. The click just

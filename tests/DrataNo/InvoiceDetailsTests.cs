@@ -31,7 +31,7 @@ namespace Tests.DrataNo
                 string[] facturas = null, pagos = null;
                 var response = driver.Run(standIn.Start.Path, "xGRC130010", screen =>
                 {
-                    Get<MemoEdit>(screen, "UUIDsmemoEdit").Text = "UUID-1\r\nUUID-2";
+                    Get<MemoEdit>(screen, "UUIDsmemoEdit").Text = "UUID-1\nUUID-2";      // the line break Mono's editor gives
                     Get<SimpleButton>(screen, "AceptarsimpleButton").PerformClick();
 
                     Form subset = Application.OpenForms.Cast<Form>().Single(f => f.Text == "FACTURAS CON DETALLES");
