@@ -158,13 +158,13 @@ namespace SqlServerStandIn
             return Raw(node.FirstTokenIndex, node.LastTokenIndex, leftOut);
         }
 
-        /// <summary>Where a left-out part begins: at its keyword (INTO, IDENTITY's own) when one comes just before it.</summary>
+        /// <summary>Where a left-out part begins: at INTO when it is SELECT … INTO's table.</summary>
         private int KeywordBefore(TSqlFragment fragment)
         {
             int i = fragment.FirstTokenIndex - 1;
             while (i >= 0 && tokens[i].TokenType == TSqlTokenType.WhiteSpace)
                 i--;
-            return i >= 0 && (tokens[i].TokenType == TSqlTokenType.Into || tokens[i].TokenType == TSqlTokenType.Collate) ? i : fragment.FirstTokenIndex;
+            return i >= 0 && tokens[i].TokenType == TSqlTokenType.Into ? i : fragment.FirstTokenIndex;
         }
 
         private string Variable(string name)
