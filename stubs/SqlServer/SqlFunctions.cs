@@ -38,7 +38,7 @@ namespace SqlServerStandIn
             return value == null || value is DBNull;
         }
 
-        /// <summary>A date from its text, a DateTime, or a number of days since 1900-01-01 (as T-SQL reads 0).</summary>
+        /// <summary>A date from its text (an empty one is 1900-01-01), a DateTime, or a number of days since 1900-01-01 (as T-SQL reads 0).</summary>
         public static DateTime ToDate(object value)
         {
             if (value is DateTime)
@@ -46,6 +46,8 @@ namespace SqlServerStandIn
             if (value is long || value is int || value is double)
                 return SqlEpoch.AddDays(Convert.ToDouble(value, Invariant));
             string text = Convert.ToString(value, Invariant).Trim();
+            if (text.Length == 0)
+                return SqlEpoch;
             DateTime date;
             if (DateTime.TryParseExact(text, DateFormats, Invariant, DateTimeStyles.None, out date) || DateTime.TryParse(text, Invariant, DateTimeStyles.None, out date))
                 return date;

@@ -213,6 +213,7 @@ namespace Tests.SqlServer
             var division = Assert.Throws<SqlException>(() => SqlHelper.ExecuteScalar("SELECT Valor / 0 FROM Tipos", connectionString));
 
             Assert.Equal(new[] { "17.2000" }, Rows("SELECT Valor FROM Tipos WHERE Fecha = '2024/1/6'"));
+            Assert.Equal(new DateTime(1900, 1, 1), SqlHelper.ExecuteScalar("SELECT CAST('' AS DATETIME)", connectionString));
             Assert.Equal("Proceso no implementado. (En desarrollo...)", known.Description);
             Assert.Equal(new[] { "usr" }, Rows("SELECT Login FROM Usuarios WHERE Login = 'USR  '"));
             Assert.Equal(8134, division.Number);
