@@ -19,6 +19,7 @@ namespace Tests.AuditaNET
         private readonly StandIn standIn = new StandIn("visores_sat.sql", "sat.sql", "auditanet.sql", "auditanet_procedures.sql");
         private readonly string output = Path.Combine(Path.GetTempPath(), "anrw-" + Guid.NewGuid().ToString("N") + ".xlsx");
         private readonly string export = Path.Combine(Path.GetTempPath(), "anrw-" + Guid.NewGuid().ToString("N"));
+        private readonly string found = Path.Combine(Path.GetTempPath(), "anrw-" + Guid.NewGuid().ToString("N") + ".xlsx");
 
         public AdvancedSearchTests()
         {
@@ -29,6 +30,7 @@ namespace Tests.AuditaNET
         {
             standIn.Dispose();
             File.Delete(output);
+            File.Delete(found);
             if (Directory.Exists(export))
                 Directory.Delete(export, true);
         }
@@ -91,6 +93,8 @@ namespace Tests.AuditaNET
                 // Every current CFDI of the month, of every origin and kind, its XML written to the folder chosen.
                 s.Click("BuscaryExportarXMLBarButtonItem");
                 await s.UntilMessage("Archivos descargados correctamente.");
+                s.Click("BuscaryExportarEXCELbarButtonItem");
+                await s.Until(() => File.Exists(found), "el libro de la búsqueda");
 
                 // The suggestions for the text typed in the UUID filter: the UUIDs of the CFDI that hold it (B1 in its RFCs).
                 var uuid = filters.UUIDLookUpEdit;
@@ -98,9 +102,12 @@ namespace Tests.AuditaNET
                 typeof(ComboBox).GetMethod("OnTextUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uuid, new object[] { EventArgs.Empty });
                 await s.Until(() => uuid.Properties.DataSource is ICollection, "las sugerencias");
                 Assert.Equal(new[] { "A1", "A2", "A3", "A4", "A5", "B1" }, ((ICollection)uuid.Properties.DataSource).Cast<string>().OrderBy(u => u));
-            }, output, export);
+            }, output, export, found);
 
             Assert.Equal(new[] { "A1.xml", "A2.xml", "A3.xml", "B1.xml" }, Directory.GetFiles(export).Select(Path.GetFileName).OrderBy(f => f));
+            using (var book = new ClosedXML.Excel.XLWorkbook(found))
+                Assert.Equal(new[] { "A1", "A2", "A3", "B1" }, book.Worksheet(1).Column(book.Worksheet(1).FirstRowUsed().CellsUsed().First(c => c.GetString() == "UUID").Address.ColumnNumber)
+                    .CellsUsed().Skip(1).Select(c => c.GetString()).OrderBy(u => u));
         }
 
         [Fact]

@@ -53,9 +53,10 @@ namespace DevExpress.XtraGrid
             set { dataSource = value; (mainView as ColumnView)?.OnDataSourceChanged(); }
         }
 
+        /// <summary>The main view: a GridView until another is set, as DevExpress creates one with the control.</summary>
         public BaseView MainView
         {
-            get => mainView;
+            get => mainView ?? (MainView = new GridView());
             set { mainView = value; if (value != null) value.GridControl = this; }
         }
 
@@ -70,8 +71,8 @@ namespace DevExpress.XtraGrid
         public void RefreshDataSource() => (mainView as ColumnView)?.OnDataSourceChanged();
 
         public void ExportToXlsx(string path) => ExportToXlsx(path, new XlsxExportOptions());
-        public void ExportToXlsx(string path, XlsxExportOptions options) => (mainView as ColumnView)?.ExportToXlsx(path, options);
-        public void ExportToXls(string path) => (mainView as ColumnView)?.ExportToXls(path);
+        public void ExportToXlsx(string path, XlsxExportOptions options) => (MainView as ColumnView)?.ExportToXlsx(path, options);
+        public void ExportToXls(string path) => (MainView as ColumnView)?.ExportToXls(path);
         public void ExportToPdf(string path) => (mainView as ColumnView)?.ExportToPdf(path);
     }
 
