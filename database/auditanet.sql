@@ -82,6 +82,18 @@ CREATE TABLE AgrupacionesSAT (
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'AgrupacionesSAT', 'AgrupacionesSAT', 'Agrupaciones de comprobantes SAT', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
+-- Agrupaciones: Guardata's groupings of imported CFDI (CLS_AgrupacionesBAL).
+CREATE TABLE Agrupaciones (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    Nombre NVARCHAR(200) NULL,
+    Origen NVARCHAR(50) NULL,
+    TipoComprobante NVARCHAR(20) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'Agrupaciones', 'Agrupaciones', 'Agrupaciones de comprobantes', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
+
 -- ConfiguracionGeneralSAT: AuditaNET's general settings (CLS_GeneralConfig_BAL).
 CREATE TABLE ConfiguracionGeneralSAT (
     NUM_DOC INT NOT NULL PRIMARY KEY,
@@ -107,6 +119,22 @@ CREATE TABLE ConfiguracionGeneralSAT (
 );
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfiguracionGeneralSAT', 'ConfiguracionGeneralSAT', 'Configuración general de AuditaNET', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
+
+-- ConfiguracionGeneral: Guardata's general settings (CLS_GeneralConfigBAL).
+CREATE TABLE ConfiguracionGeneral (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    IDProyEspirit NVARCHAR(50) NULL,
+    ExportNameFormat NVARCHAR(200) NULL,
+    ImportarEspirit BIT NULL,
+    MostrarImpuestos BIT NULL,
+    MostrarImpuestosDet BIT NULL,
+    MostrarImpuestosSum BIT NULL,
+    TipoMigracion INT NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+SELECT COALESCE(MAX(CVE_BLOQ), 0) + 1, 'ConfiguracionGeneral', 'ConfiguracionGeneral', 'Configuración general de Guardata', 1, 0, 1, 'A' FROM dbCONF_BLOQ;
 
 -- BitacoraSAT: what the users did to the CFDI imported from the SAT (CLS_Bitacora_BAL).
 CREATE TABLE BitacoraSAT (

@@ -44,6 +44,45 @@ CREATE TABLE gMaestraSAT (
 INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
 VALUES (201, 'gMaestraSAT', 'gMaestraSAT', 'Comprobantes importados del SAT', 1, 1, 1, 'A');
 
+-- gMaestra: Guardata's book of imported CFDI (CLS_gMaestraBAL), the columns of gMaestraSAT
+-- without the suffix, read by the advanced search in Guardata's mode (ANRW 0).
+CREATE TABLE gMaestra (
+    NUM_DOC INT NOT NULL PRIMARY KEY,
+    CVE_BLOQ INT NULL,
+    USUARIO NVARCHAR(50) NULL,
+    UUID NVARCHAR(100) NULL,
+    Folio NVARCHAR(100) NULL,
+    FechaFacturacion DATETIME NULL,
+    FechaTimbrado DATETIME NULL,
+    TipoComprobante NVARCHAR(20) NULL,
+    Origen NVARCHAR(50) NULL,
+    RFCEmisor NVARCHAR(20) NULL,
+    RazonSocialEmisor NVARCHAR(400) NULL,
+    RFCReceptor NVARCHAR(20) NULL,
+    RazonSocialReceptor NVARCHAR(400) NULL,
+    MetodoDePago NVARCHAR(20) NULL,
+    Moneda NVARCHAR(10) NULL,
+    TipoCambio DECIMAL(28, 8) NULL,
+    Subtotal DECIMAL(28, 8) NULL,
+    Descuento DECIMAL(28, 8) NULL,
+    Total DECIMAL(28, 8) NULL,
+    Cancelado BIT NULL,
+    Serie NVARCHAR(100) NULL,
+    Version NVARCHAR(10) NULL,
+    XML NTEXT NULL,
+    Estatus NVARCHAR(50) NULL,
+    FechaIni NVARCHAR(50) NULL,
+    FechaUlt NVARCHAR(50) NULL,
+    IsValid BIT NULL,
+    Informacion NVARCHAR(4000) NULL,
+    IdPDF INT NULL,
+    AgrupacionID INT NULL,
+    PeriodicidadPago NVARCHAR(50) NULL,
+    TipoNomina NVARCHAR(50) NULL
+);
+INSERT INTO dbCONF_BLOQ (CVE_BLOQ, NOM_BLOQ, DES_BLOQ, DESCRIPCION, FOL_ACT, IS_MODULE, IS_INTERNAL, ESTATUS)
+VALUES (207, 'gMaestra', 'gMaestra', 'Comprobantes importados de Guardata', 1, 1, 1, 'A');
+
 -- The invoices' headers and lines, payment complements and withholdings, as the reports of
 -- DrataNo's invoice details (xGRC130010), JaldeTec's special reports and AuditaNET's procedures
 -- read them. UUID is the UUID of the CFDI the record comes from (the payment's, in the payment

@@ -35,10 +35,11 @@ namespace Tests.AuditaNET
                 Directory.Delete(export, true);
         }
 
-        private void AddCfdi(string uuid, string origen, string tipo, int agrupacion, DateTime fecha, bool cancelado, decimal total, string rfcReceptor = "CLI010101AAA")
+        /// <summary>A CFDI of AuditaNET's gMaestraSAT, or with an empty suffix of Guardata's gMaestra.</summary>
+        private void AddCfdi(string uuid, string origen, string tipo, int agrupacion, DateTime fecha, bool cancelado, decimal total, string rfcReceptor = "CLI010101AAA", string suffix = "SAT")
         {
-            standIn.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, OrigenSAT, TipoComprobanteSAT, AgrupacionIDSAT, FechaFacturacionSAT, CanceladoSAT, TotalSAT, RFCEmisorSAT, RFCReceptorSAT, " +
-                "RazonSocialEmisorSAT, RazonSocialReceptorSAT, XMLSAT) VALUES ((SELECT COUNT(*) + 1 FROM gMaestraSAT), @p0, @p1, @p2, @p3, @p4, @p5, @p6, 'AAA010101AAA', @p7, 'EMISOR', 'RECEPTOR', @p8)",
+            standIn.Execute(string.Format("INSERT INTO gMaestra{0} (NUM_DOC, UUID{0}, Origen{0}, TipoComprobante{0}, AgrupacionID{0}, FechaFacturacion{0}, Cancelado{0}, Total{0}, RFCEmisor{0}, RFCReceptor{0}, " +
+                "RazonSocialEmisor{0}, RazonSocialReceptor{0}, XML{0}) VALUES ((SELECT COUNT(*) + 1 FROM gMaestra{0}), @p0, @p1, @p2, @p3, @p4, @p5, @p6, 'AAA010101AAA', @p7, 'EMISOR', 'RECEPTOR', @p8)", suffix),
                 uuid, origen, tipo, agrupacion, fecha, cancelado, total, rfcReceptor, "<cfdi:Comprobante Total=\"" + total + "\" />");
         }
 
@@ -108,6 +109,36 @@ namespace Tests.AuditaNET
             using (var book = new ClosedXML.Excel.XLWorkbook(found))
                 Assert.Equal(new[] { "A1", "A2", "A3", "B1" }, book.Worksheet(1).Column(book.Worksheet(1).FirstRowUsed().CellsUsed().First(c => c.GetString() == "UUID").Address.ColumnNumber)
                     .CellsUsed().Skip(1).Select(c => c.GetString()).OrderBy(u => u));
+        }
+
+        [Fact]
+        public void GuardataSearchSummarisesTheMonthListsItsGroupingAndSuggests()
+        {
+            standIn.ReadSettings();
+            standIn.Execute("INSERT INTO Agrupaciones (NUM_DOC, Nombre, Origen, TipoComprobante) VALUES (1, 'Ventas', 'Clientes', 'ingreso'), (2, 'Compras', 'Proveedores', 'ingreso')");
+            DateTime today = DateTime.Today;
+            foreach (string uuid in new[] { "G1", "G2" })
+                AddCfdi(uuid, "Clientes", "ingreso", 1, today, false, 100, suffix: "");
+            AddCfdi("G3", "Proveedores", "ingreso", 2, today, false, 100, suffix: "");
+            AddCfdi("G4", "Clientes", "ingreso", 1, today, true, 100, suffix: "");
+            standIn.Execute("INSERT INTO PermisosUsuario (NUM_DOC, Login, Satelite, Permisos) VALUES (1, 'usr', 'Guardata', '00110')");
+
+            // As option ANRW 0 opens it: parameter 0 names Guardata.
+            ScreenDriver.Run(standIn, "ANRW 0", p => new xANC780010 { CurrentSatellite = (xANC110012.SatelliteType)Convert.ToInt32(p[0]) }, async s =>
+            {
+                var filters = s.Get<SearchFilters>("searchFilters1");
+                await s.Until(() => filters.Enabled, "la configuración del satélite");
+                var view = s.Get<GridView>("ComprobantesGridView");
+                s.Click("BuscarDropDownButton");
+                await s.Until(() => Uuids(view) == "G1 G2", "la página de la agrupación");
+                Assert.Equal(string.Format("1/{0}/{1}:2 2/{0}/{1}:1", today.Year, today.Month), Summary(s.Get<DataTable>("dtdataResumenMensual")));
+
+                var uuid = filters.UUIDLookUpEdit;
+                uuid.Text = "G";
+                typeof(ComboBox).GetMethod("OnTextUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uuid, new object[] { EventArgs.Empty });
+                await s.Until(() => uuid.Properties.DataSource is ICollection, "las sugerencias");
+                Assert.Equal(new[] { "G1", "G2", "G3", "G4" }, ((ICollection)uuid.Properties.DataSource).Cast<string>().OrderBy(u => u));
+            });
         }
 
         [Fact]
