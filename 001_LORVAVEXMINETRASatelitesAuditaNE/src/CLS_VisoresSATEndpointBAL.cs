@@ -137,7 +137,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
         #endregion /[ </Constructor> ]
 
         #region [ <Constructor 2> ]
-        public CLS_VisoresSATEndpointBAL(System.Windows.Forms.WebBrowser webBrowser) : base(webBrowser) { }
+        public CLS_VisoresSATEndpointBAL(System.Windows.Forms.WebBrowser webBrowser) : base(webBrowser)
+        {
+            VisorJSONCollection = new Dictionary<int, string>();
+            RegimenesAmpliadoCollection = new Dictionary<int, string>();
+        }
         #endregion /[ </Constructor 2> ]
 
         #region [ <Start> ]
@@ -624,6 +628,12 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
 
                 }
 
+                if (RulesGlobal.Count() == 0)
+                {
+                    MensajeError = $"El ejercicio {(Ejercicio == 0 ? "Todos" : Ejercicio.ToString())} no contiene reglas aplicables para ser consultado en el visor";
+                    throw (new Exception(MensajeError));
+                }
+
                 // The countdown starts at the count; GetDataVisorEREndpoint decrements before use,
                 // so the first query uses the last rule.
                 IndexRulesGlobal = RulesGlobal.Count();
@@ -896,7 +906,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
                 CLS_VisoresSATBAL VisoresSATBAL = new CLS_VisoresSATBAL();
                 // The earliest cut-off across all responses is saved as the last-update mark, so
                 // no regime is reported as newer than its data.
-                VisoresSATBAL.SetVarEnvLastUpdate(FechasCorte.OrderBy(f => f.Value).First() ?? DateTime.MinValue);
+                VisoresSATBAL.SetVarEnvLastUpdate(FechasCorte.OrderBy(f => f).First() ?? DateTime.MinValue);
                 // The switch that follows in the same event requests the general viewer with
                 // ejercicio=0, meaning all years.
                 CurrentStep = Steps.VisorFacturasGeneral;
@@ -934,9 +944,9 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer
 
                     foreach (var ingreso in ouput.ingresos)
                     {
-                        // When a specific year is requested and this entry lacks it, the whole
-                        // loop stops; later entries are not read.
-                        if (ingreso.setEjercicio.FindAll(x => x.ejercicio == Ejercicio.ToString()).Count == 0 && Ejercicio > 0) break;
+                        // When a specific year is requested and this entry lacks it, the entry
+                        // is skipped; later entries are still read.
+                        if (ingreso.setEjercicio.FindAll(x => x.ejercicio == Ejercicio.ToString()).Count == 0 && Ejercicio > 0) continue;
 
                         EjerciciosEnum = ingreso.setEjercicio;
                         // Ejercicio 0 imports every year in the response; a positive value imports
