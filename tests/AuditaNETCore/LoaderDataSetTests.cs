@@ -53,6 +53,7 @@ namespace Tests.AuditaNETCore
             Assert.Equal(new object[] { "20", "10.5" }, Column(data, "ConceptoEstadoDeCuentaCombustible", "Cantidad"));
             Assert.All(data.Tables["ConceptoEstadoDeCuentaCombustible"].Rows.Cast<DataRow>(), r => Assert.Equal(master["UUID"], r["UUID"]));
             Assert.Equal(new object[] { "80", "40" }, Column(data, "TrasladoEstadoDeCuentaCombustible", "Importe"));
+            Assert.Equal(new object[] { 1, 1 }, Column(data, "TrasladoEstadoDeCuentaCombustible", "IdOperacion"));
         }
 
         [Fact]

@@ -430,9 +430,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.SATProcess.Imp
                           
                         }
                     }
-                    // IdOperacion is set to the row's own key, not to IdMaestra, which this method
-                    // does not use.
-                    row["IdOperacion"] = NumRetLocal + 1;
+                    // IdOperacion links the row to its invoice through IdMaestra.
+                    row["IdOperacion"] = IdMaestra;
                     row.Table.Rows.Add(row);
                 }
             }
