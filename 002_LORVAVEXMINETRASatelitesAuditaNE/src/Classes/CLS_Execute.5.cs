@@ -206,7 +206,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
         CLS_gMaestraSATFieldNames fieldsName = new CLS_gMaestraSATFieldNames();
         CLS_gMaestraInfo entityObject = new CLS_gMaestraInfo();
         // The first UUID alone decides whether the whole batch uses the payroll receipt report or
-        // the general voucher report. It is also the only lookup checked for null.
+        // the general voucher report, so it has to be imported; a later UUID that is not is left
+        // out of the list.
         entityObject = oBALSAT.GetEntityObjectsByUUID(PdfsToExport[0].ToString(), fieldsName);
         if (entityObject == null)
           throw new Exception("El comprobante relacionado no está importado");
@@ -235,6 +236,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
         for (int index = 0; index < PdfsToExport.Length; index++)
         {
           entityObject = oBALSAT.GetEntityObjectsByUUID(PdfsToExport[index], fieldsName);
+          if (entityObject == null)
+            continue;
 
           if (string.IsNullOrEmpty(filterValues))
           {
@@ -425,6 +428,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
           string sFile = "";
           SaveFileDialog folderDlg = new SaveFileDialog();
           folderDlg.FileName = "Save Here";
+          folderDlg.RestoreDirectory = true;
           if (folderDlg.ShowDialog() == DialogResult.OK)
           {
             sFile = Path.GetDirectoryName(folderDlg.FileName);
@@ -433,7 +437,9 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
               for (int index = 0; index < PdfsToExport.Length; index++)
               {
                 CLS_gMaestraSATFieldNames fieldsName = new CLS_gMaestraSATFieldNames();
-                CLS_gMaestraInfo entityObject = oBALSAT.GetEntityObjectsByUUID(PdfsToExport[0].ToString(), fieldsName);
+                CLS_gMaestraInfo entityObject = oBALSAT.GetEntityObjectsByUUID(PdfsToExport[index], fieldsName);
+                if (entityObject == null)
+                  continue;
 
                 CLS_ReportBAL reportBAL = new CLS_ReportBAL();
                 CLS_ReportInfo reportInfo = null;
