@@ -398,10 +398,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                     splashScreenMng.SetWaitFormDescription("Limpiando Bitácora SAT...");
 
                     var clsBitacoraBAL = new LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CLS_Bitacora_BAL();
-                    // The cut-off is today at 00:00 minus DiasAntiguedad as stored, with no
-                    // absolute value applied here, unlike the check in
+                    // The cut-off is today at 00:00 minus the absolute value of DiasAntiguedad,
+                    // the same as the check in
                     // performBitacoraCleaningAlert.
-                    clsBitacoraBAL.CleanOldFromDate(DateTime.Now.Date.AddDays(-oGeneralConfig.DiasAntiguedad));
+                    clsBitacoraBAL.CleanOldFromDate(DateTime.Now.Date.AddDays(-Math.Abs(oGeneralConfig.DiasAntiguedad)));
                     CLS_AlertasConfigBAL blAlerta = new CLS_AlertasConfigBAL();
                     var eAlerta = blAlerta.GetEntityObject("Limpieza de Bitácora");
                     if (eAlerta != null)
