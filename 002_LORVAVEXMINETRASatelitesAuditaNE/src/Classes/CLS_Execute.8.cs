@@ -711,7 +711,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
             {
 				xANC110312 form = new xANC110312();
                 form.CurrentSatellite = xANC110012.SatelliteType.AuditaNET;
-                if (ParameterList != null && ParameterList.Count > 0)
+                if (parameters != null && parameters.Count > 0)
                 {
                     // A non-numeric value, or one that is not a defined satellite number, still
                     // converts to an enum value; this cast does not reject undefined numbers.
@@ -731,7 +731,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
             {
                 xANC780010 form = new xANC780010();
                 form.CurrentSatellite = xANC110012.SatelliteType.AuditaNET;
-                if (ParameterList != null && ParameterList.Count > 0)
+                if (parameters != null && parameters.Count > 0)
                 {
                     int type = Convert.ToInt32(parameters[0]);
                     form.CurrentSatellite = (xANC110012.SatelliteType)Enum.ToObject(typeof(xANC110012.SatelliteType), type);
