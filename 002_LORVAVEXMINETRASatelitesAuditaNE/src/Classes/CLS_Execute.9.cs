@@ -612,7 +612,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                 }
 
                 // DependeOf parms
-                if (_pdfFromDateBool == false && _pdfToDateBool == false)
+                if (_pdfFromDateBool == false || _pdfToDateBool == false)
                 { 
                     var PeriodForm = new xEBR230013() { ReportQuestions = _rp_vars };
                     PeriodForm.ShowDialog();
@@ -643,8 +643,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                 DataTable ReportUUID = SqlHelper.GetTableFromStoredProcedure("USP_RPT_" + _reportName, _answers1, CONFIG.SystemConnectionString);
                 if (ReportUUID.Rows.Count == 0)
                 {
-                    // The splash is disposed before throwing, because the catch below does not
-                    // close it.
+                    // The splash is disposed before throwing.
                     SplashScreenManager.Default.Dispose();
                     throw new Exception("No hay registros a procesar.");
                 }
@@ -720,6 +719,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
             }
             catch (Exception _exc)
             {
+                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                {
+                    SplashScreenManager.CloseForm();
+                }
                 MessageBox.Show("PerformRectificateCFDIbyXML: " + _exc.Message, "Error!");
             }
         }
