@@ -31,6 +31,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
         /// </summary>
         private DataTable Estatus = new DataTable("Estatus");
         CLS_BackgroundCallBack CallBack;
+        private Thread hiloCarga;
         /// <summary>
         /// Written by the loader right before "CargaEmpresa" is fired, and read by the handler for
         /// the splash text.
@@ -65,9 +66,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             LoadingSplash = new PROCNASA.Controls.CTRL_LoadingSplash(this, PROCNASA.Controls.CTRL_LoadingSplash.eLoadingType.Normal, DevExpress.Utils.HorzAlignment.Default);
             CallBack.GralCallBack += new EventHandler<CLS_BackgroundResponse>(CallBack_GralCallBack);
 
-            CallBack.RunMethod(new Thread(() =>
+            hiloCarga = new Thread(() =>
                 LoadProjects()
-                ));
+                );
+            CallBack.RunMethod(hiloCarga);
         }
 
         /// <summary>
@@ -163,7 +165,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
                     valorDeCelda = Convert.ToString(ProyectosGridView.GetRowCellValue(e.RowHandle, nombre));
                     // These marker values are never coloured. Any other non-blank value in these
                     // columns reaches RevisionEstado and must parse as a date there.
-                    if (valorDeCelda != "MODULO SIN USO" && valorDeCelda.Trim() != "" && valorDeCelda.Trim() != "SIN SELLO DIGITAL" && valorDeCelda.Trim() != "CONFIGURADO")
+                    if (valorDeCelda != "MODULO SIN USO" && valorDeCelda.Trim() != "" && valorDeCelda.Trim() != "SIN SELLO DIGITAL" && valorDeCelda.Trim() != "SIN FIEL" && valorDeCelda.Trim() != "CONFIGURADO")
                     {
                         valorRegresarColor = RevisionEstado(nombre, valorDeCelda);
 
@@ -453,7 +455,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             catch (Exception ex)
             {
-                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
+                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
             }
         }
 
@@ -518,7 +520,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             catch (Exception ex)
             {
-                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
+                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
             }
         }
 
@@ -580,7 +582,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             catch (Exception ex)
             {
-                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
+                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
             }
         }
 
@@ -641,7 +643,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             catch (Exception ex)
             {
-                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
+                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
             }
         }
 
@@ -703,7 +705,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             catch (Exception ex)
             {
-                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
+                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
             }
         }
 
@@ -765,7 +767,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             catch (Exception ex)
             {
-                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
+                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
             }
         }
 
@@ -815,7 +817,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             catch (Exception ex)
             {
-                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
+                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
             }
         }
 
@@ -865,7 +867,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             }
             catch (Exception ex)
             {
-                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
+                CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("MostrarFormulario: {0}", ex.Message) });
             }
         }
 
@@ -1444,11 +1446,16 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
         /// </summary>
         private void barButtonItem2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            if (hiloCarga != null && hiloCarga.IsAlive)
+            {
+                return;
+            }
             tipoconsulta = "I";
             // Replaced rather than cleared: the previous table is still owned by the last DataSet,
             // and Merge would otherwise append the new run's rows to the old ones.
             this.Estatus = new DataTable("Estatus");
-            CallBack.RunMethod(new Thread(() => ClearAndLoad()));
+            hiloCarga = new Thread(() => ClearAndLoad());
+            CallBack.RunMethod(hiloCarga);
         }
 
         protected override void Dispose(bool disposing)
