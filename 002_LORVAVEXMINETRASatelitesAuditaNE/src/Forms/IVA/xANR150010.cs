@@ -421,6 +421,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
                         break;
                     case "MSG_ERR":
                         UnlockControlsForm();
+                        bEnableEvents = true;
+                        splash.Hide();
                         if (!string.IsNullOrWhiteSpace(e.Response.MssgError))
                             SetProgramMessage(e.Response.MssgError);
                         MessageBox.Show(e.Response.MssgDet, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -497,9 +499,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
         {
             try
             {
-                // Fills five years starting at YEAR_MIN, 2024 to 2028. Each item's index equals
-                // year minus YEAR_MIN, which the SelectedIndex assignments below rely on.
-                YearsComboBoxEdit.Properties.Items.AddRange(Enumerable.Range(YEAR_MIN, 5).ToArray());
+                // Fills five years starting at YEAR_MIN, 2024 to 2028, or up to the current year if
+                // that is later. Each item's index equals year minus YEAR_MIN, which the
+                // SelectedIndex assignments below rely on.
+                YearsComboBoxEdit.Properties.Items.AddRange(Enumerable.Range(YEAR_MIN, Math.Max(5, DateTime.Now.Year - YEAR_MIN + 1)).ToArray());
                 var msg_error = "";
 
                 // Company and last-update lookups run off the UI thread, so controls are written
@@ -551,10 +554,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
                     var seqTask = LoadDesign();
                     // LoadData starts only after the layout task ends, because its DataLoading
                     // handler needs the dashboard that LoadDesign assigned.
-                    await seqTask.ContinueWith((b) =>
-                    {
-                        LoadData();
-                    });
+                    await seqTask;
+                    await LoadData();
 
                     callback.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "DONE" });
                     SetProgramMessage(String.Format("Se ha consultado el IVA del año {0} ...", Int32.Parse(YearsComboBoxEdit.Text)));
@@ -566,6 +567,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
             }
             catch (Exception ex)
             {
+                callback.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "DONE" });
                 MessageBox.Show(ex.Message, "Información", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -671,8 +673,9 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
         {
             try
             {
-                var seqTask = Task.WhenAll(RunCalc(), LoadData());
+                var seqTask = RunCalc();
                 await seqTask;
+                await LoadData();
             }
             catch (Exception ex)
             {
