@@ -38,8 +38,9 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
         protected CTRL_LoadingSplash splash;
 
         /// <summary>
-        /// First year in the year list. The list holds five years from here, 2024 to 2028, and a
-        /// year maps to the index year minus 2024, so 2026 is index 2.
+        /// First year in the year list. The list holds five years from here, or runs up to the
+        /// current year if that is later, and a year maps to the index year minus 2024, so 2026 is
+        /// index 2.
         /// </summary>
         private const int YEAR_MIN = 2024;
 
@@ -341,7 +342,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
 
         /// <summary>
         /// StepCustom drives the form state. LOADING locks the controls, turns bEnableEvents off
-        /// and shows the splash; DONE reverses all three. MSG_ERR unlocks the controls and shows
+        /// and shows the splash; DONE reverses all three. MSG_ERR also reverses all three and shows
         /// the error. Any other value is ignored.
         /// </summary>
         private void Callback_GralCallBack(object sender, CLS_BackgroundResponse e)
@@ -355,6 +356,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
                         break;
                     case "MSG_ERR":
                         UnlockControlsForm();
+                        bEnableEvents = true;
+                        splash.Hide();
                         if (string.IsNullOrWhiteSpace(e.Response.MssgError) == false) SetProgramMessage(e.Response.MssgError);
                         MessageBox.Show(e.Response.MssgDet, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
@@ -400,7 +403,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
             try
             {
                 //Add Years
-                YearsComboBoxEdit.Properties.Items.AddRange(Enumerable.Range(YEAR_MIN, 5).ToArray());
+                YearsComboBoxEdit.Properties.Items.AddRange(Enumerable.Range(YEAR_MIN, Math.Max(5, DateTime.Now.Year - YEAR_MIN + 1)).ToArray());
 
                 //Add Months
                 CLS_MesesBAL MonthsBAL = new CLS_MesesBAL();
@@ -434,10 +437,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
                     callback.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "LOADING", MssgDet = $"Consultando IVA del año {int.Parse(YearsComboBoxEdit.Text)} ...", MssgGral = "Por favor espere..." });
                     
                     Task seqTask = LoadDesign();
-                    await seqTask.ContinueWith((b) =>
-                    {
-                        LoadData();
-                    });
+                    await seqTask;
+                    await LoadData();
 
 
                     callback.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "DONE" });
@@ -522,11 +523,12 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
         {
             try
             {
-                // Both tasks are started at once, and WhenAll does not order them, so the stored
-                // calculation and the summary read run side by side on pool threads.
-                Task seqTask = Task.WhenAll(RunCalc(), LoadData());
+                // The stored calculation is awaited before the summary is read, so the read sees
+                // the new figures.
+                Task seqTask = RunCalc();
 
                 await seqTask;
+                await LoadData();
             }
             catch (Exception ex)
             {
