@@ -97,7 +97,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
                     if (dtCFDI.Columns.Contains(fieldNameCounter)) 
                     {                         
                         //Contar los UUID's o REGISTROS en total 
-                        countUniqueID = dtCFDI.AsEnumerable().Select(r => r.Field<int>(fieldNameCounter)).Distinct().Count();                        
+                        countUniqueID = dtCFDI.AsEnumerable().Select(r => r[fieldNameCounter]).Distinct().Count();                        
                     }
 
                     // Origin and type are compared in lower case, so "Clientes" and "clientes"
@@ -105,10 +105,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
                     if (dtCFDI.Columns.Contains(fieldNameCounter) && dtCFDI.Columns.Contains("CFDI_ORIGEN") && dtCFDI.Columns.Contains("CFDI_TIPO"))
                     {
                         //Contar los UUID's o REGISTROS con condición
-                        countAcreditableIngreso = dtCFDI.AsEnumerable().Where(r => r.Field<string>("CFDI_ORIGEN").ToLower() == "proveedores" && r.Field<string>("CFDI_TIPO").ToLower() == "ingreso").Select(r => r.Field<int>(fieldNameCounter)).Distinct().Count();
-                        countAcreditablePago = dtCFDI.AsEnumerable().Where(r => r.Field<string>("CFDI_ORIGEN").ToLower() == "proveedores" && r.Field<string>("CFDI_TIPO").ToLower() == "pago").Select(r => r.Field<int>(fieldNameCounter)).Distinct().Count();
-                        countAcargoIngreso = dtCFDI.AsEnumerable().Where(r => r.Field<string>("CFDI_ORIGEN").ToLower() == "clientes" && r.Field<string>("CFDI_TIPO").ToLower() == "ingreso").Select(r => r.Field<int>(fieldNameCounter)).Distinct().Count();
-                        countAcargoPago = dtCFDI.AsEnumerable().Where(r => r.Field<string>("CFDI_ORIGEN").ToLower() == "clientes" && r.Field<string>("CFDI_TIPO").ToLower() == "pago").Select(r => r.Field<int>(fieldNameCounter)).Distinct().Count();
+                        countAcreditableIngreso = dtCFDI.AsEnumerable().Where(r => r.Field<string>("CFDI_ORIGEN").ToLower() == "proveedores" && r.Field<string>("CFDI_TIPO").ToLower() == "ingreso").Select(r => r[fieldNameCounter]).Distinct().Count();
+                        countAcreditablePago = dtCFDI.AsEnumerable().Where(r => r.Field<string>("CFDI_ORIGEN").ToLower() == "proveedores" && r.Field<string>("CFDI_TIPO").ToLower() == "pago").Select(r => r[fieldNameCounter]).Distinct().Count();
+                        countAcargoIngreso = dtCFDI.AsEnumerable().Where(r => r.Field<string>("CFDI_ORIGEN").ToLower() == "clientes" && r.Field<string>("CFDI_TIPO").ToLower() == "ingreso").Select(r => r[fieldNameCounter]).Distinct().Count();
+                        countAcargoPago = dtCFDI.AsEnumerable().Where(r => r.Field<string>("CFDI_ORIGEN").ToLower() == "clientes" && r.Field<string>("CFDI_TIPO").ToLower() == "pago").Select(r => r[fieldNameCounter]).Distinct().Count();
                     }
 
                     CFDIGridControl.Invoke(new Action(() =>
@@ -462,6 +462,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
                         break;
                     case "MSG_ERR":
                         UnlockControlsForm();
+                        bEnableEvents = true;
+                        splash.Hide();
                         if (!string.IsNullOrWhiteSpace(e.Response.MssgError)) SetProgramMessage(e.Response.MssgError);
                         MessageBox.Show(e.Response.MssgDet, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
@@ -555,7 +557,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
             try
             {
                 //Llenar el combobox de los años
-                YearsComboBoxEdit.Properties.Items.AddRange(Enumerable.Range(YEAR_MIN, 5).ToArray());
+                YearsComboBoxEdit.Properties.Items.AddRange(Enumerable.Range(YEAR_MIN, Math.Max(5, DateTime.Now.Year - YEAR_MIN + 1)).ToArray());
 
                 //Llenar el combobox de los meses
                 CLS_MesesBAL meses = new CLS_MesesBAL();
@@ -667,8 +669,9 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
         {
             try
             {
-                // Both tasks start together and neither waits for the other.
-                await Task.WhenAll(RunCalc(), LoadCFDIToGrid());                                
+                // The grid loads only after the calculation finishes.
+                await RunCalc();
+                await LoadCFDIToGrid();
             }
             catch (Exception ex)
             {
