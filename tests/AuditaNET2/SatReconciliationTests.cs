@@ -31,7 +31,7 @@ namespace Tests.AuditaNET2
                     foreach (string table in new[] { "dbMetadatos", "gMetadatosSAT", "gPHPMetadatosSAT" })
                         db.Execute("INSERT INTO " + table + (table == "dbMetadatos" ? " (" : " (NUM_DOC, ") + "Uuid, RfcEmisor, RfcReceptor, FechaEmision) VALUES (" + (table == "dbMetadatos" ? "" : "@p1, ") + "@p2, @p3, @p4, @p0)",
                             march, i * 2 + 1, "R" + i, "BBB010101BBB", "AAA010101AAA");
-                db.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, RFCEmisorSAT, RFCReceptorSAT, FechaFacturacionSAT) VALUES (1, 'E1', 'AAA010101AAA', 'BBB010101BBB', @p0), (2, 'E2', 'AAA010101AAA', 'BBB010101BBB', @p0), (3, 'R1', 'BBB010101BBB', 'AAA010101AAA', @p0)", march);
+                db.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, RFCEmisorSAT, RFCReceptorSAT, FechaFacturacionSAT) VALUES (1, 'E1', 'AAA010101AAA', 'BBB010101BBB', @p0), (2, 'E2', 'AAA010101AAA', 'BBB010101BBB', @p0), (3, 'R1', 'BBB010101BBB', 'AAA010101AAA', @p0), (4, 'E3', 'AAA010101AAA', 'BBB010101BBB', @p0)", march);
 
                 var screen = new xANC720010();
                 var driver = new ScreenDriver();
@@ -48,7 +48,8 @@ namespace Tests.AuditaNET2
 
                 Assert.Equal(24, result.Rows.Count);
                 string Row(string tipo) => string.Join(" ", result.Select("Mes = 'Marzo' AND TIPO = '" + tipo + "'")[0].ItemArray.Skip(2));
-                Assert.Equal("2 2 2 2 2 0 True True", Row("EMITIDOS"));
+                // One XML more than the metadata is a difference of 1.
+                Assert.Equal("2 2 2 2 3 1 True False", Row("EMITIDOS"));
                 Assert.Equal("2 2 2 2 1 1 True False", Row("RECIBIDOS"));
                 Assert.Equal(new[] { "¿Desea descargar los metadatos del mes de Marzo de 2025?", "DDBMetadatosbarButtonItem_ItemClick: Proceso no implementado. (En desarrollo...)" }, driver.Messages);
             }

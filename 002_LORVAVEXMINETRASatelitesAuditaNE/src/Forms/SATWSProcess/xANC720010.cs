@@ -147,14 +147,13 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.SATWSProcess {
                         int gMetadatosSATCount = Convert.ToInt32(row["Cantidad_gMetadatosSAT"]);
                         int gPHPMetadatossATCount = Convert.ToInt32(row["Cantidad_gPHPMetadatosSAT"]);
                         int XMLCount = Convert.ToInt32(row["CANTIDAD_SAT"]);
-                        int[] cantidades = new int[] { MetadatosCount, DetMetadatosCount, gMetadatosSATCount, gPHPMetadatossATCount, XMLCount };
+                        int[] cantidades = new int[] { MetadatosCount, DetMetadatosCount, gMetadatosSATCount, gPHPMetadatossATCount };
                         Array.Sort(cantidades);
-                        // Cantidades holds all five counts after sorting, so [4] is the largest,
-                        // XML included. The difference is therefore never negative before Abs.
+                        // Cantidades holds the four metadata counts after sorting, so [3] is the
+                        // largest, XML excluded. Abs turns a surplus of XML into a positive value.
                         // Example: 12, 12, 12, 12 with XML 9 gives 12 - 9 = 3. With XML 14 against
-                        // 12s the largest is 14, so the difference is 0 and a surplus of XML is
-                        // not flagged.
-                        Diferencia = Math.Abs(cantidades[4] - XMLCount);
+                        // 12s the difference is 2, so a surplus of XML is flagged.
+                        Diferencia = Math.Abs(cantidades[3] - XMLCount);
                         
                         // Metadatos status needs CANTIDAD_METADATOS, Cantidad_DetMetadatos and the
                         // PHP count to be equal and above zero. Cantidad_gMetadatosSAT and
