@@ -1067,6 +1067,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
                     {
                         dialog.Title = "Open File Dialog";
                         dialog.InitialDirectory = System.Windows.Forms.Application.StartupPath;
+                        dialog.RestoreDirectory = true;
 
                         if (dialog.ShowDialog()== System.Windows.Forms.DialogResult.OK)
                         {
