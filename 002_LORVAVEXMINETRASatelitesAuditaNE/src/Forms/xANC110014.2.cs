@@ -174,10 +174,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                     dr["EstatusSAT"] = string.IsNullOrWhiteSpace(gD.EstatusSAT) ? gD.Cancelado ? "CANCELADO" : "VIGENTE" : gD.EstatusSAT;//VALIDA NUEVO METODO PARA ESTATUS
                     dr["FechaIniSAT"] = gD.FechaIniSAT;//VALIDA NUEVO METODO PARA ESTATUS//20170213
                     dr["FechaUltSAT"] = gD.FechaUltSAT;//VALIDA NUEVO METODO PARA ESTATUS//20170213
-                    // Version 3.3 invoices name the attribute MetodoPago, while other versions use
+                    // Version 3.3 and 4.0 invoices name the attribute MetodoPago, while other versions use
                     // MetodoDePago. FormaPago and FormaDePago below follow the same rule.
-                    dr["MetodoDePago"] = gD.VersionCFDI == "3.3" ? getvalue(gD.XML, "MetodoPago=") : getvalue(gD.XML, "MetodoDePago=");//TRAE VALOR DE ATRIBUTO SEGUN PARAMETROS DE LECTURA ENVIADOS
-                    dr["FormaDePago"] = gD.VersionCFDI == "3.3" ? getvalue(gD.XML, "FormaPago=") : getvalue(gD.XML, "FormaDePago=");//TRAE VALOR DE ATRIBUTO SEGUN PARAMETROS DE LECTURA ENVIADOS
+                    dr["MetodoDePago"] = (gD.VersionCFDI == "3.3" || gD.VersionCFDI == "4.0") ? getvalue(gD.XML, "MetodoPago=") : getvalue(gD.XML, "MetodoDePago=");//TRAE VALOR DE ATRIBUTO SEGUN PARAMETROS DE LECTURA ENVIADOS
+                    dr["FormaDePago"] = (gD.VersionCFDI == "3.3" || gD.VersionCFDI == "4.0") ? getvalue(gD.XML, "FormaPago=") : getvalue(gD.XML, "FormaDePago=");//TRAE VALOR DE ATRIBUTO SEGUN PARAMETROS DE LECTURA ENVIADOS
                     dr["CondicionesDePago"] = getvalue(gD.XML, "CondicionesDePago=");//TRAE VALOR DE ATRIBUTO SEGUN PARAMETROS DE LECTURA ENVIADOS
                     dr["VersionCFDI"] = gD.VersionCFDI;
                     dr["IsValid"] = gD.IsValid;
