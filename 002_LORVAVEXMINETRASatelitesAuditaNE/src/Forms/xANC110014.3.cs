@@ -146,7 +146,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                     Cursor = Cursors.Default;
                     // The selection is cleared even when nothing was downloaded or an error
                     // occurred, so the user has to tick the rows again to retry.
-                    this.TempGridCheckMarkSelection.ClearSelection();
+                    if (this.TempGridCheckMarkSelection != null)
+                    {
+                        this.TempGridCheckMarkSelection.ClearSelection();
+                    }
                     this.ConnectionChange(false);
                 }
             }
