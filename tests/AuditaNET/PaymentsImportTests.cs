@@ -62,6 +62,22 @@ namespace Tests.AuditaNET
         }
 
         [Fact]
+        public void ImportWithoutTheConnectionSettingsSaysSoAndImportsNothing()
+        {
+            standIn.ReadSettings();
+            AddErpPayment(1, 0, Company, "C", "PAGO-2", "CLI010101AAA");
+
+            ScreenDriver screen = ScreenDriver.Run(standIn, "ANRE2 0 0", p => new xANC700010(), async s =>
+            {
+                s.Click("SaveBarButtonItem");
+                await s.UntilMessage("No se encontró la configuración de conexión");
+            });
+
+            Assert.Equal(new[] { "No se encontró la configuración de conexión" }, screen.Messages);
+            Assert.Empty(SqlHelper.ExecuteDatatable("SELECT Id FROM PagosExternos WHERE Procesado = 1", standIn.ConnectionString).Rows);
+        }
+
+        [Fact]
         public void ReconciliationLooksForTheSuppliersOrTheCustomersPaymentCfdi()
         {
             standIn.ReadSettings();

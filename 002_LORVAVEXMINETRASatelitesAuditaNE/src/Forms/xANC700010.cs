@@ -40,6 +40,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
         private string ExternalConnectionString;
         private CLS_PagosERP LoadPagosERP;
         private CLS_PagosERP_BAL PagosERPBAL;
+        private bool importFailed;
         public Boolean IsAutomatic = false;
         public Boolean SaveLog = false;
         public Boolean Multiempresa = false;
@@ -122,16 +123,18 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                     {
                         MessageBox.Show("No se encontró la configuración de conexión", "Informacion", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-
+                    CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "FINISHED", MssgGral = "" });
+                    return;
                 }
 
-                if (values == null)
+                if (values == null || !values.Exists(x => x.FieldName == "Procesado"))
                 {
                     if (!IsAutomatic)
                     {
                         MessageBox.Show("No se encontró la configuración de las columnas", "Informacion", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-
+                    CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "FINISHED", MssgGral = "" });
+                    return;
                 }
 
                 ExternalConnectionString = SqlHelper.BuildSQLConnectionString(ServerInfo2.Server, ServerInfo2.UserName, ServerInfo2.Password, ServerInfo2.DataBaseName);
@@ -195,33 +198,43 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                     }
                     if (GetTotalPagos > 0)
                     {
-                        td = gMaestraBAL.GetImportPagosSQL(tableName, filter + " and OrigenComprobante = '" + item + "' order by Id asc", ExternalConnectionString);
-
-                        foreach (DataRow item2 in td.Rows)
+                        try
                         {
-                            
-                                if (string.IsNullOrEmpty(ids))
-                                {
-                                    // The first column of each result row is taken as its key. For
-                                    // rows with keys 5, 7 and 9 the list becomes "5,7,9".
-                                    ids = string.Format("{0}", item2[0]);
-                                }
-                                else
-                                {
-                                    ids += string.Format(",{0}", item2[0]);
-                                }
-                          
-                        }
-                        
-                        
-                        LoadPagosERP.CreateRowSQL(td);
-                        ImportData(item);
+                            td = gMaestraBAL.GetImportPagosSQL(tableName, filter + " and OrigenComprobante = '" + item + "' order by Id asc", ExternalConnectionString);
 
-                        // Runs after the import and reconciliation of the batch, so source rows
-                        // are flagged only once ImportData has returned. ImportData reports its
-                        // own failures through the callback instead of throwing, so the flagging
-                        // still runs after a failed import.
-                        gMaestraBAL.UpdatePagosExterno(tableName, ids, ExternalConnectionString);
+                            foreach (DataRow item2 in td.Rows)
+                            {
+                            
+                                    if (string.IsNullOrEmpty(ids))
+                                    {
+                                        // The first column of each result row is taken as its key. For
+                                        // rows with keys 5, 7 and 9 the list becomes "5,7,9".
+                                        ids = string.Format("{0}", item2[0]);
+                                    }
+                                    else
+                                    {
+                                        ids += string.Format(",{0}", item2[0]);
+                                    }
+                          
+                            }
+                        
+                        
+                            LoadPagosERP.CreateRowSQL(td);
+                            ImportData(item);
+                            if (importFailed)
+                                return;
+
+                            // Runs after the import and reconciliation of the batch, so source rows
+                            // are flagged only once ImportData has returned. ImportData reports its
+                            // own failures through the callback instead of throwing; after a failed
+                            // import the rows stay unflagged and the run stops.
+                            gMaestraBAL.UpdatePagosExterno(tableName, ids, ExternalConnectionString);
+                        }
+                        catch (Exception ex)
+                        {
+                            CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("RunImport: {0}", ex.Message) });
+                            return;
+                        }
                         // Cleared so the next batch sends only its own keys.
                         ids = null;
                         // Adds the count taken before the import, not the number of rows
@@ -248,6 +261,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
         {
             try
             {
+                importFailed = false;
                 if (LoadPagosERP.dtLayoutPagos != null)
                 {
                     // The per-company path is taken only when multi-company mode is on and the
@@ -265,6 +279,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
             }
             catch (Exception ex)
             {
+                importFailed = true;
                 CallBack.FireEvent(new CLS_BackgroundResponseInfo() { StepCustom = "ERROR", MssgError = string.Format("ImportData: {0}", ex.Message) });
             }
         }
