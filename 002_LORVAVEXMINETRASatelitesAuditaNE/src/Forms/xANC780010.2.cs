@@ -244,6 +244,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                         CLS_ReportBAL reports_BAL = new CLS_ReportBAL();
                         System.Collections.ArrayList Params = new System.Collections.ArrayList();
                         string ComprobantesList = string.Empty;
+                        string ListaRecibos = string.Empty;
+                        string ListaGenerales = string.Empty;
                         int TotalfilasSeleccionadaInt = 0;
                         double dTipoDeCambio = 0;
                         string SVersion = "";
@@ -261,9 +263,9 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                             else
                                 ReportInfo = reports_BAL.GetReport(CurrentSettings.ReportNamegComprobante);
 
-                            // ReportInfo is a field that is overwritten on every pass. The report
-                            // picked for the last processed row, payroll receipt or general
-                            // invoice, is the one used later for the whole ID list.
+                            // ReportInfo is a field that is overwritten on every pass. Each ID is
+                            // also added to the list of its own report, payroll receipt or general
+                            // invoice, and each list is printed with its report later.
                             if (ReportInfo == null) throw new Exception("No se ha encontrado el reporte.");
 
                             if (FilasSeleccionadas != null)
@@ -323,6 +325,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                                     else
                                         ComprobantesList = string.Format("{0},{1}", ComprobantesList, _Comprobante.ID);
 
+                                    if (string.Equals(_Comprobante.Origen.Trim(), "Recibos de Nómina".Trim()))
+                                        ListaRecibos = string.IsNullOrEmpty(ListaRecibos) ? _Comprobante.ID.ToString() : string.Format("{0},{1}", ListaRecibos, _Comprobante.ID);
+                                    else
+                                        ListaGenerales = string.IsNullOrEmpty(ListaGenerales) ? _Comprobante.ID.ToString() : string.Format("{0},{1}", ListaGenerales, _Comprobante.ID);
+
                                     // The QR code for each invoice is inserted under BookId before
                                     // the report runs, so the report can read it. The codes are
                                     // removed again once the report has been produced.
@@ -359,7 +366,10 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                         {
                             LORVAVEX.MINETRA.WinForms.eBook.CLS_Report oReport = new LORVAVEX.MINETRA.WinForms.eBook.CLS_Report();
 
-                            oReport.PerformReport(ReportInfo.Id, Params, 0);
+                            if (!string.IsNullOrEmpty(ListaRecibos))
+                                oReport.PerformReport(reports_BAL.GetReport(CurrentSettings.ReportNamegRecibos).Id, new System.Collections.ArrayList { ListaRecibos }, 0);
+                            if (!string.IsNullOrEmpty(ListaGenerales))
+                                oReport.PerformReport(reports_BAL.GetReport(CurrentSettings.ReportNamegComprobante).Id, new System.Collections.ArrayList { ListaGenerales }, 0);
                             // Deletes the QR codes inserted above, using the same BookId and ID
                             // list. This only happens after PerformReport returns. If
                             // PerformReport throws, the catch is reached first and this line does
