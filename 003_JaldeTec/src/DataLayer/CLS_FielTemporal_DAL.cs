@@ -41,9 +41,10 @@ namespace JaldeTec.DataLayer
         {
 
 
-            if (!string.IsNullOrEmpty(BookName))
+            TableName = new CLS_MAESTRA() { ConnectionString = ConnectionString }.GetHeaderTableName(BookName);
+            if (!string.IsNullOrEmpty(TableName))
             {
-                string query = string.Format("select top 1 * from {1} where {0} > 0 order by {0} desc;", "Num_Doc", BookName);
+                string query = string.Format("select top 1 * from {1} where {0} > 0 order by {0} desc;", "Num_Doc", TableName);
                 DataTable dt = SqlHelper.ExecuteDatatable(query, ConnectionString);
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -114,7 +115,7 @@ namespace JaldeTec.DataLayer
                 StringBuilder Strb = new StringBuilder();
                 Strb.AppendLine("SELECT RFC FROM " + empresaName);
                 // ExecuteScalar yields only the RFC of the first row returned.
-                return SqlHelper.ExecuteScalar(Strb.ToString(), ConnectionString).ToString();
+                return Convert.ToString(SqlHelper.ExecuteScalar(Strb.ToString(), ConnectionString));
             }
             else
             {
