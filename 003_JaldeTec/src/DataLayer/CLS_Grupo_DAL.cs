@@ -47,9 +47,9 @@ namespace JaldeTec.DataLayer
                 // always gets a convertible value. Rows with NUM_DOC 0 or below are excluded, and
                 // the newest come first.
                 string Sentencia = String.Format("select {1} AS Id,{2} As Nombre,{3},{4},{5},isnull({6},0) as IsCompressfile,isnull({7},0) as IdTempleteEmail,{8} from {0} where {1} > 0 order by {1} desc;", HeaderTableName, "NUM_DOC", "Name", "Description", "Email", "StorageDirectory", "IsCompressfile", "IdTempleteEmail", "Process");
-                // The query runs on the global system connection. this.ConnectionString is used
-                // only for the table-name lookup.
-                DataTable DT = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia, LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString);
+                // The query runs on this.ConnectionString, the same connection used for the
+                // table-name lookup.
+                DataTable DT = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia, this.ConnectionString);
                 // An empty result comes back as null, not as an empty table, so callers must check
                 // for null.
                 if (DT != null && DT.Rows.Count > 0)
@@ -80,7 +80,7 @@ namespace JaldeTec.DataLayer
                 // A lighter variant with only id, name, description and process, in the same order
                 // and with the same filter.
                 string Sentencia = String.Format("select {1} AS Id,{2} As Nombre,{3},{4} from {0} where {1} > 0 order by {1} desc;", HeaderTableName, "NUM_DOC", "Name", "Description", "Process");
-                DataTable DT = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia, LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString);
+                DataTable DT = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia, this.ConnectionString);
                 if (DT != null && DT.Rows.Count > 0)
                 {
                     return DT;
@@ -108,7 +108,7 @@ namespace JaldeTec.DataLayer
             {
                 // A minimal id and name list, newest first.
                 string Sentencia = String.Format("select {1} AS Id,{2} As Nombre from {0} where {1} > 0 order by {1} desc;", HeaderTableName, "NUM_DOC", "Name");
-                DataTable DT = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia, LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString);
+                DataTable DT = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia, this.ConnectionString);
                 if (DT != null && DT.Rows.Count > 0)
                 {
                     return DT;
@@ -137,7 +137,7 @@ namespace JaldeTec.DataLayer
                 // An Id of 0 or below never matches, because of the NUM_DOC > 0 filter. The method
                 // then returns null, as it does when no row exists.
                 string Sentencia = String.Format("select {1},{3},{4},{5},{6},isnull({7},0) as IsCompressfile,isnull({8},0) as IdTempleteEmail,{9} from {0} where {1} > 0 AND {1}={2}  order by {1} desc;", HeaderTableName, "NUM_DOC", Id, "Name", "Description", "Email", "StorageDirectory", "IsCompressfile", "IdTempleteEmail", "Process");
-                DataTable DT = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia, LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString);
+                DataTable DT = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia, this.ConnectionString);
                 if (DT != null && DT.Rows.Count > 0)
                 {
                     // This resolves to the private DataRow overload, which maps the columns
@@ -178,7 +178,7 @@ namespace JaldeTec.DataLayer
                     // project keys must be positive.
                     Sentencia.Append(string.Format("WHERE  G.{0}>0 AND P.{0}>0 AND G.{0}='{2}' ", "NUM_DOC", "IdGrupo", Id));
                     
-                    DataTable dtGrupos = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia.ToString(), LORVAVEX.PROCNASA.GLOBAL.CONFIG.SystemConnectionString);
+                    DataTable dtGrupos = LORVAVEX.PROCNASA.DataAccess.SqlHelper.ExecuteDatatable(Sentencia.ToString(), this.ConnectionString);
                     if (dtGrupos != null && dtGrupos.Rows.Count > 0)
                     {
                         foreach (DataRow row in dtGrupos.Rows)
