@@ -310,8 +310,7 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine(ex.Message);
-                    return;
+                    throw new Exception("EliminarRegistrosExistentes: " + ex.Message);
                 }
             }
 
@@ -452,7 +451,7 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
                 str2.AppendLine($"SELECT top 1 '{año}-01-01' AS fecha_modificada,'' as no");
                 str2.AppendLine("INTO #fechaanterior");
                 str2.AppendLine("FROM " + HeaderTableName);
-                str2.AppendLine($"WHERE NoDocumento = '' and Deudor = '{EscapeSql(libmayor)}' and YEAR(FechaContab) = {año}");
+                str2.AppendLine($"WHERE isnull(NoDocumento,'') = '' and Deudor = '{EscapeSql(libmayor)}' and YEAR(FechaContab) = {año}");
                 str2.AppendLine("SELECT top 1 tc.fecha, tc.valor, '' as no");
                 str2.AppendLine("INTO #datostcinit");
                 str2.AppendLine("FROM tipos_de_cambios_quavaria tc");
@@ -466,7 +465,7 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
                 // Both sides of this join carry an empty 'no' marker, so it pairs the single
                 // opening row with the single rate row. If no rate exists before the reference
                 // date, the result is empty.
-                str2.AppendLine("INNER JOIN #datostcinit dti ON dti.no = F.NoDoc;");
+                str2.AppendLine("INNER JOIN #datostcinit dti ON dti.no = isnull(F.NoDoc,'');");
                 str2.AppendLine("DROP TABLE #fechaanterior;");
                 str2.AppendLine("DROP TABLE #datostcinit;");
                 str2.AppendLine("DROP TABLE #fechainicial;");
@@ -555,8 +554,8 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
 
             if (lastDayPrevMonth == fecha || fechafinmes == fecha)
             {
-                if (fecha == lastDayPrevMonth.AddDays(1))
-                    lastDayPrevMonth = fecha;
+                if (fecha == lastDayPrevMonth.AddDays(1) || fecha == lastDayPrevMonth)
+                    lastDayPrevMonth = fechafinmes;
             }
             else
             {
