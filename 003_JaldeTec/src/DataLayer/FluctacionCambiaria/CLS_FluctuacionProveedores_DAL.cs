@@ -303,7 +303,7 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
                 building_table_end.AppendLine(string.Format("SELECT top 1 '{0}-01-01' AS fecha_modificada,'' as no", año));
                 building_table_end.AppendLine("INTO #fechaanterior");
                 building_table_end.AppendLine("FROM " + HeaderTableName);
-                building_table_end.AppendLine(string.Format("WHERE NoDocumento = '' and Acreedor = '{0}' and YEAR(FechaContab) = {1}", libmayor, año));
+                building_table_end.AppendLine(string.Format("WHERE isnull(NoDocumento,'') = '' and Acreedor = '{0}' and YEAR(FechaContab) = {1}", libmayor, año));
 
                 building_table_end.AppendLine("SELECT top 1 tc.fecha, tc.valor, '' as no");
                 building_table_end.AppendLine("INTO #datostcinit");
@@ -317,7 +317,7 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
                 building_table_end.AppendLine("dti.valor as TCSig, dti.fecha as FechaTCSig, CAST(dti.valor-f.TipoCambioTC AS float) AS DevaluacionTC,");
                 building_table_end.AppendLine("CAST(ImporteEnMD AS float) as SumaMD, CAST(ImporteEnMD AS float)*CAST(dti.valor-f.TipoCambioTC AS float) as TotalTC");
                 building_table_end.AppendLine("FROM #fechainicial f");
-                building_table_end.AppendLine("INNER JOIN #datostcinit dti ON dti.no = F.NoDoc;");
+                building_table_end.AppendLine("INNER JOIN #datostcinit dti ON dti.no = isnull(F.NoDoc,'');");
 
                 building_table_end.AppendLine("DROP TABLE #fechaanterior;");
                 building_table_end.AppendLine("DROP TABLE #datostcinit;");
@@ -400,9 +400,9 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
 
             if (ultimoDiaDelMesA == fecha || ultimoDiaDelMes == fecha)
             {
-                if (fecha == ultimoDiaDelMesA.AddDays(1))
+                if (fecha == ultimoDiaDelMesA.AddDays(1) || fecha == ultimoDiaDelMesA)
                 {
-                    ultimoDiaDelMesA = fecha;
+                    ultimoDiaDelMesA = ultimoDiaDelMes;
                 }
             }
             else
@@ -612,6 +612,7 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
+                    throw;
                 }
             }
         }
@@ -640,12 +641,12 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
 
                     if (whereClause.Length == 0)
                     {
-                        whereClause.Append($"ON D.{column.ColumnName} = T.{column.ColumnName}");
+                        whereClause.Append($"ON (D.{column.ColumnName} = T.{column.ColumnName} OR (D.{column.ColumnName} IS NULL AND T.{column.ColumnName} IS NULL))");
                         bulkCopy.ColumnMappings.Add(new SqlBulkCopyColumnMapping(column.ColumnName, column.ColumnName));
                     }
                     else
                     {
-                        whereClause.Append($" AND D.{column.ColumnName} = T.{column.ColumnName}");
+                        whereClause.Append($" AND (D.{column.ColumnName} = T.{column.ColumnName} OR (D.{column.ColumnName} IS NULL AND T.{column.ColumnName} IS NULL))");
                         bulkCopy.ColumnMappings.Add(new SqlBulkCopyColumnMapping(column.ColumnName, column.ColumnName));
                     }
                 }
