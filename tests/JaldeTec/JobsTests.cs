@@ -70,10 +70,9 @@ namespace Tests.JaldeTec
             }
         }
 
-        [Fact]
-        public void SpecialReportSwitchesToTheProjectOfProjectsSysAndRunsTheReport()
+        /// <summary>Project 5 in Projects.sys, on the stand-in.</summary>
+        private void WriteProjectFive()
         {
-            ConfigureReportFolders();
             standIn.ReadSettings();
             var projects = new DataSet();
             DataTable project = projects.Tables.Add("Project");
@@ -81,6 +80,13 @@ namespace Tests.JaldeTec
                 project.Columns.Add(column);
             project.Rows.Add("5", "Proyecto cinco", "9", "SERIE-9", "eBookCinco", "EstuderCinco", "PassCinco", standIn.Server, "u", CLS_Encryption.Encrypt("p"));
             projects.WriteXml(Path.Combine(standIn.Start.Path, "Projects.sys"));
+        }
+
+        [Fact]
+        public void SpecialReportSwitchesToTheProjectOfProjectsSysAndRunsTheReport()
+        {
+            ConfigureReportFolders();
+            WriteProjectFive();
 
             // Last month's credit note to a client, related to its invoice (books gMaestraSAT, gComprobanteSATENC, UUIDRelacionadoCFDISAT).
             DateTime fecha = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddDays(-1);
@@ -101,6 +107,27 @@ namespace Tests.JaldeTec
             Assert.Equal("9", GLOBAL.CONFIG.LicenseCode);
             Assert.Contains("database=eBookCinco", GLOBAL.CONFIG.SystemConnectionString);
             Assert.Equal("AuditaNet", GLOBAL.CONFIG.CLAVE_SISTEMA);
+        }
+
+        [Fact]
+        public void IncomeReportListsEachInvoiceOnceWithItsWithheldIva()
+        {
+            ConfigureReportFolders();
+            WriteProjectFive();
+            // Last month's invoice to a client, with an ISR (001) and an IVA (002) withholding (book Aud_ImpuestosRetenciones).
+            DateTime fecha = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddDays(-1);
+            standIn.Execute("INSERT INTO gMaestraSAT (NUM_DOC, UUIDSAT, OrigenSAT, TipoComprobanteSAT, RFCReceptorSAT, FechaFacturacionSAT, SubtotalSAT, DescuentoSAT, IvaSAT, CanceladoSAT) VALUES (1, 'I-1', 'Clientes', 'ingreso', 'CLI010101AAA', @p0, 100, 0, 16, 0)", fecha);
+            standIn.Execute("INSERT INTO gComprobanteSATENC (NUM_DOC, UUID, IdgMaestraSAT) VALUES (1, 'I-1', 1)");
+            standIn.Execute("INSERT INTO Aud_ImpuestosRetenciones (NUM_DOC, IdComprobante, Impuesto, Importe) VALUES (1, 1, '001', 10), (2, 1, '002', 10.5)");
+
+            var response = Run("GRRE 2 [ProjectId=000005]");
+
+            Assert.Equal("Proceso terminado.", response.Description);
+            using (var package = new ExcelPackage(new FileInfo(Directory.GetFiles(output, "CFDIIngresos_*.xlsx").Single())))
+            {
+                var sheet = package.Workbook.Worksheets.Single();
+                Assert.Equal(new object[] { "I-1", 100d, 10.5d, null }, new[] { sheet.Cells["G2"].Value, sheet.Cells["H2"].Value, sheet.Cells["L2"].Value, sheet.Cells["G3"].Value });
+            }
         }
 
         /// <summary>An ERP payment of a supplier (book PagosERP) and the SAT's payment complements (gMaestraSAT and its payment books).</summary>

@@ -161,9 +161,9 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
                     sb.AppendLine("FROM " + HeaderTableName + " gMS LEFT OUTER JOIN " + HComprobantesSAT + " gCS ON gMS.NUM_DOC = gCS.IdgMaestraSAT");
                     sb.AppendLine("LEFT OUTER JOIN " + HTNUuidRel + " RF ON gMS.UUIDSAT = RF.UUIDMaestra AND RF.NUM_DOC > 0");
                     // Truncating FechaFacturacionSAT to the day makes both bounds inclusive for
-                    // whole days. The literal is built as year/month/day without zero padding and
-                    // is read according to the server's date settings.
-                    sb.AppendLine(string.Format("WHERE DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) >= '{0}/{1}/{2}' AND DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) <= '{3}/{4}/{5}'", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
+                    // whole days. The literal is built as ISO 8601 yyyy-mm-ddThh:mm:ss, which the
+                    // server reads the same under any date settings.
+                    sb.AppendLine(string.Format("WHERE DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) >= '{0:D4}-{1:D2}-{2:D2}T00:00:00' AND DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) <= '{3:D4}-{4:D2}-{5:D2}T00:00:00'", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
                     sb.AppendLine("AND TipoComprobanteSAT = 'egreso' AND OrigenSAT = 'Clientes' And CanceladoSAT = 0;");
                     CLS_EventLog.AppendToLogFile("Ejecutando consulta: " + sb.ToString() + ".", Environment.CurrentDirectory);
                     DataTable dtIngeReg = SqlHelper.ExecuteDatatable(sb.ToString(), ConnectionString);
@@ -213,10 +213,10 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
                 {
                     sb.AppendLine("SELECT gMS.RFCReceptorSAT As RFC, gMS.TipoComprobanteSAT As Tipo, gMS.MonedaSAT As Moneda, gMS.TipoCambioSAT As TipoCambio, gMS.FechaFacturacionSAT As FechaEmision, gMS.RazonSocialReceptorSAT As [Nombre Cliente], gMS.UUIDSAT As UUID, gMS.SubtotalSAT AS Base, CASE WHEN gMS.IvaSAT > 0 THEN ROUND(((gMS.IvaSAT * 100) / (gMS.SubtotalSAT - gMS.DescuentoSAT)), 0) ELSE 0 END AS Tasa, gMS.DescuentoSAT As Descuento, gMS.IvaSAT As IVA, ISNULL(IRET.Importe, 0) As [IVA Retenido]");
                     sb.AppendLine("FROM " + HeaderTableName + " gMS LEFT OUTER JOIN " + HComprobantesSAT + " gCS ON gMS.NUM_DOC = gCS.IdgMaestraSAT");
-                    // Rows with several withholdings appear once per withholding. ISNULL turns a
+                    // Withheld IVA is summed per invoice, so each invoice appears once. ISNULL turns a
                     // missing withholding into 0.
-                    sb.AppendLine("LEFT OUTER JOIN " + HImpRetenciones + " IRET ON gCS.NUM_DOC = IRET.IdComprobante");
-                    sb.AppendLine(string.Format("WHERE DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) >= '{0}/{1}/{2}' AND DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) <= '{3}/{4}/{5}'", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
+                    sb.AppendLine("LEFT OUTER JOIN (SELECT IdComprobante, SUM(CASE WHEN Impuesto = 'IVA' OR Impuesto = '002' THEN Importe ELSE 0 END) AS Importe FROM " + HImpRetenciones + " GROUP BY IdComprobante) IRET ON gCS.NUM_DOC = IRET.IdComprobante");
+                    sb.AppendLine(string.Format("WHERE DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) >= '{0:D4}-{1:D2}-{2:D2}T00:00:00' AND DATEADD(dd, 0, DATEDIFF(dd, 0, FechaFacturacionSAT)) <= '{3:D4}-{4:D2}-{5:D2}T00:00:00'", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
                     sb.AppendLine("AND TipoComprobanteSAT = 'ingreso' AND OrigenSAT = 'Clientes' And CanceladoSAT = 0;");
                     CLS_EventLog.AppendToLogFile("Ejecutando consulta: " + sb.ToString() + ".", Environment.CurrentDirectory);
                     DataTable dtIngeReg = SqlHelper.ExecuteDatatable(sb.ToString(), ConnectionString);
@@ -281,7 +281,7 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
                     sb.AppendLine("	INTO CFDICOMPROVIVA'+@AUXNAME+' FROM " + HeaderTableName + " gMS INNER JOIN " + HComprobantesSAT + " gCS ON gMS.NUM_DOC = gCS.IdgMaestraSAT AND (gCS.ReceptorUsoCFDISAT = ''G01'' OR gCS.ReceptorUsoCFDISAT = ''G03'') AND gCS.NUM_DOC > 0");
                     sb.AppendLine("	WHERE TipoComprobanteSAT = ''ingreso''");
                     sb.AppendLine("	AND gMS.OrigenSAT = ''Proveedores''");
-                    sb.AppendLine(string.Format("	AND (DATEADD(dd, 0, DATEDIFF(dd, 0, gMS.FechaFacturacionSAT)) >= ''{0}/{1}/{2}'' AND DATEADD(dd, 0, DATEDIFF(dd, 0, gMS.FechaFacturacionSAT)) <= ''{3}/{4}/{5}'')", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
+                    sb.AppendLine(string.Format("	AND (DATEADD(dd, 0, DATEDIFF(dd, 0, gMS.FechaFacturacionSAT)) >= ''{0:D4}-{1:D2}-{2:D2}T00:00:00'' AND DATEADD(dd, 0, DATEDIFF(dd, 0, gMS.FechaFacturacionSAT)) <= ''{3:D4}-{4:D2}-{5:D2}T00:00:00'')", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
                     sb.AppendLine("	AND gMS.CanceladoSAT = 0");
                     sb.AppendLine("	AND gMS.NUM_DOC > 0");
                     sb.AppendLine("	ORDER BY gMS.MetodoDePagoSAT DESC;");
@@ -385,7 +385,7 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
                     sb.AppendLine("	INTO QUERY5'+@AUXNAME+' FROM " + HeaderTableName + " gMS INNER JOIN " + HComprobantesSAT + " gCS ON gMS.NUM_DOC = gCS.IdgMaestraSAT AND (gCS.ReceptorUsoCFDISAT = ''G01'' OR gCS.ReceptorUsoCFDISAT = ''G03'') AND gCS.NUM_DOC > 0");
                     sb.AppendLine("	WHERE TipoComprobanteSAT = ''ingreso'' ");
                     sb.AppendLine("	AND gMS.OrigenSAT = ''Clientes''");
-                    sb.AppendLine(string.Format("	AND (DATEADD(dd, 0, DATEDIFF(dd, 0, gMS.FechaFacturacionSAT)) >= ''{0}/{1}/{2}'' AND DATEADD(dd, 0, DATEDIFF(dd, 0, gMS.FechaFacturacionSAT)) <= ''{3}/{4}/{5}'')", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
+                    sb.AppendLine(string.Format("	AND (DATEADD(dd, 0, DATEDIFF(dd, 0, gMS.FechaFacturacionSAT)) >= ''{0:D4}-{1:D2}-{2:D2}T00:00:00'' AND DATEADD(dd, 0, DATEDIFF(dd, 0, gMS.FechaFacturacionSAT)) <= ''{3:D4}-{4:D2}-{5:D2}T00:00:00'')", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
                     sb.AppendLine("	AND gMS.CanceladoSAT = 0");
                     sb.AppendLine("	AND gMS.NUM_DOC > 0");
                     sb.AppendLine("	ORDER BY gMS.MetodoDePagoSAT DESC;");
@@ -485,7 +485,7 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
                     sb.AppendLine("   	LEFT JOIN " + HImpRetenciones + " IR ON IR.IDCOMPROBANTE = M.NUM_DOC");
                     sb.AppendLine("    WHERE M.TipoComprobanteSAT = ''ingreso''");
                     sb.AppendLine("    AND M.OrigenSAT = ''Clientes''");
-                    sb.AppendLine(string.Format("   AND DATEADD(dd, 0, DATEDIFF(dd, 0, M.FechaFacturacionSAT)) >= ''{0}/{1}/{2}'' AND DATEADD(dd, 0, DATEDIFF(dd, 0, M.FechaFacturacionSAT)) <= ''{3}/{4}/{5}''", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
+                    sb.AppendLine(string.Format("   AND DATEADD(dd, 0, DATEDIFF(dd, 0, M.FechaFacturacionSAT)) >= ''{0:D4}-{1:D2}-{2:D2}T00:00:00'' AND DATEADD(dd, 0, DATEDIFF(dd, 0, M.FechaFacturacionSAT)) <= ''{3:D4}-{4:D2}-{5:D2}T00:00:00''", FHAINI.Year, FHAINI.Month, FHAINI.Day, FHAFIN.Year, FHAFIN.Month, FHAFIN.Day));
                     sb.AppendLine("    AND M.CanceladoSAT = 0");
                     sb.AppendLine("    GROUP BY M.NUM_DOC;");
                     sb.AppendLine("    SELECT GMS.RFCReceptorSAT As RFC, GMS.FechaFacturacionSAT As FechaEmision, GMS.MetodoDePagoSAT As [Metodo Pago], GMS.FormaDePagoSAT As [Forma Pago], GMS.MonedaSAT As Moneda, gMS.FechaTimbradoSAT As FechaTimbrado, GMS.TipoCambioSAT As TipoCambio, GMS.UUIDSAT As UUID, GMS.RazonSocialReceptorSAT As [Nombre Cliente],");
