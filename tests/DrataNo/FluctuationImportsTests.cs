@@ -62,6 +62,7 @@ namespace Tests.DrataNo
                 new object[0],
                 new object[] { "", "Saldo", "Saldo inicial", "", "", "SA", new DateTime(2023, 12, 31), "", 1700, 100, "17", "USD", "", "", "JPEREZ", "17", 1700, 0 },
                 new object[] { 352898, "A-1", "Pago", "R-1", "1500001", "KZ", new DateTime(2024, 1, 15), "50", 1850, 100, "18.5", "USD", "", "", "JPEREZ", "17", 1850, 150 },
+                new object[] { 352898, "A-2", "Pago", "R-2", "1500002", "KZ", new DateTime(2024, 1, 20), "50", 925, 50, "18.5", "USD", "", "", "JPEREZ", "17", 925, "" },
                 new object[] { "Total", "", "", "", "", "", new DateTime(2024, 1, 31), "", 3550, 200, "", "", "", "", "", "", 3550, 150 }
             });
             string accounts = Workbook("cuentas.xlsx", 1, 1, new[] { new object[] { "NOMBRE DE CUENTA", "CUENTA CONTABLE" }, new object[] { "Bancos dólares", 352898 } });
@@ -87,7 +88,7 @@ namespace Tests.DrataNo
                 Assert.True(response.OK, response.Description);
                 Assert.Equal(Enumerable.Repeat("Proceso finalizado correctamente", 6), driver.Messages);
                 Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(ledger), "Importados", "352898.xlsx")));
-                Assert.Equal(new[] { "352898||2023-12-31|100", "352898|1500001|2024-01-15|100" }, read("SELECT LibrMay, NoDoc, FechaDoc, ImporteEnMD FROM FluctuacionCambiariaQuavariaCuentasMayor ORDER BY FechaDoc"));
+                Assert.Equal(new[] { "352898||2023-12-31|100", "352898|1500001|2024-01-15|100", "352898|1500002|2024-01-20|50" }, read("SELECT LibrMay, NoDoc, FechaDoc, ImporteEnMD FROM FluctuacionCambiariaQuavariaCuentasMayor ORDER BY FechaDoc"));
                 Assert.Equal(new[] { "Bancos dólares|352898" }, read("SELECT NombreCuenta, CuentaContable FROM CuentasContablesQuavaria"));
                 Assert.Equal(new[] { "2024-01-15|18.1000", "2024-01-16|18.2000" }, read("SELECT fecha, valor FROM tipos_de_cambios_quavaria ORDER BY fecha"));
                 // The open items are numbered from the book's FOL_ACT, which is left at the next number.

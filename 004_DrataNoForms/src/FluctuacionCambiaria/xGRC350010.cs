@@ -552,9 +552,9 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                                 {
                                     dataRow[colIndex] = worksheet.Cells[rowIndex, startColumn + colIndex].Value.ToString().Trim();
                                 }
-                                catch (FormatException)
+                                catch (ArgumentException)
                                 {
-                                    dataRow[colIndex] = new DateTime(1999, 1, 1);
+                                    dataRow[colIndex] = dataTable.Columns[colIndex].DataType == typeof(DateTime) ? (object)new DateTime(1999, 1, 1) : DBNull.Value;
                                 }
                                 
                                 catch (Exception er)
@@ -936,6 +936,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -1197,7 +1198,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
 
         /// <summary>
         /// Uses the same 500-key batching as DeleteBeforeUpload, keyed on "CUENTA CONTABLE". Null
-        /// values are not filtered out here, and deletion errors are swallowed.
+        /// values are not filtered out here, and a deletion error is passed on.
         /// </summary>
         private void DeleteBeforeUploadCuentas(DataTable TablaTemporal)
         {
@@ -1234,6 +1235,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -1361,6 +1363,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
+                    throw;
                 }
             }
             catch (Exception ex)
