@@ -34,7 +34,7 @@ namespace Tests.DrataNo
                     new DateTime(2023, 12, 28), new DateTime(2023, 12, 29), new DateTime(2024, 1, 31), new DateTime(2024, 2, 15), new DateTime(2024, 2, 29));
                 var driver = new ScreenDriver();
                 driver.Files.Enqueue(file);
-                string[] months = null;
+                string[] months = null, february = null;
                 var response = driver.Run(standIn.Start.Path, "xGRC350011", screen =>
                 {
                     var cuenta = Get<LookUpEdit>(screen, "CuentacomboBoxEdit");
@@ -43,15 +43,21 @@ namespace Tests.DrataNo
                     Get<DateEdit>(screen, "AñodateEdit").DateTime = new DateTime(2024, 1, 1);
                     Get<BarButtonItem>(screen, "GenerarbarButtonItem").PerformClick();
                     var view = (DevExpress.XtraGrid.Views.Grid.GridView)Get<GridControl>(screen, "gridControl1").MainView;
-                    months = Enumerable.Range(0, view.DataRowCount).Select(r => ((DataRowView)view.GetRow(r)).Row)
+                    Func<string[]> rows = () => Enumerable.Range(0, view.DataRowCount).Select(r => ((DataRowView)view.GetRow(r)).Row)
                         .Select(r => string.Format(CultureInfo.InvariantCulture, "{0}-{1}|{2:0.0}|{3:0.0}|{4:0}", r["Año"], r["Mes"], r["TipoCambioTC"], r["TCSig"], r["SumaMD"])).ToArray();
+                    months = rows();
                     Get<BarButtonItem>(screen, "ExpportExcelbarButtonItem").PerformClick();
+                    Get<DevExpress.XtraScheduler.UI.MonthEdit>(screen, "MesmonthEdit").Month = 2;
+                    Get<BarButtonItem>(screen, "GenerarbarButtonItem").PerformClick();
+                    february = rows();
                 });
 
                 // The opening balance at December's rate, then each month with its closing rate and the dollars held.
                 Assert.True(response.OK, response.Description);
                 Assert.Equal(new[] { "2023-12|17.0|18.0|100", "2024-1|18.0|18.0|100", "2024-2|18.0|18.5|200" }, months);
-                Assert.Equal(new[] { "Proceso Finalizado", "Exportación completada.\nArchivo guardado en: " + file }, driver.Messages);
+                Assert.Equal(new[] { "Proceso Finalizado", "Exportación completada.\nArchivo guardado en: " + file, "Proceso Finalizado" }, driver.Messages);
+                // A chosen month keeps the opening balance.
+                Assert.Equal(new[] { "2024-2|18.0|18.5|200", "2023-12|17.0|18.0|100" }, february);
                 using (var book = new XLWorkbook(file))
                 {
                     var sheet = book.Worksheet(1);

@@ -99,6 +99,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                       // Resets the running foreign-currency total to zero, because the
                       // opening-balance loop below adds to it.
                       sumaimportemd = 0;
+                      totalfluc = 0;
                      // Default rate date used when the opening balance carries no FechaTCSig
                      // column; later rows overwrite it with the date each source row reports.
                      fechatc = DateTime.Now;
@@ -225,10 +226,10 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                                 // opening rows group under the previous year, month 12.
                                 newRow["Año"] = end.Year;
                                 newRow["Mes"] = end.Month;
-                                 // The month of the original document date is kept, not the
-                                 // shifted one; the month filter further down uses it together
+                                 // The shifted month is kept, matching the Mes value of the
+                                 // opening rows; the month filter further down uses it together
                                  // with the previous year to keep the opening rows.
-                                 mesinicial = Fecha.Month;
+                                 mesinicial = end.Month;
                                  anioinicial =end.Year;
                             }
                         }
