@@ -129,6 +129,8 @@ namespace DrataNo.Forms
                 var xid = Convert.ToInt32(gridView2.GetRowCellValue(gridView2.FocusedRowHandle, gridView2.Columns["NUM_DOC"]).ToString());
                 bussLayer.Delete(xid);
                  refresgrid();
+                EditarbarButtonItem1.Enabled = false;
+                EliminarbarButtonItem1.Enabled = false;
             }
 
 

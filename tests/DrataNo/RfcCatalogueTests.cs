@@ -38,6 +38,8 @@ namespace Tests.DrataNo
                     Get<SimpleButton>(screen, "AceptarsimpleButton").PerformClick();
                     ClickCell(Get<GridControl>(screen, "gridControl1"), 1, 1);
                     Get<BarButtonItem>(screen, "EliminarbarButtonItem1").PerformClick();
+                    // Delete waits for a row to be clicked again.
+                    Get<BarButtonItem>(screen, "EliminarbarButtonItem1").PerformClick();
                 });
                 Assert.True(response.OK, response.Description);
                 Assert.Equal(new[] { "Desea Modificar el registro?", "Desea eliminar el registro?" }, driver.Messages);
