@@ -67,7 +67,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
 
 
                 string savePath = "";
-                var fbdWinForms = new SaveFileDialog { FileName = "Save Here" };
+                var fbdWinForms = new SaveFileDialog { FileName = "Save Here", RestoreDirectory = true };
                 if (fbdWinForms.ShowDialog() == DialogResult.OK)
                 {
                     // Only the folder of the chosen file name is used. Each PDF is then named from
@@ -105,6 +105,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                                     // the voucher report is loaded. All selected items are
                                     // exported with that one report.
                                     var gMaestraInfo = m_gMaestraBAL.GetEntityObjectsByUUID(UUIDs[0].ToString(), FieldsMaestra);
+                                    if (gMaestraInfo == null)
+                                        throw new Exception("El comprobante relacionado no está importado");
                                     var gReportSAT2 = new CLS_ReportBAL();
                                     var report = string.Equals(gMaestraInfo.Origen.Trim(), "Recibos de Nómina".Trim()) ?
                                                 gReportSAT2.GetReport("GetRecibosSAT") :
@@ -137,6 +139,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                                                 for (var j = lastSaveItems; j < temp; j++)
                                                 {
                                                     gMaestraInfo = m_gMaestraBAL.GetEntityObjectsByUUID(UUIDs[j], FieldsMaestra);
+                                                    if (gMaestraInfo == null)
+                                                        continue;
                                                     var FileName = String.Format("{0}.PDF", m_gMaestraBAL.GetMaestraOutputFileName(gMaestraInfo, OutputNameFormat));
                                                     var reportPath = Path.Combine(savePath, FileName);
 
