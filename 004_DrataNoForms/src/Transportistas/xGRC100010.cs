@@ -296,10 +296,10 @@ namespace DrataNo.Forms.Transportistas
                 }
                 catch (Exception e)
                 {
-                    // A failed batch is only written to the console and the remaining batches are
-                    // skipped, so the bulk insert still runs and old rows for those RFCs stay
-                    // alongside the new ones.
+                    // A failed batch is written to the console and passed on, so the remaining
+                    // batches and the bulk insert are skipped.
                     Console.WriteLine(e.Message);
+                    throw;
                 }
             }
             catch (Exception ex)
