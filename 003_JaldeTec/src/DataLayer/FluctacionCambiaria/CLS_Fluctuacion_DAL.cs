@@ -331,9 +331,9 @@ namespace JaldeTec.DataLayer.FluctacionCambiaria
             DateTime ultimofec = (new DateTime(fecha.Year, fecha.Month, DateTime.DaysInMonth(fecha.Year, fecha.Month)).AddDays(-1));
             if (ultimofec == fecha || mayorfec == fecha)
             {
-                if (fecha == ultimofec.AddDays(1))
+                if (fecha == ultimofec.AddDays(1) || fecha == ultimofec)
                 {
-                    ultimofec = fecha;
+                    ultimofec = mayorfec;
                 }
             }
             else
