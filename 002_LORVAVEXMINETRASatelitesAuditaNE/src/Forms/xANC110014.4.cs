@@ -175,11 +175,11 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                                         dr["EstatusSAT"] = String.IsNullOrWhiteSpace(item.EstatusSAT) ? item.Cancelado ? "CANCELADO" : "VIGENTE" : item.EstatusSAT;
                                         dr["FechaIniSAT"] = item.FechaIniSAT;
                                         dr["FechaUltSAT"] = item.FechaUltSAT;
-                                        // CFDI 3.3 uses the attribute names MetodoPago and
+                                        // CFDI 3.3 and 4.0 use the attribute names MetodoPago and
                                         // FormaPago. Every other version is read with MetodoDePago
                                         // and FormaDePago.
-                                        dr["MetodoDePago"] = item.VersionCFDI == "3.3" ? getvalue(item.XML, "MetodoPago=") : getvalue(item.XML, "MetodoDePago=");
-                                        dr["FormaDePago"] = item.VersionCFDI == "3.3" ? getvalue(item.XML, "FormaPago=") : getvalue(item.XML, "FormaDePago=");
+                                        dr["MetodoDePago"] = (item.VersionCFDI == "3.3" || item.VersionCFDI == "4.0") ? getvalue(item.XML, "MetodoPago=") : getvalue(item.XML, "MetodoDePago=");
+                                        dr["FormaDePago"] = (item.VersionCFDI == "3.3" || item.VersionCFDI == "4.0") ? getvalue(item.XML, "FormaPago=") : getvalue(item.XML, "FormaDePago=");
                                         dr["CondicionesDePago"] = getvalue(item.XML, "CondicionesDePago=");
                                         dr["VersionCFDI"] = item.VersionCFDI;
                                         dr["IsValid"] = item.IsValid;
