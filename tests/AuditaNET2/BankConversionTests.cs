@@ -45,7 +45,7 @@ namespace Tests.AuditaNET2
         private string Workbook(string template, Action<XLWorkbook> change = null)
         {
             string path = Path.Combine(folder, "edo." + template + ".xlsx");
-            using (var book = new XLWorkbook(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "002_LORVAVEXMINETRASatelitesAuditaNE", "src", "Resources", "Plantilla" + template + ".xlsx")))
+            using (var book = new XLWorkbook(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "AuditaNET.WinForms", "src", "Resources", "Plantilla" + template + ".xlsx")))
             {
                 change?.Invoke(book);
                 book.SaveAs(path);

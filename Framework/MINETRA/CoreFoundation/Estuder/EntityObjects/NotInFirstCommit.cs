@@ -1,4 +1,4 @@
-// Classes of this namespace that AuditaNET's option table (002_…/src/Classes/CLS_Execute*.cs)
+// Classes of this namespace that AuditaNET's option table (AuditaNET.WinForms/src/Classes/CLS_Execute*.cs)
 // reaches but whose code the first commit does not hold: only the members the option table uses;
 // a process throws "Proceso no implementado. (En desarrollo...)".
 

@@ -1,4 +1,4 @@
-// Screens of this namespace that AuditaNET's option table (002_…/src/Classes/CLS_Execute*.cs)
+// Screens of this namespace that AuditaNET's option table (AuditaNET.WinForms/src/Classes/CLS_Execute*.cs)
 // opens but whose code the first commit does not hold: blank forms with only the members the
 // option table sets or calls; a process throws "Proceso no implementado. (En desarrollo...)".
 using System.Collections.Generic;

@@ -1,9 +1,0 @@
-// Classes of this namespace that AuditaNET's option table (002_…/src/Classes/CLS_Execute*.cs)
-// reaches but whose code the first commit does not hold: only the members the option table uses;
-// a process throws "Proceso no implementado. (En desarrollo...)".
-using System;
-
-namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.CatalogosCFDI
-{
-    public class CLS_CFDIUsoCfdiBAL { public void ImportFromExcel() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)"); }
-}

@@ -1,8 +1,0 @@
-// Classes of this namespace that AuditaNET's option table (002_…/src/Classes/CLS_Execute*.cs)
-// reaches but whose code the first commit does not hold: only the members the option table uses;
-// a process throws "Proceso no implementado. (En desarrollo...)".
-
-namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.EntityObjects
-{
-    public class CLS_ResultSATProcess_Info { public int SessionId { get; set; } }
-}

@@ -1,9 +1,0 @@
-// Screens of this namespace that AuditaNET's option table (002_…/src/Classes/CLS_Execute*.cs)
-// opens but whose code the first commit does not hold: blank forms with only the members the
-// option table sets or calls; a process throws "Proceso no implementado. (En desarrollo...)".
-using LORVAVEX.MINETRA.WinForms;
-
-namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.FenreVik
-{
-    public class xANC540010 : eBookGeneralRibbonForm { public int m_MultiEmpresa { get; set; } }
-}

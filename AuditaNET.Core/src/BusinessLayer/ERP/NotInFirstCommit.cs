@@ -1,0 +1,13 @@
+// Classes of this namespace that AuditaNET's option table (AuditaNET.WinForms/src/Classes/CLS_Execute*.cs)
+// reaches but whose code the first commit does not hold: only the members the option table uses;
+// a process throws "Proceso no implementado. (En desarrollo...)".
+using System;
+
+namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core.BusinessLayer.ERP
+{
+    public class CLS_SupplierERP_BAL
+    {
+        public void Truncate() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+        public void ImportSupplierERP(string path) => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)");
+    }
+}

@@ -1,0 +1,9 @@
+// Classes of this namespace that AuditaNET's option table (AuditaNET.WinForms/src/Classes/CLS_Execute*.cs)
+// reaches but whose code the first commit does not hold: only the members the option table uses;
+// a process throws "Proceso no implementado. (En desarrollo...)".
+using System;
+
+namespace LORVAVEX.MINETRA.Satelites.AuditaNET.Core
+{
+    public class ChkAuditaNET { public int ExecuteAssemblyBookStructure() => throw new NotImplementedException("Proceso no implementado. (En desarrollo...)"); }
+}
