@@ -617,8 +617,8 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                 try
                 {
                     bEnableEvents = false;
-                    var ReplicationSurveyForm = new xERP110010();
-                    ReplicationSurveyForm.ShowDialog();
+                    var configForm = new xERP110010();
+                    configForm.ShowDialog();
                 }
                 catch (Exception ex)
                 {

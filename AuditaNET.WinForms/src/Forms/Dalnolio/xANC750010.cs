@@ -1338,7 +1338,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
         /// Runs each time a master row expands and hides the relation key columns in its detail
         /// view. ID is hidden only when the detail view has that column.
         /// </summary>
-        private void Export1(object sender, CustomMasterRowEventArgs e)
+        private void ProyectosGridView_MasterRowExpanded(object sender, CustomMasterRowEventArgs e)
         {
             GridView view = this.ProyectosGridView.GetDetailView(e.RowHandle, e.RelationIndex) as GridView;
 
@@ -1364,7 +1364,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Dalnolio
             this.ProyectosGridView.Columns["BDNAME"].Visible = false;
             this.ProyectosGridView.Columns["BDNAME1"].Visible = false;
             this.ProyectosGridView.BestFitColumns();
-            this.ProyectosGridView.MasterRowExpanded += new CustomMasterRowEventHandler(Export1);
+            this.ProyectosGridView.MasterRowExpanded += new CustomMasterRowEventHandler(ProyectosGridView_MasterRowExpanded);
         }
 
         /// <summary>

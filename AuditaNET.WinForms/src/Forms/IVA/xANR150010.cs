@@ -325,15 +325,15 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
                 // run of two digits in MES, so a value such as "03 Marzo" gives 3. If MES has no
                 // two digits in a row, Match returns an empty string, Int32.Parse throws, and the
                 // message arrives prefixed with "PerformNextLevel: ".
-                var xSubjectName = underlying[0]["MES"].ToString();
-                xSubjectName = new Regex(@"\d{2}").Match(xSubjectName).Value;
+                var mes = underlying[0]["MES"].ToString();
+                mes = new Regex(@"\d{2}").Match(mes).Value;
 
                 // The opened form gets the year and month of the clicked row and is shown without
                 // blocking this form.
                 xANR160010 frm = new xANR160010()
                 {
                     Year = Int32.Parse(underlying[0]["ANIO"].ToString()),
-                    Month = Int32.Parse(xSubjectName)
+                    Month = Int32.Parse(mes)
                 };
                 frm.Show();
             }
@@ -352,13 +352,13 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.IVA
             {
                 // Same month rule as PerformNextLevel: the first two-digit run in MES of the first
                 // row. Without one, the parse throws.
-                var xSubjectName = underlying[0]["MES"].ToString();
-                xSubjectName = new Regex(@"\d{2}").Match(xSubjectName).Value;
+                var mes = underlying[0]["MES"].ToString();
+                mes = new Regex(@"\d{2}").Match(mes).Value;
 
                 xANR170010 frm = new xANR170010()
                 {
                     Year = Int32.Parse(underlying[0]["ANIO"].ToString()),
-                    Month = Int32.Parse(xSubjectName),
+                    Month = Int32.Parse(mes),
                 };
                 frm.Show();
             }

@@ -140,7 +140,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
                 MessageBox.Show(string.Format("ValidCampos:{0}", ex.Message), "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
-        private DataSet getexcelGetExcelData(string FileName)
+        private DataSet GetExcelData(string FileName)
         {
             try
             {
@@ -269,7 +269,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
                                 // The date is written as dd/MM/yyyy and parsed back under the
                                 // current culture, which drops any time of day. Its
                                 // DateTime.ToString() text is then compared with the rate file's
-                                // FECHA text, which getexcelGetExcelData produced under the same
+                                // FECHA text, which GetExcelData produced under the same
                                 // culture, so only rates stored as plain dates match. The round
                                 // trip assumes a day-first culture: under a month-first one, day 5
                                 // of month 3 written as 05/03 reads back as month 5, day 3.
@@ -980,7 +980,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
             string file = System.IO.Path.Combine(startupPath, "TipoDeCambio.xlsx");
             if (System.IO.File.Exists(file))
             {
-                var dtArchivo = this.getexcelGetExcelData(file);
+                var dtArchivo = this.GetExcelData(file);
                 if (dtArchivo.Tables[0] != null)
                 {
                     this.dtTipoCambio = dtArchivo.Tables[0];
@@ -1041,7 +1041,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms.Utilerias
                     // The rate file is reloaded on every run, so edits made after the form opened
                     // are used.
                     cargarTipodeCambio();
-                    var dtArchivo = this.getexcelGetExcelData(DirectorioDeEntradabuttonEdit.Text);
+                    var dtArchivo = this.GetExcelData(DirectorioDeEntradabuttonEdit.Text);
                     // ValidCampos shows its own errors, so only rate-file and workbook read
                     // failures reach the catch below.
                     ValidCampos(this.BancocomboBoxEdit.Text, dtArchivo);
