@@ -208,7 +208,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
             CLS_Bitacora_BAL bllBitacora = new CLS_Bitacora_BAL();
             // Argument 1 selects the user log, while performBitacoraCompany passes 0 for the
             // company log.
-            CoreFoundation.eBook.EntityObjects.InternalBooks.CLS_SubsetInfo subsetInfo = ((CLS_BitacoraBAL)bllBitacora).GetOrCreateBitacoraSubset(1);
+            CoreFoundation.eBook.EntityObjects.InternalBooks.CLS_SubsetInfo subsetInfo = bllBitacora.GetOrCreateBitacoraSubset(1);
             CoreFoundation.eBook.BusinessLayer.InternalBooks.CLS_SubSet bllSubset = new CoreFoundation.eBook.BusinessLayer.InternalBooks.CLS_SubSet();
             // The process list is loaded only when it is missing. Most of the other subset methods
             // in this class test != null, the opposite case.

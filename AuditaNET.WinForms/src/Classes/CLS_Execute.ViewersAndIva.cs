@@ -668,7 +668,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                 {
                     foreach (DataRow row in ReportUUID.Rows)
                     {
-                        xmlContent = ((CLS_gMaestraBAL)new CLS_gMaestraSAT_BAL()).GetGenericXML(row["UUID"].ToString());
+                        xmlContent = new CLS_gMaestraSAT_BAL().GetGenericXML(row["UUID"].ToString());
                         // Whitespace between tags is removed, which shrinks the files and the byte
                         // count reported below.
                         xmlContent = Regex.Replace(xmlContent, @">\s+<", "><", RegexOptions.None);

@@ -513,10 +513,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
         public string GetFileName()
 
         {
-            SaveFileDialog choofdlog = new SaveFileDialog();
-            
-            string filePath = "";
-            SaveFileDialog fdlg = choofdlog;
+            SaveFileDialog fdlg = new SaveFileDialog();
 
             fdlg.DefaultExt = "xlsx";
             fdlg.Filter = "Documentos de Excel(*.xlsx)|*.xlsx";

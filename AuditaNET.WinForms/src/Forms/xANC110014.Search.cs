@@ -551,7 +551,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
 
                             // The XML is fetched separately because GetEntityObjects is not relied
                             // on to fill it.
-                            gInfo.XML = ((CLS_gMaestraBAL)m_gMaestraBAL).GetXML(gInfo.ID);
+                            gInfo.XML = m_gMaestraBAL.GetXML(gInfo.ID);
                             if (string.IsNullOrEmpty(gInfo.XML) || string.Compare(gInfo.XML.Trim(), string.Empty, true) == 0) throw new Exception("El registro seleccionado no contiene el XML. Algunas ocaciones el SAT no regresa el XML verique el UUID seleccionado en el portal de contribuyente del SAT.");
                             formReport.gMaestraInfo = gInfo;
                             formReport.ShowDialog();

@@ -355,7 +355,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                             MessageBox.Show(" No se puede visualizar 1 archivo.",
                               "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         if (TotalfilasSeleccionadaInt > 1)
-                            MessageBox.Show(" No se puede visualizar " + ((int)TotalfilasSeleccionadaInt) + " archivos.",
+                            MessageBox.Show(" No se puede visualizar " + TotalfilasSeleccionadaInt + " archivos.",
                               "Información", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
 

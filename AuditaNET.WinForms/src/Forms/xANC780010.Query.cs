@@ -78,7 +78,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                 // of an empty string.
                 str = string.IsNullOrWhiteSpace(str) ? "''" : str;
 
-                string Signo = ((ComboBoxEdit)searchFilters1.TotalComboBoxEdit).Text.ToString();
+                string Signo = searchFilters1.TotalComboBoxEdit.Text;
                 string Cantidad = Convert.ToDecimal(searchFilters1.CantidadTextEdit.Value).ToString();
                 // A negative page number is passed through Funciones.RemoveSpecialCharacters and
                 // parsed again.
@@ -339,7 +339,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                     throw new Exception("El año no debe de ser menor a 2010");
                 }
                
-                if (((List<object>)searchFilters1.MesCheckedComboBoxEdit.Properties.GetItems().GetCheckedValues()).Count == 0)
+                if (searchFilters1.MesCheckedComboBoxEdit.Properties.GetItems().GetCheckedValues().Count == 0)
                 {
                     throw new Exception("Debe seleccionar por lo menos un Mes");
                 }
@@ -400,7 +400,7 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                 {
                     throw new Exception("El año no debe de ser menor a 2010");
                 }
-                if (((List<object>)searchFilters1.MesCheckedComboBoxEdit.Properties.GetItems().GetCheckedValues()).Count == 0)
+                if (searchFilters1.MesCheckedComboBoxEdit.Properties.GetItems().GetCheckedValues().Count == 0)
                 {
                     throw new Exception("Debe seleccionar por lo menos un Mes");
                 }
