@@ -481,7 +481,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                 }
 
                 // Read rows
-                bool minimalcantidad = false;
+                bool primeraFilaLeida = false;
                 for (int rowIndex = headerRow + 1; rowIndex < worksheet.Rows.LastUsedIndex + 1; rowIndex++)
                 {
                     // Zero-based row 11 is the first data row and is handled on its own. Its first
@@ -489,7 +489,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                     // after this row is seen are later rows accepted.
                     if (rowIndex == 11)
                     {
-                        minimalcantidad = true;
+                        primeraFilaLeida = true;
                         DataRow dataRow = dataTable.NewRow();
                         int contarcantidad = 0;
                         // Primera columna
@@ -537,7 +537,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
 
                         dataTable.Rows.Add(dataRow);
                     }
-                    else if (minimalcantidad)
+                    else if (primeraFilaLeida)
                     {
                         // After row 11, only rows whose first content cell holds a number of 1000
                         // or more are kept. Rows with text or smaller values, such as totals or

@@ -77,7 +77,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                 string Cuenta = CuentacomboBoxEdit.EditValue.ToString();
                 DataTable Saldoinic;
                 DateTime fechatc;
-                List<int> mesesGolpe;
+                List<int> mesesConMovimientos;
                 DateTime Fechadoc = AñodateEdit.DateTime;
                 // Only the year part of the chosen date is used; the editor is masked to "yyyy"
                 // and initialised to 1 January, so month and day carry no meaning here.
@@ -106,7 +106,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                      // Months of the chosen year that have movements, reduced to distinct month
                      // numbers; each month found here is handled by the movement branch of the
                      // yearly loop.
-                     mesesGolpe = cls.SelectfechaCuentaMeses(Cuenta, Año).AsEnumerable()
+                     mesesConMovimientos = cls.SelectfechaCuentaMeses(Cuenta, Año).AsEnumerable()
                    .Select(row => Convert.ToInt32(row["mes"])) // Ajusta el nombre de la columna si es diferente
                    .Distinct()
                    .ToList();
@@ -115,7 +115,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                         int[] totalMeses = new int[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 };
 
                         // 3. Identificar los meses que faltan
-                        List<int> mesesFaltantes = totalMeses.ToList().Except(mesesGolpe).ToList();
+                        List<int> mesesFaltantes = totalMeses.ToList().Except(mesesConMovimientos).ToList();
 
                 //validacion del ultimo mes del periodo pasado 
                 var Grupo2 = cls.SelectfechaCuentas(Cuenta, Año);
@@ -249,7 +249,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
 
                     foreach (int mes in totalMeses)
                     {
-                        if (mesesGolpe.Contains(mes))
+                        if (mesesConMovimientos.Contains(mes))
                         {
                             // Only document-bearing rows of the current month are kept; GroupBy on
                             // the full date with First leaves one row per distinct date, so each
@@ -400,8 +400,8 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                                 }
                             }
                         }
-                        // Not an else branch: mesesFaltantes is the complement of mesesGolpe, so a
-                        // month runs at most one of the two branches.
+                        // Not an else branch: mesesFaltantes is the complement of mesesConMovimientos,
+                        // so a month runs at most one of the two branches.
                         if (mesesFaltantes.Contains(mes))
                         {
                            
@@ -879,14 +879,14 @@ namespace DrataNo.Forms.FluctuacionCambiaria
             gridView1.OptionsBehavior.AutoPopulateColumns = true;
             gridView1.OptionsView.ColumnAutoWidth = true;
             var Grupo2 = cls.SelectfechaCuentas(Cuenta, 2019);
-            List<int> mesesGolpe = cls.SelectfechaCuentaMeses(Cuenta, 2019).AsEnumerable()
+            List<int> mesesConMovimientos = cls.SelectfechaCuentaMeses(Cuenta, 2019).AsEnumerable()
             .Select(row => Convert.ToInt32(row["mes"])) // Ajusta el nombre de la columna si es diferente
             .Distinct()
             .ToList();
                 int[] totalMeses = new int[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 };
 
                 // 3. Identificar los meses que faltan
-                List<int> mesesFaltantes = totalMeses.ToList().Except(mesesGolpe).ToList();
+                List<int> mesesFaltantes = totalMeses.ToList().Except(mesesConMovimientos).ToList();
                 DateTime fechatc = DateTime.Now;
                     foreach (DataRow row1 in Grupo2.AsEnumerable()
                         .Where(row => row.Field<string>("nodoc") == "" || row.Field<string>("nodoc") == null)
@@ -932,7 +932,7 @@ namespace DrataNo.Forms.FluctuacionCambiaria
                     DataTable diasFaltantes = CrearDataTableMesesFaltantes(2019, mesesFaltantes);
                     foreach (int mes in totalMeses)
                     {
-                        if (mesesGolpe.Contains(mes))
+                        if (mesesConMovimientos.Contains(mes))
                         {
                             DataTable Grupofecha = Grupo2
                             .AsEnumerable()

@@ -525,14 +525,14 @@ namespace JaldeTec.Classes
                     // Connects before any work starts. The finally block disconnects on every
                     // path, including validation failures further down.
                     oExportExcel_Bal.ServerZeroConnect(Id);
-                    int valorDe = Convert.ToInt32(ParameterList[0]);
+                    int idGrupo = Convert.ToInt32(ParameterList[0]);
                     oExportExcel_Bal.IsAuditanet = 1;
                     int IsDetail = Convert.ToInt32(ParameterList[1]);
                     oExportExcel_Bal.IsDatail = IsDetail;
                     oExportExcel_Bal.ExecutionPath = this.ExecutionPath;
                     oExportExcel_Bal.Log("Cargando configuración del grupo...");
 
-                    CLS_Grupo_Info oGrupoInfo = oGrupo_BAL.GetGrupo(valorDe);
+                    CLS_Grupo_Info oGrupoInfo = oGrupo_BAL.GetGrupo(idGrupo);
                     if (oGrupoInfo == null)
                     {
                         throw new Exception("Debe agregar al menos un grupo");
@@ -541,7 +541,7 @@ namespace JaldeTec.Classes
                     String mFolder = Path.Combine(this.ExecutionPath, "TempExcel");
                     oExportExcel_Bal.CreateFolderTemp(mFolder);
                     oExportExcel_Bal.DefaultFolder = mFolder;
-                    oExportExcel_Bal.GetEntityObjetGroup(valorDe);
+                    oExportExcel_Bal.GetEntityObjetGroup(idGrupo);
 
                     // Groups whose Process contains "EMAIL" always write to the temporary folder,
                     // because that folder is mailed and then deleted. Other groups write to their
@@ -560,19 +560,19 @@ namespace JaldeTec.Classes
                         {
                             // "h" is the 12-hour hour with no padding, so a run at 9:07 ends the
                             // name in "907". The Replace has no spaces to remove from this format.
-                            string str3 = Path.Combine(ruta, DateTime.Now.ToString("yyyyMMddhmm").Replace(" ", ""));
+                            string carpetaAnteriores = Path.Combine(ruta, DateTime.Now.ToString("yyyyMMddhmm").Replace(" ", ""));
                             foreach (FileInfo fi in root.GetFiles("*.xlsx", SearchOption.TopDirectoryOnly))
                             {
                                 if (IsDetail == 1 && fi.Name.Contains("DET"))
                                 {
-                                    oExportExcel_Bal.CreateFolderTemp(str3);
-                                    fi.MoveTo(str3 + @"\" + fi.Name);
+                                    oExportExcel_Bal.CreateFolderTemp(carpetaAnteriores);
+                                    fi.MoveTo(carpetaAnteriores + @"\" + fi.Name);
                                 }
 
                                 if (IsDetail == 0 && fi.Name.Contains("ENC")) 
                                 {
-                                    oExportExcel_Bal.CreateFolderTemp(str3);
-                                    fi.MoveTo(str3 + @"\" + fi.Name);
+                                    oExportExcel_Bal.CreateFolderTemp(carpetaAnteriores);
+                                    fi.MoveTo(carpetaAnteriores + @"\" + fi.Name);
                                 }
                             }
                         }
@@ -580,7 +580,7 @@ namespace JaldeTec.Classes
 
                     oExportExcel_Bal.Log("===|INICIA EL PROCESO EXPORTACION EXCEL|==================================================================================================", false);
 
-                    int valorHasta = Convert.ToInt32(ParameterList[3]);
+                    int mesCorte = Convert.ToInt32(ParameterList[3]);
                     int cancellation = Convert.ToInt32(ParameterList[4]);
                     int year = DateTime.Now.Year;
                     int prev = DateTime.Now.Year - 1;
@@ -607,7 +607,7 @@ namespace JaldeTec.Classes
                     // year are exported. With cut-off 3 and a run in February, months 1 and 2 of
                     // this year are exported, plus all twelve months of last year. The current
                     // month is never included.
-                    if (DateTime.Now.Month > valorHasta)
+                    if (DateTime.Now.Month > mesCorte)
                     {
                         oExportExcel_Bal.Log("Obteniendo los registros de la base de datos...");
                         for (int month = 1; month <= DateTime.Now.Month - 1; month++)
@@ -624,7 +624,7 @@ namespace JaldeTec.Classes
                         oExportExcel_Bal.Log("Obteniendo los registros de la base de datos...");
                         // With a cut-off of 1 or less, this loop does nothing and only the
                         // previous year is exported.
-                        for (int month = 1; month <= valorHasta - 1; month++)
+                        for (int month = 1; month <= mesCorte - 1; month++)
                         {
                             str = oExportExcel_Bal.ConvertMes(month);
                             oExportExcel_Bal.IsecondPart = false;
@@ -648,7 +648,7 @@ namespace JaldeTec.Classes
                     if (oGrupoInfo.Process.ToUpper() == "EMAIL" || oGrupoInfo.Process.ToUpper() == "AMBOS")
                     {
                         oExportExcel_Bal.Log("Enviando correo electrónico...");
-                        oSendMail_Bal.IdGrupo = valorDe;
+                        oSendMail_Bal.IdGrupo = idGrupo;
                         oSendMail_Bal.DefaultFolder = mFolder;
                         oSendMail_Bal.SendByMail();
                         // The temporary folder is cleared only after SendByMail returns. An
@@ -808,7 +808,7 @@ namespace JaldeTec.Classes
 
             // Progress and failures are appended under the executable's folder, in the PROCLOG
             // subfolder.
-            LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), string.Format("PerformQuavariaRepoPago2: Inicia Proceso"),0);
+            LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), string.Format("PerformQuavariaRepoPago2: Inicia Proceso"), (int)CLS_Enums.TipoProceso.Ejecutador);
 
             JaldeTec.BusinessLayer.ReportesEspeciales.CLS_Utilerias _BAL = new JaldeTec.BusinessLayer.ReportesEspeciales.CLS_Utilerias("");
             _BAL.AssemblyFeedBack = AssemblyFeedBack;
@@ -830,7 +830,7 @@ namespace JaldeTec.Classes
                 }
                 catch (Exception ex)
                 {
-                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + ex.Message, 0);
+                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + ex.Message, (int)CLS_Enums.TipoProceso.Ejecutador);
                     throw new Exception("No se logró cargar la configuración General (Reportes Especiales): " + ex.Message);
                 }
 
@@ -866,7 +866,7 @@ namespace JaldeTec.Classes
                 }
                 catch (Exception exLoop2)
                 {
-                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + exLoop2.Message, 0);
+                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + exLoop2.Message, (int)CLS_Enums.TipoProceso.Ejecutador);
                     // The bare rethrow keeps the original exception. The outer catch then logs it
                     // a second time and turns it into the returned message.
                     throw;
@@ -879,7 +879,7 @@ namespace JaldeTec.Classes
             }
             catch (Exception ex)
             {
-                LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + ex.Message, 0);
+                LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + ex.Message, (int)CLS_Enums.TipoProceso.Ejecutador);
                 return "PerformQuavariaRepoPago: " + ex.Message;
             }
         }
@@ -891,7 +891,7 @@ namespace JaldeTec.Classes
         private string PerformQuavariaRepoPago3()
         {
 
-            LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), string.Format("PerformQuavariaRepoPago2: Inicia Proceso"), 0);
+            LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), string.Format("PerformQuavariaRepoPago2: Inicia Proceso"), (int)CLS_Enums.TipoProceso.Ejecutador);
 
             JaldeTec.BusinessLayer.ReportesEspeciales.CLS_Utilerias _BAL = new JaldeTec.BusinessLayer.ReportesEspeciales.CLS_Utilerias("");
             _BAL.AssemblyFeedBack = AssemblyFeedBack;
@@ -913,7 +913,7 @@ namespace JaldeTec.Classes
                 }
                 catch (Exception ex)
                 {
-                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + ex.Message, 0);
+                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + ex.Message, (int)CLS_Enums.TipoProceso.Ejecutador);
                     throw new Exception("No se logró cargar la configuración General (Reportes Especiales): " + ex.Message);
                 }
 
@@ -934,9 +934,9 @@ namespace JaldeTec.Classes
 
                 // Both dates come straight from the arguments, so the end date is not fixed to
                 // today as it is in the other payment variants.
-                string _prmFhaIni = ParameterList[0].ToString();
-                string _prmFhaFin = ParameterList[1].ToString();
-                string _prmTipoRep = ParameterList[2].ToString();
+                string _prmFhaIni = ParameterList[0];
+                string _prmFhaFin = ParameterList[1];
+                string _prmTipoRep = ParameterList[2];
                 string _prmRFC = "";
                 string _prmShowCanceladas = "";
 
@@ -948,7 +948,7 @@ namespace JaldeTec.Classes
                 }
                 catch (Exception exLoop)
                 {
-                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + exLoop.Message, 0);
+                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + exLoop.Message, (int)CLS_Enums.TipoProceso.Ejecutador);
                     throw;
                 }
 
@@ -959,7 +959,7 @@ namespace JaldeTec.Classes
             }
             catch (Exception ex)
             {
-                LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + ex.Message, 0);
+                LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago2: " + ex.Message, (int)CLS_Enums.TipoProceso.Ejecutador);
                 return "PerformQuavariaRepoPago: " + ex.Message;
             }
         }
@@ -971,7 +971,7 @@ namespace JaldeTec.Classes
         private string PerformQuavariaRepoPago4()
         {
 
-            LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), string.Format("PerformQuavariaRepoPago4: Inicia Proceso"), 0);
+            LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), string.Format("PerformQuavariaRepoPago4: Inicia Proceso"), (int)CLS_Enums.TipoProceso.Ejecutador);
 
             JaldeTec.BusinessLayer.ReportesEspeciales.CLS_Utilerias _BAL = new JaldeTec.BusinessLayer.ReportesEspeciales.CLS_Utilerias("");
             _BAL.AssemblyFeedBack = AssemblyFeedBack;
@@ -993,7 +993,7 @@ namespace JaldeTec.Classes
                 }
                 catch (Exception ex)
                 {
-                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago4: " + ex.Message, 0);
+                    LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago4: " + ex.Message, (int)CLS_Enums.TipoProceso.Ejecutador);
                     throw new Exception("No se logró cargar la configuración General (Reportes Especiales): " + ex.Message);
                 }
 
@@ -1014,10 +1014,10 @@ namespace JaldeTec.Classes
 
                 //Ejecutar proceso del reporte indicado
 
-                string _prmFhaIni = ParameterList[0].ToString();
+                string _prmFhaIni = ParameterList[0];
                 // The end date is today, padded as yyyy/MM/dd like the other variants.
                 string _prmFhaFin = string.Format("{0}/{1}/{2}", System.DateTime.Now.Year, System.DateTime.Now.Month.ToString("0#"), System.DateTime.Now.Day.ToString("0#"));
-                string _prmTipoRep = ParameterList[1].ToString();
+                string _prmTipoRep = ParameterList[1];
 
 
                 _BAL.ExecProcSupplierComplianceStatusReport(null, _FeedBackInfo, _prmFhaIni, _prmFhaFin, _prmTipoRep);
@@ -1027,7 +1027,7 @@ namespace JaldeTec.Classes
             }
             catch (Exception ex)
             {
-                LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago4: " + ex.Message, 0);
+                LOGFile(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PerformQuavariaRepoPago4: " + ex.Message, (int)CLS_Enums.TipoProceso.Ejecutador);
                 return "PerformQuavariaRepoPago4: " + ex.Message;
             }
         }

@@ -162,7 +162,7 @@ namespace JaldeTec.DataLayer
         /// <returns></returns>
         public List<String> GetProyectName(Int32 Id)
         {
-            List<String> OLeadData = new List<String>();
+            List<String> nombresProyectos = new List<String>();
             try
             {
                 CLS_MAESTRA objDmsGlobal = new CLS_MAESTRA() { ConnectionString = this.ConnectionString };
@@ -185,7 +185,7 @@ namespace JaldeTec.DataLayer
                         {
                             // One entry is added per joined project row, so a group without
                             // projects yields an empty list, never null.
-                            OLeadData.Add(row["Nombre"].ToString());
+                            nombresProyectos.Add(row["Nombre"].ToString());
                         }
                     }
                 }
@@ -195,7 +195,7 @@ namespace JaldeTec.DataLayer
                 // The wrapper keeps only the inner message, prefixed with the method name.
                 throw new Exception(String.Format("GetProyectName:{0}", ex.Message));
             }
-            return OLeadData;
+            return nombresProyectos;
         }
         /// <summary>
         ///  Verifica si existe un registro en el libro GrupoExportExcel
@@ -234,25 +234,25 @@ namespace JaldeTec.DataLayer
         private CLS_Grupo_Info GetGrupo(DataRow Row)
         {
             // A null row yields an empty entity rather than null.
-            CLS_Grupo_Info GroupPayment = new CLS_Grupo_Info();
+            CLS_Grupo_Info grupo = new CLS_Grupo_Info();
             if (Row != null)
             {
-                GroupPayment.Id = Convert.ToInt32(Row["NUM_DOC"]);
-                GroupPayment.Name = Row["Name"].ToString();
-                GroupPayment.Descripcion = Row["Description"].ToString();
-                GroupPayment.Email = Row["Email"].ToString();
-                GroupPayment.StorageDirectory = Row["StorageDirectory"].ToString();
+                grupo.Id = Convert.ToInt32(Row["NUM_DOC"]);
+                grupo.Name = Row["Name"].ToString();
+                grupo.Descripcion = Row["Description"].ToString();
+                grupo.Email = Row["Email"].ToString();
+                grupo.StorageDirectory = Row["StorageDirectory"].ToString();
                 // These conversions rely on the isnull defaults in the SELECT. Without them, a
                 // NULL would become "" and fail to convert.
-                GroupPayment.IdTempleteEmail =Convert.ToInt32( Row["IdTempleteEmail"].ToString());
+                grupo.IdTempleteEmail =Convert.ToInt32( Row["IdTempleteEmail"].ToString());
                 // The value goes through its string form, so it must read as "True" or "False".
-                GroupPayment.IsCompressfile = Convert.ToBoolean(Row["IsCompressfile"].ToString());
-                GroupPayment.Process = Row["Process"].ToString();
-                return GroupPayment;
+                grupo.IsCompressfile = Convert.ToBoolean(Row["IsCompressfile"].ToString());
+                grupo.Process = Row["Process"].ToString();
+                return grupo;
             }
             else
             {
-                return GroupPayment;
+                return grupo;
             }
         }
         #endregion

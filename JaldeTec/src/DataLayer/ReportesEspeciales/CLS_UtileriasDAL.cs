@@ -785,19 +785,19 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
                         if (row["ImportePagado"] != DBNull.Value && row["ImportePagadoSAT"] != DBNull.Value)
                         {
 
-                            decimal ipy = Convert.ToDecimal(row["ImportePagado"].ToString());
-                            decimal ips = Convert.ToDecimal(row["ImportePagadoSAT"].ToString());
+                            decimal pagadoERP = Convert.ToDecimal(row["ImportePagado"].ToString());
+                            decimal pagadoSAT = Convert.ToDecimal(row["ImportePagadoSAT"].ToString());
                             // The absolute differences are stored for display only. The flagging
                             // below uses its own comparison against the tolerance.
-                            row["Dif_Pago"] = Math.Abs(ipy - ips);
+                            row["Dif_Pago"] = Math.Abs(pagadoERP - pagadoSAT);
                         }
 
                         if (row["ImporteFactura"] != DBNull.Value && row["ImporteFacturaSAT"] != DBNull.Value)
                         {
 
-                            decimal ify = Convert.ToDecimal(row["ImporteFactura"].ToString());
-                            decimal ifs = Convert.ToDecimal(row["ImporteFacturaSAT"].ToString());
-                            row["Dif_Factura"] = Math.Abs(ify - ifs);
+                            decimal facturaERP = Convert.ToDecimal(row["ImporteFactura"].ToString());
+                            decimal facturaSAT = Convert.ToDecimal(row["ImporteFacturaSAT"].ToString());
+                            row["Dif_Factura"] = Math.Abs(facturaERP - facturaSAT);
                         }
 
                         string msj = string.Empty;

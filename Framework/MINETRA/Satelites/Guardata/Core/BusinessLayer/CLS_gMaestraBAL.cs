@@ -43,7 +43,7 @@ namespace LORVAVEX.MINETRA.Satelites.Guardata.Core.BusinessLayer
 
         public CLS_gMaestraInfo GetEntityObjects(int id)
         {
-            DataTable records = Records(string.Format("NUM_DOC = @p0"), id);
+            DataTable records = Records("NUM_DOC = @p0", id);
             return records.Rows.Count == 0 ? null : GetEntityObjects(records.Rows[0], Fields);
         }
 
