@@ -457,8 +457,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Classes
                   throw new Exception("No se ha encontrado el reporte.");
                 }
 
-                entityObject = oBALSAT.GetEntityObjectsByUUID(PdfsToExport[index], fieldsName);
-
                 string output = string.Format("{0}.PDF", oBALSAT.GetMaestraOutputFileName(entityObject, OutputFileName));
 
                 string sPdfFileDst = Path.Combine(sFile, output);

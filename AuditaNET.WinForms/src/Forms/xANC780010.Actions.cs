@@ -242,7 +242,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                         CLS_QRCodeBAL qrcode_BAL = new CLS_QRCodeBAL();
                         CLS_gComprobanteInfo _ComprobanteInfo = new CLS_gComprobanteInfo();
                         CLS_ReportBAL reports_BAL = new CLS_ReportBAL();
-                        System.Collections.ArrayList Params = new System.Collections.ArrayList();
                         string ComprobantesList = string.Empty;
                         string ListaRecibos = string.Empty;
                         string ListaGenerales = string.Empty;
@@ -342,8 +341,6 @@ namespace LORVAVEX.MINETRA.Satelites.AuditaNET.WinForms.Forms
                                 }
                             }
                         }
-                        if (!string.IsNullOrEmpty(ComprobantesList))
-                            Params.Add(ComprobantesList);
 
 
                         // Sums the rows that could not be shown. For example, 2 lookups with
