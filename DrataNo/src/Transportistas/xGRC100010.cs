@@ -211,15 +211,21 @@ namespace DrataNo.Forms.Transportistas
 
             MessageToSplash("Cargando...", "Verificando RFCS Existentes");
 
-            //Borrar antes de insertar
-            DeleteBeforeUpload(dataTable);
-
             // Obtener la cadena de conexión
             string connectionString = CONFIG.CONN_STRING_BOOK;
 
+            // The deletes and the bulk copy run in one transaction, so a copy that fails leaves
+            // the RFCs' earlier rows in place.
+            using SqlConnection connection = new SqlConnection(connectionString);
+            connection.Open();
+            using SqlTransaction transaction = connection.BeginTransaction();
+
+            //Borrar antes de insertar
+            DeleteBeforeUpload(dataTable, connection, transaction);
+
             MessageToSplash("Cargando...", "insertando información en Sistema");
 
-            using (SqlBulkCopy bulkCopy = new SqlBulkCopy(connectionString))
+            using (SqlBulkCopy bulkCopy = new SqlBulkCopy(connection, SqlBulkCopyOptions.Default, transaction))
             {
                 // Configurar el mapeo de columnas
                 bulkCopy.ColumnMappings.Add("Nombre", "Nombre");
@@ -253,9 +259,11 @@ namespace DrataNo.Forms.Transportistas
                     bulkCopy.Close();
                 }
             }
+
+            transaction.Commit();
         }
 
-        private void DeleteBeforeUpload(DataTable TablaTemporal)
+        private void DeleteBeforeUpload(DataTable TablaTemporal, SqlConnection connection, SqlTransaction transaction)
         {
             try
             {
@@ -288,7 +296,7 @@ namespace DrataNo.Forms.Transportistas
 
                         // Transformar el range en una lista separada por comas con comillas simples
                         string rfcList = "'" + string.Join("','", range.Select(rfc => rfc?.Replace("'", "''"))) + "'";
-                        _ = DeleteByListNoDocto(rfcList);
+                        _ = DeleteByListNoDocto(rfcList, connection, transaction);
 
                         // Incrementar el índice para el próximo lote
                         i += batchSize;
@@ -309,7 +317,7 @@ namespace DrataNo.Forms.Transportistas
         }
 
 
-        public int DeleteByListNoDocto(string DoctoPago)
+        public int DeleteByListNoDocto(string DoctoPago, SqlConnection connection, SqlTransaction transaction)
         {
             try
             {
@@ -321,7 +329,7 @@ namespace DrataNo.Forms.Transportistas
                     var iValor = SqlHelper.ExecuteScalar(string.Format("DELETE FROM {0} WHERE {1} in ({2});",
                                                                       "tipooperacionQuavaria", "RFC", DoctoPago
                                                                       ),
-                                                                            CONFIG.SystemConnectionString, 0);
+                                                                            connection, transaction, 0);
                     // A DELETE returns no result set, so the scalar is null and Convert.ToInt32
                     // yields 0; this is not the number of deleted rows.
                     return Convert.ToInt32(iValor);
