@@ -160,6 +160,7 @@ namespace Tests.JaldeTec
 
             Assert.Equal("Proceso terminado.", payments.Description);
             Assert.StartsWith("PerformQuavariaRepoPago: No se recibieron los parámetros necesarios", withoutCancelledFlag.Description);
+            Assert.False(withoutCancelledFlag.OK);
             Assert.StartsWith("PerformQuavariaRepoPago: No se recibieron los parámetros necesarios", withoutEndDate.Description);
             using (var package = new ExcelPackage(new FileInfo(Directory.GetFiles(output, "ReportePagos_P_*.xlsx").Single())))
             {

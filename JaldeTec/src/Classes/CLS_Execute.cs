@@ -175,7 +175,8 @@ namespace JaldeTec.Classes
                         this.VerifySelectProject(ParameterList);
 
                         // The Quavaria helpers never throw; they return an empty string on success
-                        // or a prefixed error message. That text ends up in Description.
+                        // or a prefixed error message. That text ends up in Description and OK is
+                        // false.
                         string mRes = PerformQuavariaRepo();
                         if (string.IsNullOrEmpty(mRes))
                         {
@@ -185,7 +186,7 @@ namespace JaldeTec.Classes
                         else
                         {
                             ResponseSZ.Description = mRes;
-                            ResponseSZ.OK = true;
+                            ResponseSZ.OK = false;
                         }
                         break;
                     case "GRRP":
@@ -200,7 +201,7 @@ namespace JaldeTec.Classes
                         else
                         {
                             ResponseSZ.Description = mResP;
-                            ResponseSZ.OK = true;
+                            ResponseSZ.OK = false;
                         }
                         break;
                     case "GRRP2":
@@ -215,7 +216,7 @@ namespace JaldeTec.Classes
                         else
                         {
                             ResponseSZ.Description = mResP2;
-                            ResponseSZ.OK = true;
+                            ResponseSZ.OK = false;
                         }
                         break;
                     case "GRRP3":
@@ -230,7 +231,7 @@ namespace JaldeTec.Classes
                         else
                         {
                             ResponseSZ.Description = mResP3;
-                            ResponseSZ.OK = true;
+                            ResponseSZ.OK = false;
                         }
                         break;
                     case "GRRPE":
@@ -245,7 +246,7 @@ namespace JaldeTec.Classes
                         else
                         {
                             ResponseSZ.Description = mResPE;
-                            ResponseSZ.OK = true;
+                            ResponseSZ.OK = false;
                         }
                         break;
                     default:
