@@ -559,9 +559,10 @@ namespace JaldeTec.Classes
                         int files = root.GetFiles("*.xlsx", SearchOption.TopDirectoryOnly).Count();
                         if (files > 0)
                         {
-                            // "h" is the 12-hour hour with no padding, so a run at 9:07 ends the
-                            // name in "907". The Replace has no spaces to remove from this format.
-                            string carpetaAnteriores = Path.Combine(ruta, DateTime.Now.ToString("yyyyMMddhmm").Replace(" ", ""));
+                            // "HH" is the 24-hour hour, so a run at 9:07 ends the name in "0907"
+                            // and one at 21:07 in "2107". The Replace has no spaces to remove from
+                            // this format.
+                            string carpetaAnteriores = Path.Combine(ruta, DateTime.Now.ToString("yyyyMMddHHmm").Replace(" ", ""));
                             foreach (FileInfo fi in root.GetFiles("*.xlsx", SearchOption.TopDirectoryOnly))
                             {
                                 if (IsDetail == 1 && fi.Name.Contains("DET"))
