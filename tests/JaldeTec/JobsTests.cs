@@ -44,16 +44,20 @@ namespace Tests.JaldeTec
         {
             standIn.ReadSettings();
             int year = DateTime.Now.Year - 1;
-            foreach (var invoice in new[] { new { Uuid = "A", Origen = "Clientes", Cancelado = "0" }, new { Uuid = "B", Origen = "Clientes", Cancelado = "1" }, new { Uuid = "C", Origen = "Proveedores", Cancelado = "0" } })
+            DateTime june = new DateTime(year, 6, 15);
+            // D is of this month, which has not ended.
+            foreach (var invoice in new[] { new { Uuid = "A", Origen = "Clientes", Cancelado = "0", Fecha = june }, new { Uuid = "B", Origen = "Clientes", Cancelado = "1", Fecha = june },
+                new { Uuid = "C", Origen = "Proveedores", Cancelado = "0", Fecha = june }, new { Uuid = "D", Origen = "Clientes", Cancelado = "0", Fecha = DateTime.Today } })
                 Functions.InsertinBook("gMaestraSAT", new List<CLS_FieldValues>
                 {
                     new CLS_FieldValues("UUIDSAT", invoice.Uuid), new CLS_FieldValues("OrigenSAT", invoice.Origen), new CLS_FieldValues("RFCEmisorSAT", "AAA010101AAA"),
                     new CLS_FieldValues("TotalSAT", "116", ModEnums.FieldType.e_decimal), new CLS_FieldValues("CanceladoSAT", invoice.Cancelado, ModEnums.FieldType.Boolean),
-                    new CLS_FieldValues("FechaFacturacionSAT", new DateTime(year, 6, 15).ToString(), ModEnums.FieldType.e_datetime)
+                    new CLS_FieldValues("FechaFacturacionSAT", invoice.Fecha.ToString(), ModEnums.FieldType.e_datetime)
                 }, null, GLOBAL.CONFIG.SystemConnectionString);
             int group = new CLS_Grupo_DAL().Insert(new CLS_Grupo_Info { Name = "Ventas", Descripcion = "Ventas", Email = "", StorageDirectory = output, Process = "ARCHIVO" });
 
-            // A cut-off month past December exports every month of this year and of the last.
+            // A cut-off month past December exports every month of the last year and this year's
+            // months before the current one.
             var response = Run(string.Format("ANCT {0} 0 0 13 0", group));
 
             Assert.True(response.OK, response.Description);

@@ -606,9 +606,9 @@ namespace JaldeTec.Classes
 
                     // The cut-off month decides whether the previous year is included. For
                     // example, with cut-off 3 and a run in May (5 > 3), only months 1 to 4 of this
-                    // year are exported. With cut-off 3 and a run in February, months 1 and 2 of
-                    // this year are exported, plus all twelve months of last year. The current
-                    // month is never included.
+                    // year are exported. With cut-off 3 and a run in February, month 1 of this
+                    // year is exported, plus all twelve months of last year. The current month is
+                    // never included.
                     if (DateTime.Now.Month > mesCorte)
                     {
                         oExportExcel_Bal.Log("Obteniendo los registros de la base de datos...");
@@ -624,9 +624,9 @@ namespace JaldeTec.Classes
                     else
                     {
                         oExportExcel_Bal.Log("Obteniendo los registros de la base de datos...");
-                        // With a cut-off of 1 or less, this loop does nothing and only the
-                        // previous year is exported.
-                        for (int month = 1; month <= mesCorte - 1; month++)
+                        // In January this loop does nothing and only the previous year is
+                        // exported.
+                        for (int month = 1; month <= DateTime.Now.Month - 1; month++)
                         {
                             str = oExportExcel_Bal.ConvertMes(month);
                             oExportExcel_Bal.IsecondPart = false;
