@@ -135,12 +135,12 @@ namespace Tests.JaldeTec
         }
 
         /// <summary>An ERP payment of a supplier (book PagosERP) and the SAT's payment complements (gMaestraSAT and its payment books).</summary>
-        private void AddPayment(int id, string documento, string uuidPago, string rfc, DateTime fecha, string existeSAT, string datosCorrectos)
+        private void AddPayment(int id, string documento, string uuidPago, string rfc, DateTime fecha, string existeSAT, string datosCorrectos, string factura = null)
         {
             standIn.Execute("INSERT INTO PagosERP (NUM_DOC, RFCEmisor, NoDocumentoPago, UUIDPago, RFCProveedor, RazonSocialProveedor, FechaPago, Moneda, TipoCambio, MontoPago, " +
                 "UUIDFactura, FechaFacturacion, MonedaDR, TipoCambioDR, ImporteFactura, ImportePagado, MetodoPago, Tipo, ExisteSAT, DatosCorrectos) " +
-                "VALUES (@p0, 'EMP010101AB1', @p1, @p2, @p3, 'PROVEEDOR', @p4, 'MXN', 1, 1160, 'F-' + @p1, @p4, 'MXN', 1, 1160, 1160, 'PPD', 'P', @p5, @p6)",
-                id, documento, (object)uuidPago ?? DBNull.Value, rfc, fecha, existeSAT, datosCorrectos);
+                "VALUES (@p0, 'EMP010101AB1', @p1, @p2, @p3, 'PROVEEDOR', @p4, 'MXN', 1, 1160, @p7, @p4, 'MXN', 1, 1160, 1160, 'PPD', 'P', @p5, @p6)",
+                id, documento, (object)uuidPago ?? DBNull.Value, rfc, fecha, existeSAT, datosCorrectos, factura ?? "F-" + documento);
         }
 
         [Fact]
@@ -157,6 +157,8 @@ namespace Tests.JaldeTec
             standIn.Execute("INSERT INTO ComplementosPagosDoctoRelacionadoSAT (NUM_DOC, UUID, OperacionIdSAT, IdPagoSAT, IdDocumentoSAT, MonedaDRSAT, EquivalenciaDRSAT, ImpPagadoSAT, ImpSaldoInsolutoSAT) VALUES (1, 'P-1', 1, 1, 'F-PAG-1', 'MXN', 1, 1160, 0)");
             AddPayment(1, "PAG-1", "P-1", "PRO010101AAA", new DateTime(2024, 3, 1), "EXISTE", "SI");
             AddPayment(2, "PAG-2", null, "PRO020202BBB", new DateTime(2024, 4, 1), "NO EXISTE", "NO");
+            // PAG-1 also pays an invoice that its complement does not name.
+            AddPayment(3, "PAG-1", "P-1", "PRO010101AAA", new DateTime(2024, 3, 1), "EXISTE", "NO", "F-PAG-9");
 
             var payments = Run("GRRP 2024/01/01 P");
             var withoutCancelledFlag = Run("GRRP2 2024/01/01 P");
@@ -171,7 +173,8 @@ namespace Tests.JaldeTec
                 Assert.Equal(new[] { "ALL", "Encabezado", "Detalles" }, package.Workbook.Worksheets.Select(w => w.Name));
                 var header = package.Workbook.Worksheets["Encabezado"];
                 Func<int, string, object> cell = (row, column) => header.Cells[row, Enumerable.Range(1, header.Dimension.End.Column).Single(c => Equals(header.Cells[1, c].Value, column))].Value;
-                Assert.Equal(new object[] { "PAG-1", true, "P-1", "pagos@proveedor.mx", "OK" }, new[] { cell(2, "NoDocumentoPago"), cell(2, "exist"), cell(2, "UUIDComplementoSAT"), cell(2, "CorreoProveedor"), cell(2, "msg") });
+                Assert.Equal(new object[] { "PAG-1", true, "P-1", "pagos@proveedor.mx", "OK|No se pudo recuperar el importe pagado Monedas no coinciden |", true, true },
+                    new[] { cell(2, "NoDocumentoPago"), cell(2, "exist"), cell(2, "UUIDComplementoSAT"), cell(2, "CorreoProveedor"), cell(2, "msg"), cell(2, "Notificar"), cell(2, "Plantilla5") });
                 Assert.Equal(new object[] { "PAG-2", false, "No se encontro complemento de pago" }, new[] { cell(3, "NoDocumentoPago"), cell(3, "exist"), cell(3, "msg") });
             }
         }

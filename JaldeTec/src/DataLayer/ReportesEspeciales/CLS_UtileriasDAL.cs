@@ -1091,7 +1091,8 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
                 // Header rows are grouped by payment number and take the first row's values. msg
                 // and Errores are the distinct values from all invoices of the payment, joined
                 // with "|". The validation flags use Min, so a single failing invoice marks the
-                // whole payment as 0.
+                // whole payment as 0; the notice and its templates use Any, so that invoice's
+                // notice reaches the payment too.
                 var obj = (from o in dt.AsEnumerable()
                            group o by new { No = o.Field<string>("NoDocumentoPago") } into g
                            select new
@@ -1134,13 +1135,13 @@ namespace JaldeTec.DataLayer.ReportesEspeciales
                                No = no++,
                                ValidarExistencia = g.Min(i => i.Field<int>("ValidarExistencia")),
                                ValidarDatos = g.Min(i => i.Field<int>("ValidarDatos")),
-                               Notificar = g.First().Field<bool>("Notificar"),
-                               Plantilla1 = g.First().Field<bool>("Plantilla1"),
-                               Plantilla2 = g.First().Field<bool>("Plantilla2"),
-                               Plantilla3 = g.First().Field<bool>("Plantilla3"),
-                               Plantilla4 = g.First().Field<bool>("Plantilla4"),
-                               Plantilla5 = g.First().Field<bool>("Plantilla5"),
-                               Plantilla6 = g.First().Field<bool>("Plantilla6"),
+                               Notificar = g.Any(i => i.Field<bool>("Notificar")),
+                               Plantilla1 = g.Any(i => i.Field<bool>("Plantilla1")),
+                               Plantilla2 = g.Any(i => i.Field<bool>("Plantilla2")),
+                               Plantilla3 = g.Any(i => i.Field<bool>("Plantilla3")),
+                               Plantilla4 = g.Any(i => i.Field<bool>("Plantilla4")),
+                               Plantilla5 = g.Any(i => i.Field<bool>("Plantilla5")),
+                               Plantilla6 = g.Any(i => i.Field<bool>("Plantilla6")),
                                Errores = string.Join("|", g.Select(i => i.Field<string>("Errores")).Distinct())
                            });
                 return ConvertToDataTable(obj);
